@@ -136,7 +136,7 @@ namespace ObtaRio
             this.chkUzerineEkle.TabStop = false;
             this.chkUzerineEkle.Text = "Ekle";
             this.chkUzerineEkle.Visible = false;
-            this.chkUzerineEkle.CheckStateChanged += new System.EventHandler(this.chkUzerineEkle_CheckStateChanged);
+            this.chkUzerineEkle.CheckedChanged += new System.EventHandler(this.chkUzerineEkle_CheckStateChanged);
             // 
             // btKly
             // 

@@ -88,6 +88,7 @@ namespace ObtaRio
             this.cmbSecim.Name = "cmbSecim";
             this.cmbSecim.Size = new System.Drawing.Size(512, 21);
             this.cmbSecim.TabIndex = 4;
+            this.cmbSecim.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbSecim_KeyPress);
             // 
             // cmbCategory
             // 

@@ -159,18 +159,19 @@ namespace ObtaRio
             cmbELokasyon.DisplayMember = "AD";
             cmbELokasyon.ValueMember = "ID";
             // Restores the saved selections. FA is still false at this point, so the handlers do
-            // not write these values back.
-            cmbELokasyon.SelectedValue = Veri.etiketLokasyon;
+            // not write these values back. The IDs are bigint (Int64) columns, and Mono matches a
+            // SelectedValue only of the same type.
+            cmbELokasyon.SelectedValue = (long)Veri.etiketLokasyon;
 
             cmbEtiketDizayn.DataSource = Veri.dSet.Tables["etiketDizayn"];
             cmbEtiketDizayn.DisplayMember = "AD";
             cmbEtiketDizayn.ValueMember = "ID";
-            cmbEtiketDizayn.SelectedValue = Veri.etiketDizaynVarsayilan;
+            cmbEtiketDizayn.SelectedValue = (long)Veri.etiketDizaynVarsayilan;
 
             cmbEtiketFiyat.DataSource = Veri.dSet.Tables["stokFiyatAd"];
             cmbEtiketFiyat.DisplayMember = "AD";
             cmbEtiketFiyat.ValueMember = "ID";
-            cmbEtiketFiyat.SelectedValue = Veri.etiketFiyatAd;
+            cmbEtiketFiyat.SelectedValue = (long)Veri.etiketFiyatAd;
 
 
             if (tbEtiket == null) tbEtiket = new DataTable("etiket");
@@ -180,6 +181,7 @@ namespace ObtaRio
             // Set again after the fill so the name matches the "etiket" MappingName of the table
             // style.
             tbEtiket.TableName = "etiket";
+            ds.Tables.Add(tbEtiket);
 
             gridSet gset = new gridSet();
             gset.formGorunumYukle(this);
@@ -661,7 +663,7 @@ namespace ObtaRio
                     drow["fiyat"] = item["FIYAT"];
                    
             tbEtiket.Rows.Add(drow);
-                    Veri.VTC.kaydetSatir(drow);
+                    drow["id"] = Veri.VTC.kaydetSatir(drow);
                 }
                 tabControl1.SelectedIndex = 1;
 

@@ -160,7 +160,7 @@ namespace ObtaRio {
 			DataGridTextBoxColumn column6 = new DataGridTextBoxColumn();
 			column6.HeaderText = "İskonto"; column6.MappingName = "iskonto"; column6.Format = ""; column6.Width = 50;
 			DataGridTextBoxColumn column7 = new DataGridTextBoxColumn();
-			column7.HeaderText = "Kdv"; column7.MappingName = "Kdv"; column7.Format = "n2"; column7.Width = 50;
+			column7.HeaderText = "Kdv"; column7.MappingName = "kdvOran"; column7.Format = "n2"; column7.Width = 50;
 			DataGridTextBoxColumn column8 = new DataGridTextBoxColumn();
 			column8.HeaderText = "Tutar"; column8.MappingName = "Tutar"; column8.Format = "n2"; column8.Width = 50;
 			myTableStyle.GridColumnStyles.Add(column1); myTableStyle.GridColumnStyles.Add(column2); myTableStyle.GridColumnStyles.Add(column3); myTableStyle.GridColumnStyles.Add(column4);

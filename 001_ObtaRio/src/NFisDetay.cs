@@ -239,6 +239,10 @@ namespace ObtaRio
             {
                 fiyatGoster();
             }
+            // The line's discount is shown for editing, and the amounts that Ekle writes back come
+            // from Hesapla, so they are worked out once here for a line confirmed without any edit.
+            txIskonto.Text = rFisDetay["iskonto"].ToString();
+            Hesapla();
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace ObtaRio
         private PictureBox pictureBox1;
         private Label lbKullaniciGiris;
         private TextBox txParola;
-        private string programYolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        private string programYolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         public NLogin()
         {
@@ -91,10 +91,9 @@ namespace ObtaRio
             transfer trf = new transfer();
             trf.transfer_Baslat(ref lbAciklama);
 
-            Veri.VTC.GenelDataYukle();
+            Veri.VTC.genelDataKontrol();
 
             lbAciklama.Text = "Transfer Bitti..!";
-            this.Baslangic();
         }
 
         private void btnGiris_Click(object sender, EventArgs e)

@@ -867,16 +867,17 @@ namespace ObtaRio
 
             if (Veri.rFisDetay != null)
             {
-                // The row is added before fisKaydet, which writes the header and then this same
-                // row with the document id.
+                // The row is added and the totals recomputed before fisKaydet, which writes the
+                // header with those totals and then this same row with the document id.
                 tbFisDetay.Rows.Add(Veri.rFisDetay);
+                fisHesapla();
             fisKaydet();
             }else{
                 lbAciklama.Text = "Eklenmedi";
             }
             YeniR = null;
             txBarkod.Text = ""; 
-            // Totals are recomputed after the save, and the barcode box has been cleared for the
+            // Totals are recomputed for the labels, and the barcode box has been cleared for the
             // next scan.
             fisHesapla();
         }
@@ -953,7 +954,7 @@ namespace ObtaRio
         /// </summary>
         private bool kayitKontrol()
         {
-            if (!Veri.isNumeric(cmbLokasyon.SelectedValue.ToString()))
+            if (!Veri.isNumeric(Convert.ToString(cmbLokasyon.SelectedValue)))
             {
                 lbAciklama.Text = "Hatalı Lokasyon...!";
 

@@ -172,6 +172,7 @@ namespace ObtaRio
             this.btnKly.TabIndex = 2;
             this.btnKly.TabStop = false;
             this.btnKly.Text = "Klavye";
+            this.btnKly.Click += new EventHandler(this.btnKly_Click);
             // 
             // btnKapat
             // 
@@ -186,6 +187,7 @@ namespace ObtaRio
             this.btnKapat.TabIndex = 0;
             this.btnKapat.TabStop = false;
             this.btnKapat.Text = "Kapat";
+            this.btnKapat.Click += new EventHandler(this.btnKapat_Click);
             // 
             // panel1
             // 
@@ -846,6 +848,7 @@ WHERE D.FIS=" + Id.ToString();
                     okutulan = decimal.Parse(rwDetay["OKUNAN"].ToString());
                 }
                 rwDetay["OKUNAN"] = okutulan + eklenecekMiktar;
+                dosyayaKaydet();
             }
             else
             {
@@ -1140,13 +1143,12 @@ WHERE D.FIS=" + fisId.ToString();
         {
             if (tbfisDetay != null && tbfisDetay.Columns.Count > 0)
             {
-                ds.WriteXml(detayFile);
+                ds.WriteXml(detayFile, XmlWriteMode.WriteSchema);
             }
         }
 
         /// <summary>
-        /// Saving on every cell move persists counts that barkodOkut and the single-row path of
-        /// miktarGiris change without calling dosyayaKaydet themselves.
+        /// Saves the counts again on every cell move.
         /// </summary>
         private void gridListe_CurrentCellChanged(object sender, EventArgs e)
         {
@@ -1255,11 +1257,15 @@ WHERE D.FIS=" + fisId.ToString();
         }
 
         /// <summary>
-        /// Approves from the list context menu with no count comparison. It uses rwFis, the slip
-        /// last opened through BelgeSec, not the row currently highlighted.
+        /// Approves from the list context menu with no count comparison. In list mode it takes the
+        /// highlighted slip; in detail mode rwFis, the slip opened through BelgeSec.
         /// </summary>
         private void menuOnayla_Click(object sender, EventArgs e)
         {
+            if (btnSec.Text.Equals("Seç") && gridListe.CurrentRowIndex >= 0)
+            {
+                rwFis = tbListe.Rows[gridListe.CurrentRowIndex];
+            }
             int fisId = 0;
             if (Veri.isNumeric(rwFis["ID"].ToString()))
             {

@@ -44,6 +44,7 @@ namespace ObtaRio
         private MenuItem cmenuAlis;
         private MenuItem cmenuSatis;
         private MenuItem cmenuIade;
+        private Timer timer1;
 
         protected override void Dispose(bool disposing)
         {
@@ -61,6 +62,7 @@ namespace ObtaRio
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.btnAyar = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btSiparisKabul = new System.Windows.Forms.Button();
@@ -81,6 +83,7 @@ namespace ObtaRio
             this.cmenuAlis = new System.Windows.Forms.MenuItem();
             this.cmenuSatis = new System.Windows.Forms.MenuItem();
             this.cmenuIade = new System.Windows.Forms.MenuItem();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.SuspendLayout();
@@ -305,6 +308,12 @@ namespace ObtaRio
             // 
             this.cmenuIade.Text = "İade";
             // 
+            // timer1
+            // 
+            this.timer1.Enabled = true;
+            this.timer1.Interval = 10000;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
             // NMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
@@ -347,7 +356,7 @@ namespace ObtaRio
             // then closes before InitializeComponent runs, so none of its controls are created.
             if (!(Veri.VTC.Hata == null) & Veri.VTC.Hata != "")
             {
-                string klasor = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string klasor = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 try
                 {
                     File.Delete(klasor + @"\Sunucu.Xml");
@@ -546,8 +555,8 @@ namespace ObtaRio
         }
 
         /// <summary>
-        /// The Kapat button and every other close come through here. Yes lets the close proceed and
-        /// also calls Application.Exit, while No cancels it and keeps the menu open.
+        /// The Kapat button and every other close come through here. Yes lets the close proceed,
+        /// which ends Application.Run, while No cancels it and keeps the menu open.
         /// </summary>
         private void NMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -555,7 +564,6 @@ namespace ObtaRio
             if (result == DialogResult.Yes)
             {
                 e.Cancel = false;
-                Application.Exit();
             }
             else
             {

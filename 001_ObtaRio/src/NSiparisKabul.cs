@@ -149,6 +149,7 @@ namespace ObtaRio
             this.btnKly.TabIndex = 2;
             this.btnKly.TabStop = false;
             this.btnKly.Text = "Klavye";
+            this.btnKly.Click += new EventHandler(this.btnKly_Click);
             // 
             // btnKapat
             // 
@@ -163,6 +164,7 @@ namespace ObtaRio
             this.btnKapat.TabIndex = 0;
             this.btnKapat.TabStop = false;
             this.btnKapat.Text = "Kapat";
+            this.btnKapat.Click += new EventHandler(this.btnKapat_Click);
             // 
             // panel1
             // 
@@ -429,6 +431,7 @@ namespace ObtaRio
             {
                 varsayilanGorunum();
             }
+            tbSiparis.TableName = "tbSiparis";
             gridListe.DataSource = tbSiparis;            
         }
         /// <summary>
@@ -664,6 +667,16 @@ namespace ObtaRio
                 // the order-list menu.
                 cmenuDetay.Show(gridListe, new Point(gridListe.Top, gridListe.Left));
             }
+        }
+
+        private void btnKly_Click(object sender, EventArgs e)
+        {
+            ınputPanel1.Enabled = !ınputPanel1.Enabled;
+        }
+
+        private void btnKapat_Click(object sender, EventArgs e)
+        {
+            this.Close();
         }
 
         private void btEnter_Click(object sender, EventArgs e)

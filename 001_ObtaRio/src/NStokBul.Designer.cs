@@ -108,6 +108,7 @@ namespace ObtaRio
             this.txBarkod.Name = "txBarkod";
             this.txBarkod.Size = new System.Drawing.Size(528, 21);
             this.txBarkod.TabIndex = 1;
+            this.txBarkod.GotFocus += new System.EventHandler(this.txBarkod_GotFocus);
             this.txBarkod.TextChanged += new System.EventHandler(this.txBarkod_TextChanged);
             this.txBarkod.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txBarkod_KeyPress);
             // 

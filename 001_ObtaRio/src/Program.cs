@@ -9,7 +9,7 @@ namespace ObtaRio
 {
     internal static class Program
     {
-        [MTAThread]
+        [STAThread]
         private static void Main()
         {
             // Set before Application.Run, which blocks until NMain closes.

@@ -117,6 +117,10 @@ namespace ObtaRio
                 Hata = "Bu Alan Zaten Var;";
             }
         }
+        public void alanEkle(string alanAdi, string alanTipi)
+        {
+            alanEkle(alanAdi, alanTipi, "");
+        }
         /// <summary>
         /// If the table is missing, it is created and seeded. If it exists, the column schema is
         /// compared only when selecting every declared column fails. That means a type change

@@ -172,12 +172,12 @@ namespace ObtaRio
         }
 
         /// <summary>
-        /// Replaces a fixed file under \Windows with two key=value lines, the program path and the
-        /// database catalog. It always returns true; I/O errors surface as exceptions.
+        /// Replaces erp12Info.Txt in the program folder with two key=value lines, the program path
+        /// and the database catalog. It always returns true; I/O errors surface as exceptions.
         /// </summary>
         public static bool BilgiDosyasi()
         {
-            string path = @"\Windows\erp12Info.Txt";
+            string path = VT.programYolu + @"\erp12Info.Txt";
             if (File.Exists(path))
             {
                 File.Delete(path);
@@ -623,8 +623,9 @@ namespace ObtaRio
                     GridKontrolKolonGoster(grd);
                     return true;
                 }
-                // Moving the current row makes the grid follow the row being checked.
-                grd.CurrentRowIndex = index;
+                // Moving the current row makes the grid follow the row being checked; a grid without
+                // its window yet (Mono refuses the move then) stays where it is.
+                if (grd.IsHandleCreated) grd.CurrentRowIndex = index;
                 StokDurum num3 = VT.stokDurumBul(source.Rows[index]);
                 if (!num3.Result)
                 {

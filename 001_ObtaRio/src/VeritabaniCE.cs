@@ -82,9 +82,9 @@ namespace ObtaRio
             {
                 Veri.CeDataFile = Veri.VT.catalog;
             }           
-            // CodeBase gives the assembly's path and GetDirectoryName strips the file name from
+            // Location gives the assembly's path and GetDirectoryName strips the file name from
             // it, leaving the program folder.
-            programYolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            programYolu = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             veriYolu = programYolu + @"\Data";
             // For a data file name X this gives programYolu\Data\X.SDF.
             veriDosyasi = veriYolu + @"\" + Veri.CeDataFile + ".SDF";           
@@ -290,7 +290,7 @@ namespace ObtaRio
             t2.ilkKayitlar.Add(new Tablo.varsayilanKayit("INSERT INTO fisTuru (ID,AD,GIRIS,IADE,TIP,FINANS_ISLEM_TURU) VALUES (1,'Alış faturası',1,0,1,45) ", "ID=1"));
             // Each seed row carries its own key condition, so the two fisTuru rows are told apart
             // by ID=1 and ID=1000.
-            t2.ilkKayitlar.Add(new Tablo.varsayilanKayit("INSERT INTO fisTuru (ID,AD,GIRIS,IADE,TIP,FINANS_ISLEM_TURU) VALUES (1000,'Lokasyon Talep',1,0,0,0) ", "ID=1000"));
+            t2.ilkKayitlar.Add(new Tablo.varsayilanKayit("INSERT INTO fisTuru (ID,AD,GIRIS,IADE,TIP,FINANS_ISLEM_TURU) VALUES (1000,'Lokasyon Talep',1,0,0,0) ", "ID=1000", true));
             t2.transferTablo = "FIS_TURU";
             tablolar.Add(t2);
 

@@ -41,8 +41,8 @@ namespace ZalleVik
 
         /// <summary>
         /// Copies the file into the application folder only when it is missing there, trying a
-        /// folder on drive C before one on drive D. The D folder is checked only when no C copy
-        /// exists, and copy failures are ignored.
+        /// folder on drive C before one on drive D, then the folder named by ERP12_KLASOR. The D
+        /// folder is checked only when no C copy exists, and copy failures there are ignored.
         /// </summary>
         void ErpConfigBul()
         {
@@ -72,6 +72,10 @@ namespace ZalleVik
                     }
 
                 }
+                // A machine without drives C and D names the ERP's folder in ERP12_KLASOR.
+                string erpKlasor = Environment.GetEnvironmentVariable("ERP12_KLASOR");
+                if (var == false && erpKlasor != null && System.IO.File.Exists(Path.Combine(erpKlasor, "Erp12.exe.config")))
+                    System.IO.File.Copy(Path.Combine(erpKlasor, "Erp12.exe.config"), AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
             }
         }
         /// <summary>
@@ -103,6 +107,10 @@ namespace ZalleVik
         /// </summary>
         private static void ResetConfiguration()
         {
+            // Mono has none of the fields below: it keeps the loaded file in its
+            // ClientConfigurationSystem's cfg, and clearing that makes the next access load again.
+            object monoSistem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            if (monoSistem != null) { monoSistem.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(monoSistem, null); return; }
             // Force re-init of static internal vars to null (to bypass Singleton) 
             typeof(ConfigurationManager).GetField("s_initState", BindingFlags.NonPublic | BindingFlags.Static).SetValue(
 null, 0);
@@ -123,6 +131,9 @@ null, 0);
             var setup = AppDomain.CurrentDomain.GetData("APP_CONFIG_FILE");
             string dir = Path.GetDirectoryName(setup.ToString());
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", Path.Combine(dir,EXEN));
+            // Mono reads the file name from the domain's own setup, which SetData leaves as it was.
+            AppDomainSetup monoKurulum = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(AppDomain.CurrentDomain) as AppDomainSetup;
+            if (monoKurulum != null) monoKurulum.ConfigurationFile = Path.Combine(dir, EXEN);
         }
     }
 

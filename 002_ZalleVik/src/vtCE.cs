@@ -49,7 +49,7 @@ namespace ZalleVik
         public vtCE()
         {
             veriYolu = Genel.pathOut;
-            veriDosyasi = veriYolu +"\\RALVANOR.SDF";
+            veriDosyasi = Genel.CEDataFile;
             // The size setting raises the engine's database size limit to 256 MB for any
             // connection opened with this string.
             baglantiMetni = "Max Database Size = 256; Data Source = " + veriDosyasi;
