@@ -102,7 +102,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
             Oku(f, "3*8690000000035");
             Sonra<NFisDetay>(Ekle);
             Oku(f, "2700002012507");
-            Sonra(Stok(3, "CAY"));
+            Sonra(Stok(3, "çay"));
             Sonra<NFisDetay>(Ekle);
             Tikla(f, "btnStok_Click");
             Al<TabControl>(f, "Tablar").SelectedIndex = 1;
@@ -131,6 +131,11 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
             Oku(f, "8690000000059");
             Sonra<NFisDetay>(Ekle);
             Oku(f, "2*8690000000011");
+            // The box line opened again and confirmed keeps its price in its own unit.
+            Al<TabControl>(f, "Tablar").SelectedIndex = 1;
+            Al<DataGrid>(f, "gridHareket").CurrentRowIndex = 0;
+            Sonra<NFisDetay>(Ekle);
+            Tikla(f, "btnDegis_Click");
             Yaz(f, "txAltIsk", "5");
         });
         Goster(satis);

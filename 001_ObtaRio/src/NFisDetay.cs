@@ -233,6 +233,9 @@ namespace ObtaRio
             {
                 decimal fyt = decimal.Parse(rFisDetay["fiyat"].ToString());
                 txFiyat.Text = Veri.decimaltoStrEkran(fyt);
+                // A saved line's price is already in its unit: its multiplier goes in the Tag
+                // that Hesapla divides out, as fiyatGoster does.
+                if (rFisDetay.RowState != DataRowState.Detached) txFiyat.Tag = rFisDetay["carpan"].ToString();
             }
 
             else

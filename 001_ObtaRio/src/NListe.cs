@@ -592,10 +592,10 @@ namespace ObtaRio
             }
 
             //Envanter Seçili
-            if (cmbIslem.SelectedIndex > 0 && cmbIslem.SelectedValue.ToString().Equals("17"))
+            if (cmbIslem.SelectedIndex > 0 && cmbIslem.Text.Equals("Sayım"))
             {
-                // The branch is chosen by the type id that listele gives count rows (17); the
-                // same holds for location requests (1000) below.
+                // The branch is chosen by display text, so it depends on the fisTuru name being
+                // exactly Sayım. The same holds for Lokasyon Talep below.
                 sql = "SELECT S.id,S.tarih Tarih,'Sayım' Islem,Cast(0 as numeric(18,8)) Tutar,L.AD IslemYeri,S.gonderildi";
                 sql += ", 'S' Cins, 17 fisTuru";
                 sql += " FROM sayim S Inner Join lokasyon L ON L.ID=S.lokasyon ";
@@ -619,7 +619,7 @@ namespace ObtaRio
             }
 
             //Tüm Lokasyon Talepler Seçili
-            if (cmbIslem.SelectedIndex > 0 && cmbIslem.SelectedValue.ToString().Equals("1000"))
+            if (cmbIslem.SelectedIndex > 0 && cmbIslem.Text.Equals("Lokasyon Talep"))
             {
                 //Lokasyon Talep
                 sql += " SELECT F.id,F.tarih Tarih,'LokTalep' Islem,0 Tutar,L.AD IslemYeri,F.gonderildi";

@@ -220,9 +220,9 @@ namespace ObtaRio
             else if (cmbCategory.SelectedIndex <= 3 & cmbSecim.Text.Trim() != "")
             {
                 // Single quotes are doubled so the text stays inside the SQL string literal.
-                String aranan = cmbSecim.Text.Trim().Replace("'", "''");
+                String aranan = cmbSecim.Text.Trim().Replace("'", "''").ToUpper().Replace("İ", "I").Replace("Ş", "S").Replace("Ğ", "G").Replace("Ü", "U").Replace("Ö", "O").Replace("Ç", "C");
                 // The column is uppercased and İ, Ş, Ğ, Ü, Ö, Ç are replaced with I, S, G, U, O, C
-                // before LIKE. The search text itself is compared as typed.
+                // before LIKE, and the search text is folded the same way.
                 String v1 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.KOD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
                 String v2 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
                 if (cmbCategory.SelectedIndex == 0)

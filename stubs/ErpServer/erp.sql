@@ -42,7 +42,7 @@ INSERT INTO FIS_TURU (ID,AD,GIRIS,IADE,TIP,FINANS_ISLEM_TURU) VALUES
 (7,'Alış İade İrsaliyesi',0,1,2,0),
 (8,'Satış İade İrsaliyesi',1,1,2,0),
 (13,'Lokasyon Sevk Fişi',0,0,3,0),
-(17,'Sayım Fişi',1,0,3,0),
+(17,'Sayım',1,0,3,0),
 (19,'Alış Fişi',1,0,4,0),
 (20,'Satış Fişi',0,0,4,0),
 (21,'Alış İade Fişi',0,1,4,0),
