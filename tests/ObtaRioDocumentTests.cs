@@ -204,12 +204,12 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
             Oku(f, "8690000000011");
             Oku(f, "3*8690000000035");
             Sonra(Stok(2, "STK-0004"));
-            Sonra<NBox>(b => { Al<ComboBox>(b, "cmbBirim").SelectedIndex = 1; Kutu("2")(b); });
+            Sonra<NBox>(b => { Al<ComboBox>(b, "cmbBirim").SelectedIndex = 1; Kutu(2.5m.ToString())(b); });
             Tikla(f, "btnStok_Click");
         });
         Goster(new NLokasyonTalep(0));
         Assert.Equal(new[] { "61|62|211|False" }, Satirlar("SELECT lokasyon,hangiLokasyon,personel,gonderildi FROM lokasyonTalep"));
-        Assert.Equal(new[] { "1001|111|5", "1003|111|3", "1004|113|2" }, Satirlar("SELECT stok,stokBirim,miktar FROM lokasyonTalepDetay"));
+        Assert.Equal(new[] { "1001|111|5", "1003|111|3", "1004|113|2.5" }, Satirlar("SELECT stok,stokBirim,miktar FROM lokasyonTalepDetay"));
         Assert.Equal(new[] { "Kendi Lokasyonunuzdan Talep Yapamazsınız....!" }, Ui.Messages);
     }
 

@@ -985,7 +985,7 @@ namespace ObtaRio
                         string[] gelen = Veri.boxReturn.Split('|');
                         if (gelen.Length == 3)
                         {
-                            drS["miktar"] = int.Parse(gelen[0]);
+                            drS["miktar"] = decimal.Parse(gelen[0]);
                             drS["stokBirim"] = int.Parse(gelen[1]);
                             drS["STOK_BIRIM_AD"] = gelen[2];
                             drS["hkMiktar"] = decimal.Parse(drS["miktar"].ToString()) * decimal.Parse(dr["carpan"].ToString());
