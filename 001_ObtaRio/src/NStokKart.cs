@@ -8,7 +8,6 @@
  */
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 

@@ -430,7 +430,7 @@ namespace ObtaRio
         /// </summary>
         public int SQLSequences(string tablo)
         {
-            return baslikDetayKaydet(komut("INSERT INTO SEQUNCES (TABLO,TARIH) VALUES (@p0,GETDATE())", tablo), "SEQUNCES", new List<SqlCommand>());
+            return sqlSayiGetir("INSERT INTO SEQUNCES (TABLO,TARIH) VALUES (@p0,GETDATE()); SELECT SCOPE_IDENTITY()", 0, tablo);
         }
         #endregion
 
@@ -450,7 +450,7 @@ namespace ObtaRio
             {
                 return new StokDurum(false, "Stok Sunucuda Yok");
             }
-            if (satir.Table.Columns.Contains("stokBirim") && sqlSayiGetir("SELECT COUNT(*) FROM STOK_STOK_BIRIM WHERE STOK=@p0 AND STOK_BIRIM=@p1", 0, satir["stok"], satir["stokBirim"]) == 0)
+            if (sqlSayiGetir("SELECT COUNT(*) FROM STOK_STOK_BIRIM WHERE STOK=@p0 AND STOK_BIRIM=@p1", 0, satir["stok"], satir["stokBirim"]) == 0)
             {
                 return new StokDurum(false, "Stok Birimi Sunucuda Yok");
             }
@@ -471,7 +471,7 @@ namespace ObtaRio
             StringBuilder sb = new StringBuilder();
             foreach (DataRow r in tb.Rows)
             {
-                sb.AppendLine(r["AD"].ToString() + " : " + Veri.decimaltoStrEkran(decimal.Parse(r["MIKTAR"].ToString())));
+                sb.AppendLine(r["AD"].ToString() + " : " + Veri.decimaltoStrEkran(Convert.ToDecimal(r["MIKTAR"])));
             }
             return sb.ToString();
         }
@@ -525,7 +525,7 @@ END";
                 {
                     continue;
                 }
-                SqlCommand baslik = komut("INSERT INTO FIS (FIS_TURU,LOKASYON,KARSI_LOKASYON,CARI,CARI_ADRES,BELGENO,FIS_TARIHI,DOVIZ_AD,KUR,CARI_PERSONEL,SATIR_TOPLAM,SATIR_ISKONTO_TOPLAM,FIS_ISKONTO,FIS_ISKONTO_TOPLAM,KDV_TOPLAM,GENEL_TOPLAM,VADE,ACIKLAMA,MOBIL_MI,KAYIT_TARIHI) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,1,GETDATE())",
+                SqlCommand baslik = komut("INSERT INTO FIS (FIS_TURU,LOKASYON,KARSI_LOKASYON,CARI,CARI_ADRES,BELGENO,FIS_TARIHI,DOVIZ_AD,KUR,CARI_PERSONEL,SATIR_TOPLAM,SATIR_ISKONTO_TOPLAM,FIS_ISKONTO,FIS_ISKONTO_TOPLAM,KDV_TOPLAM,GENEL_TOPLAM,VADE,ACIKLAMA,MOBIL_MI,KAYIT_TARIHI) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,1,GETDATE()); SELECT SCOPE_IDENTITY()",
                     f["fisTuru"], f["lokasyon"], f["karsiLokasyon"], f["cari"], f["cariAdres"], f["belgeNo"], f["fisTarihi"], f["dovizAd"], f["kur"], f["cariPersonel"],
                     f["satirToplam"], f["satirIskontoToplam"], f["fisIskonto"], f["fisIskontoToplam"], f["kdvToplam"], f["genelToplam"], f["vade"], f["aciklama"]);
                 List<SqlCommand> detaylar = new List<SqlCommand>();
@@ -535,8 +535,8 @@ END";
                         0, d["stok"], d["stokBirim"], d["barkod"], d["koliBarkodu"], d["carpan"], d["kab"], d["miktar"], d["miktarBedelsiz"], d["fiyat"], d["tutar"],
                         d["iskonto"], d["iskontoHesap"], d["kdvOran"], d["netTutar"], d["aciklama"]));
                 }
-                int fisId = baslikDetayKaydet(baslik, "FIS", detaylar);
-                if (fisId == 0 || !gonderildiIsaretle("UPDATE fis SET gonderildi=1,FisId=@fisId WHERE id=@id", fisId, f["id"]))
+                int fisId = baslikDetayKaydet(baslik, detaylar);
+                if (fisId == 0 || !gonderildiIsaretle("UPDATE fis SET gonderildi=1,FisId=@p0 WHERE id=@p1", fisId, f["id"]))
                 {
                     sonuc = false;
                 }
@@ -557,7 +557,7 @@ END";
                 {
                     continue;
                 }
-                SqlCommand baslik = komut("INSERT INTO SAYIM (LOKASYON,TARIH,ACIKLAMA,FIS,GONDERILDI) VALUES (@p0,@p1,@p2,NULL,1)",
+                SqlCommand baslik = komut("INSERT INTO SAYIM (LOKASYON,TARIH,ACIKLAMA,FIS,GONDERILDI) VALUES (@p0,@p1,@p2,NULL,1); SELECT SCOPE_IDENTITY()",
                     s["lokasyon"], s["tarih"], s["aciklama"]);
                 List<SqlCommand> detaylar = new List<SqlCommand>();
                 foreach (DataRow d in ds.Tables["sayimDetay"].Select("sayim=" + s["id"]))
@@ -566,8 +566,8 @@ END";
                         0, d["stok"], d["barkod"], d["koliBarkod"], d["stokBirim"], d["carpan"], d["kab"], d["hkMiktarFis"], d["miktar"], d["serinoZorunlu"],
                         d["aciklama"], d["kod"], d["partiNo"], d["partiNoZorunlu"]));
                 }
-                int sayimId = baslikDetayKaydet(baslik, "SAYIM", detaylar);
-                if (sayimId == 0 || !gonderildiIsaretle("UPDATE sayim SET gonderildi=1,fis=@fisId WHERE id=@id", sayimId, s["id"]))
+                int sayimId = baslikDetayKaydet(baslik, detaylar);
+                if (sayimId == 0 || !gonderildiIsaretle("UPDATE sayim SET gonderildi=1,fis=@p0 WHERE id=@p1", sayimId, s["id"]))
                 {
                     sonuc = false;
                 }
@@ -588,7 +588,7 @@ END";
                 {
                     continue;
                 }
-                SqlCommand baslik = komut("INSERT INTO LOKASYON_TALEP (LOKASYON,HANGILOKASYON,TARIH,PERSONEL,ACIKLAMA,AKTIF,GONDERILDI,FISID) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,1,NULL)",
+                SqlCommand baslik = komut("INSERT INTO LOKASYON_TALEP (LOKASYON,HANGILOKASYON,TARIH,PERSONEL,ACIKLAMA,AKTIF,GONDERILDI,FISID) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,1,NULL); SELECT SCOPE_IDENTITY()",
                     t["lokasyon"], t["hangiLokasyon"], t["tarih"], t["personel"], t["aciklama"], t["aktif"]);
                 List<SqlCommand> detaylar = new List<SqlCommand>();
                 foreach (DataRow d in ds.Tables["lokasyonTalepDetay"].Select("lokasyonTalep=" + t["id"]))
@@ -596,8 +596,8 @@ END";
                     detaylar.Add(komut("INSERT INTO LOKASYON_TALEP_DETAY (LOKASYONTALEP,STOK,BARKOD,STOKBIRIM,KAB,HKMIKTAR,MIKTAR,ACIKLAMA,KOD) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)",
                         0, d["stok"], d["barkod"], d["stokBirim"], d["kab"], d["hkMiktar"], d["miktar"], d["aciklama"], d["kod"]));
                 }
-                int talepId = baslikDetayKaydet(baslik, "LOKASYON_TALEP", detaylar);
-                if (talepId == 0 || !gonderildiIsaretle("UPDATE lokasyonTalep SET gonderildi=1,fisId=@fisId WHERE id=@id", talepId, t["id"]))
+                int talepId = baslikDetayKaydet(baslik, detaylar);
+                if (talepId == 0 || !gonderildiIsaretle("UPDATE lokasyonTalep SET gonderildi=1,fisId=@p0 WHERE id=@p1", talepId, t["id"]))
                 {
                     sonuc = false;
                 }
@@ -613,14 +613,14 @@ END";
             bool sonuc = true;
             foreach (DataRow e in etiket.Rows)
             {
-                if (e.RowState == DataRowState.Deleted || gonderildiMi(e))
+                if (gonderildiMi(e))
                 {
                     continue;
                 }
                 List<SqlCommand> komutlar = new List<SqlCommand>();
                 komutlar.Add(komut("INSERT INTO ETIKET (lokasyon,etiketDizayn,Grup,stok,barkod,stokBirim,stokFiyatAd,fiyat,etiketAdet,gonderildi) VALUES (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,0)",
                     e["lokasyon"], e["etiketDizayn"], e["Grup"], e["stok"], e["barkod"], e["stokBirim"], e["stokFiyatAd"], e["fiyat"], e["etiketAdet"]));
-                if (SqlCalistir(komutlar) && gonderildiIsaretle("UPDATE etiket SET gonderildi=1 WHERE id=@id", 0, e["id"]))
+                if (SqlCalistir(komutlar) && gonderildiIsaretle("UPDATE etiket SET gonderildi=1 WHERE id=@p0", e["id"]))
                 {
                     e["gonderildi"] = true;
                 }
@@ -638,10 +638,11 @@ END";
         }
 
         /// <summary>
-        /// Writes a head row and its lines in one transaction; each line's @p0 gets the head's new
-        /// id, which is returned (0 on failure).
+        /// Writes a head row and its lines in one transaction. The head's command ends with
+        /// SELECT SCOPE_IDENTITY(); each line's @p0 gets that new id, which is returned (0 on
+        /// failure).
         /// </summary>
-        private int baslikDetayKaydet(SqlCommand baslik, string tablo, List<SqlCommand> detaylar)
+        private int baslikDetayKaydet(SqlCommand baslik, List<SqlCommand> detaylar)
         {
             List<string> metinler = new List<string>();
             metinler.Add(baslik.CommandText);
@@ -654,11 +655,7 @@ END";
                     islem = scSqlConn.BeginTransaction();
                     baslik.Connection = scSqlConn;
                     baslik.Transaction = islem;
-                    baslik.ExecuteNonQuery();
-                    SqlCommand idKomut = komut("SELECT MAX(ID) FROM " + tablo);
-                    idKomut.Connection = scSqlConn;
-                    idKomut.Transaction = islem;
-                    int id = Convert.ToInt32(idKomut.ExecuteScalar());
+                    int id = Convert.ToInt32(baslik.ExecuteScalar());
                     foreach (SqlCommand kmt in detaylar)
                     {
                         metinler.Add(kmt.CommandText);
@@ -695,17 +692,19 @@ END";
         }
 
         /// <summary>
-        /// Marks a local row sent; @fisId is the server id and @id the local id.
+        /// Runs a local UPDATE that marks a row sent, its values as @p0, @p1, ... like komut.
         /// </summary>
-        private bool gonderildiIsaretle(string Komut, int fisId, object id)
+        private bool gonderildiIsaretle(string Komut, params object[] degerler)
         {
             using (SqlCeConnection scSqlConn = new SqlCeConnection(Veri.baglantiMetinCE))
             using (SqlCeCommand scSqlComm = new SqlCeCommand(Komut, scSqlConn))
             {
                 try
                 {
-                    scSqlComm.Parameters.Add("@fisId", fisId);
-                    scSqlComm.Parameters.Add("@id", id);
+                    for (int i = 0; i < degerler.Length; i++)
+                    {
+                        scSqlComm.Parameters.Add("@p" + i, degerler[i]);
+                    }
                     scSqlConn.Open();
                     scSqlComm.ExecuteNonQuery();
                     return true;
@@ -757,9 +756,9 @@ END";
                     0, satir, miktar));
                 detaylar.Add(komut("UPDATE SIPARIS_DETAY SET TESLIM_MIKTAR=ISNULL(TESLIM_MIKTAR,0)+@p2 WHERE ID=@p1", 0, satir, miktar));
             }
-            SqlCommand baslik = komut("INSERT INTO FIS (FIS_TURU,LOKASYON,KARSI_LOKASYON,CARI,BELGENO,FIS_TARIHI,DOVIZ_AD,KUR,CARI_PERSONEL,MOBIL_MI,KAYIT_TARIHI) SELECT 5,@p0,@p0,S.CARI,@p1,GETDATE(),1,1,@p2,1,GETDATE() FROM SIPARIS_DETAY D INNER JOIN SIPARIS S ON S.ID=D.SIPARIS WHERE D.ID=@p3",
+            SqlCommand baslik = komut("INSERT INTO FIS (FIS_TURU,LOKASYON,KARSI_LOKASYON,CARI,BELGENO,FIS_TARIHI,DOVIZ_AD,KUR,CARI_PERSONEL,MOBIL_MI,KAYIT_TARIHI) SELECT 5,@p0,@p0,S.CARI,@p1,GETDATE(),1,1,@p2,1,GETDATE() FROM SIPARIS_DETAY D INNER JOIN SIPARIS S ON S.ID=D.SIPARIS WHERE D.ID=@p3; SELECT SCOPE_IDENTITY()",
                 Veri.kullaniciLokasyon, belgeNo, Veri.kullaniciId, ilkSatir);
-            if (baslikDetayKaydet(baslik, "FIS", detaylar) == 0)
+            if (baslikDetayKaydet(baslik, detaylar) == 0)
             {
                 return 0;
             }

@@ -51,9 +51,8 @@ namespace ZalleVik
         /// Appends one entry with the date, time and text to logFile; a new file starts with the
         /// charset line so the browser shows the Turkish letters.
         /// </summary>
-        public static bool logEkle(string LogMetin)
+        public static void logEkle(string LogMetin)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -70,14 +69,11 @@ namespace ZalleVik
                 str = str + "Açıklama :" + LogMetin + "<br><p>";
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
             }
             catch (Exception exception1)
             {
                 MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
             }
-            return flag;
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
- * The main window. It lists the ERP databases from the ERP's configuration file (DataPath) and
- * Yenile copies that file again and lists anew. The chosen entry becomes Genel.aktifDB, with its
+ * The main window. It lists the ERP databases named in the ERP's configuration file (DataPath);
+ * Yenile copies that file again and lists them anew. The chosen entry becomes Genel.aktifDB, with its
  * own file for the handheld's server address (Genel.wfInfo). Gönder asks NYeniData what to do,
  * builds the data file when asked, fills it from the server, writes Sunucu.Xml when the server
  * settings are to be sent, and copies both to the handheld, which says in \Windows\erp12Info.Txt

@@ -2,11 +2,10 @@
  * Stand-in for Microsoft SQL Server (the ERP's database server): the catalogs and the T-SQL that
  * only a server has. Each catalog is a data file of the SQL Server Compact stand-in (SQLite
  * underneath) in the data folder; master is empty, the ERP catalogs are made from erp.sql on first
- * start. A batch is split into statements; USE, SET, IF/ELSE, EXEC, CREATE/DROP PROCEDURE and
- * transactions are handled here; sys.views / sys.tables / sys.procedures / sys.databases,
- * OBJECT_ID, DB_NAME, @@VERSION, SCOPE_IDENTITY and (n)varchar(max) are rewritten here; the rest
- * goes to the compact stand-in, which translates the dialect both share (TOP, ISNULL, GETDATE,
- * CAST, OFFSET/FETCH, ...) and types the result columns.
+ * start. A batch is split into statements; EXEC and CREATE PROCEDURE are handled here;
+ * sys.views / sys.procedures / sys.databases, SCOPE_IDENTITY and nvarchar(max) are rewritten
+ * here; the rest goes to the compact stand-in, which translates the dialect both share (TOP,
+ * ISNULL, GETDATE, CAST, OFFSET/FETCH, ...) and types the result columns.
  */
 using System;
 using System.Collections.Generic;
@@ -114,12 +113,10 @@ namespace ErpServer
             return ProsedurListesi(katalog).Any(x => x.Equals(ad, StringComparison.OrdinalIgnoreCase));
         }
 
-        void ProsedurKaydet(string katalog, string ad, bool ekle)
+        void ProsedurKaydet(string katalog, string ad)
         {
             List<string> l = Yaratilanlar(katalog);
-            l.RemoveAll(x => x.Equals(ad, StringComparison.OrdinalIgnoreCase));
-            if (ekle)
-                l.Add(ad);
+            l.Add(ad);
             File.WriteAllLines(ProsedurDosyasi(katalog), l.ToArray());
         }
         #endregion
@@ -150,192 +147,51 @@ namespace ErpServer
             return sonuclar;
         }
 
-        public List<Sonuc> ProsedurCagir(Baglam b, string ad, List<Parametre> prm)
-        {
-            lock (Kilit)
-            {
-                try
-                {
-                    return ProsedurCalistir(b, ad, prm);
-                }
-                catch (SqlHatasi h)
-                {
-                    return new List<Sonuc> { new Sonuc { Hata = h } };
-                }
-                catch (Exception e)
-                {
-                    return new List<Sonuc> { new Sonuc { Hata = new SqlHatasi(50000, e.Message) } };
-                }
-            }
-        }
-
         List<Sonuc> ProsedurCalistir(Baglam b, string ad, List<Parametre> prm)
         {
-            ad = Regex.Replace(ad.Trim(), @"^(\[?\w+\]?\s*\.\s*)*", m => "").Trim('[', ']');
-            if (ad.Equals("sp_databases", StringComparison.OrdinalIgnoreCase))
-            {
-                SonucKumesi k = new SonucKumesi();
-                k.Kolonlar.Add(new Kolon("DATABASE_NAME", KolonTuru.Metin, 256));
-                k.Kolonlar.Add(new Kolon("DATABASE_SIZE", KolonTuru.Int, 4));
-                k.Kolonlar.Add(new Kolon("REMARKS", KolonTuru.Metin, 508));
-                foreach (string katalog in Kataloglar)
-                    k.Satirlar.Add(new object[] { katalog, (int)(new FileInfo(Dosya(katalog)).Length / 1024), DBNull.Value });
-                return new List<Sonuc> { new Sonuc { Kume = k } };
-            }
-            if (ad.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
-            {
-                if (prm.Count == 0 || !(prm[0].Deger is string))
-                    throw new SqlHatasi(214, "Procedure expects parameter '@statement' of type 'ntext/nchar/nvarchar'.");
-                List<Sonuc> l = Calistir(b, (string)prm[0].Deger, prm.Skip(2).ToList());
-                SqlHatasi h = l.Select(x => x.Hata).FirstOrDefault(x => x != null);
-                if (h != null)
-                    throw h;
-                return l;
-            }
             if (!ProsedurVar(b.Katalog, ad))
                 throw new SqlHatasi(2812, "Could not find stored procedure '" + ad + "'.");
             List<SonucKumesi> kumeler = prosedurler.Calistir(b, ad, prm);
             return kumeler.Select(k => new Sonuc { Kume = k }).ToList();
         }
 
-        static readonly Regex rxUse = new Regex(@"^USE\s+(\[[^\]]+\]|\S+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        static readonly Regex rxExec = new Regex(@"^EXEC(UTE)?\s+(@\w+\s*=\s*)?(?<ad>(\[[^\]]+\]|[\w#]+)(\s*\.\s*(\[[^\]]+\]|\w+))*)\s*(?<arg>.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        static readonly Regex rxProc = new Regex(@"^(CREATE|ALTER|CREATE\s+OR\s+ALTER)\s+PROC(EDURE)?\s+(?<ad>(\[[^\]]+\]|\w+)(\s*\.\s*(\[[^\]]+\]|\w+))*)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        static readonly Regex rxDropProc = new Regex(@"^DROP\s+PROC(EDURE)?\s+(IF\s+EXISTS\s+)?(?<ad>(\[[^\]]+\]|\w+)(\s*\.\s*(\[[^\]]+\]|\w+))*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        static readonly Regex rxSetOnek = new Regex(@"^SET\s+(\w+\s*,\s*)*\w+\s+(ON|OFF)\s+(?=\S)", RegexOptions.IgnoreCase);
-
-        static readonly Regex rxIf = new Regex(@"^IF\s+", RegexOptions.IgnoreCase);
-        static readonly Regex rxDeyimBasi = new Regex(@"\b(EXEC|EXECUTE|SELECT|INSERT|UPDATE|DELETE|PRINT|SET|CREATE|DROP|ALTER|USE)\b", RegexOptions.IgnoreCase);
+        static readonly Regex rxExec = new Regex(@"^EXEC\s+(?<ad>\w+)\s*(?<arg>.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        static readonly Regex rxProc = new Regex(@"^CREATE\s+PROCEDURE\s+(?<ad>\w+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         List<Sonuc> Deyim(Baglam b, string deyim, List<Parametre> prm)
         {
-            // "SET NOCOUNT ON SELECT ..." without a semicolon: the option is dropped.
-            Match mo = rxSetOnek.Match(deyim);
-            if (mo.Success)
-                deyim = deyim.Substring(mo.Length);
-            if (rxIf.IsMatch(deyim))
-                return Eger(b, deyim, prm);
             string ilk = IlkKelime(deyim);
-            if (ilk == "EXEC" || ilk == "EXECUTE")
+            if (ilk == "EXEC")
             {
-                // EXEC ('...'): the text is run as a batch of its own.
-                Match md = Regex.Match(deyim, @"^EXEC(UTE)?\s*\(\s*N?'((?:[^']|'')*)'\s*\)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                if (md.Success)
-                {
-                    List<Sonuc> d = Calistir(b, md.Groups[2].Value.Replace("''", "'"), prm);
-                    SqlHatasi h = d.Select(x => x.Hata).FirstOrDefault(x => x != null);
-                    if (h != null)
-                        throw h;
-                    return d;
-                }
                 Match m = rxExec.Match(deyim);
                 if (!m.Success)
                     throw new SqlHatasi(102, "Incorrect syntax near '" + ilk + "'.");
-                List<Sonuc> l = ProsedurCalistir(b, m.Groups["ad"].Value, Argumanlar(m.Groups["arg"].Value, prm));
+                List<Sonuc> l = ProsedurCalistir(b, m.Groups["ad"].Value, Argumanlar(m.Groups["arg"].Value));
                 return l.Count > 0 ? l : new List<Sonuc> { new Sonuc { Komut = 0xE0 } };
             }
             return new List<Sonuc> { TekDeyim(b, deyim, prm) };
-        }
-
-        /// IF condition statement [ELSE statement]: the condition is worked out with a SELECT CASE.
-        List<Sonuc> Eger(Baglam b, string deyim, List<Parametre> prm)
-        {
-            List<string> lit = new List<string>();
-            string s = Maskele(deyim, lit);
-            int bas = UstDuzeyde(s, rxDeyimBasi, 3);
-            if (bas < 0)
-                throw new SqlHatasi(102, "Incorrect syntax near 'IF'.");
-            string kosul = s.Substring(3, bas - 3).Trim();
-            int degilse = UstDuzeyde(s, new Regex(@"\bELSE\b", RegexOptions.IgnoreCase), bas);
-            string ise = degilse < 0 ? s.Substring(bas) : s.Substring(bas, degilse - bas);
-            string yoksa = degilse < 0 ? null : s.Substring(degilse + 4);
-            SonucKumesi k = b.Depo.Sorgu(Cevir(b, "SELECT CASE WHEN " + Ac(kosul, lit) + " THEN 1 ELSE 0 END"), prm);
-            bool dogru = k.Satirlar.Count > 0 && Convert.ToInt32(k.Satirlar[0][0]) == 1;
-            string secilen = dogru ? ise : yoksa;
-            if (secilen == null || secilen.Trim() == "")
-                return new List<Sonuc>();
-            return Deyim(b, Ac(secilen, lit).Trim(), prm);
-        }
-
-        /// Where a word of the pattern first stands outside parentheses, from a position on.
-        static int UstDuzeyde(string s, Regex kelime, int bas)
-        {
-            int derinlik = 0;
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] == '(') derinlik++;
-                else if (s[i] == ')') derinlik--;
-                else if (i >= bas && derinlik == 0 && (i == 0 || !char.IsLetterOrDigit(s[i - 1]) && s[i - 1] != '_'))
-                {
-                    Match m = kelime.Match(s, i);
-                    if (m.Success && m.Index == i)
-                        return i;
-                }
-            }
-            return -1;
         }
 
         Sonuc TekDeyim(Baglam b, string deyim, List<Parametre> prm)
         {
             string ilk = IlkKelime(deyim);
             Match m;
-            switch (ilk)
+            if (ilk == "CREATE")
             {
-                case "USE":
-                    m = rxUse.Match(deyim);
-                    string yeni = m.Success ? KatalogBul(m.Groups[1].Value) : null;
-                    if (yeni == null)
-                        throw new SqlHatasi(911, "Database '" + (m.Success ? m.Groups[1].Value.Trim('[', ']') : deyim) + "' does not exist. Make sure that the name is entered correctly.");
-                    string eski = b.Katalog;
-                    b.KatalogDegistir(yeni);
-                    return new Sonuc { YeniKatalog = yeni, EskiKatalog = eski };
-                case "SET":
-                case "PRINT":
-                    return new Sonuc { Komut = 0xC2 };
-                case "BEGIN":
-                    if (Regex.IsMatch(deyim, @"^BEGIN\s+TRAN(SACTION)?\b", RegexOptions.IgnoreCase))
-                    {
-                        b.IslemBaslat();
-                        return new Sonuc { Komut = 0xD4 };
-                    }
-                    break;
-                case "COMMIT":
-                case "ROLLBACK":
-                    b.IslemBitir(ilk == "COMMIT");
-                    return new Sonuc { Komut = 0xD5 };
-                case "CREATE":
-                case "ALTER":
-                    m = rxProc.Match(deyim);
-                    if (m.Success)
-                    {
-                        string ad = SonAd(m.Groups["ad"].Value);
-                        if (ilk == "CREATE" && !Regex.IsMatch(deyim, @"^CREATE\s+OR\s+ALTER", RegexOptions.IgnoreCase) && ProsedurVar(b.Katalog, ad))
-                            throw new SqlHatasi(2714, "There is already an object named '" + ad + "' in the database.");
-                        if (!Prosedurler.Hazir.Contains(ad, StringComparer.OrdinalIgnoreCase) && !ad.Equals(Prosedurler.YeniStokKarti, StringComparison.OrdinalIgnoreCase))
-                            throw new SqlHatasi(50000, "This server runs only its own procedures; '" + ad + "' has no implementation here.");
-                        if (!Prosedurler.Hazir.Contains(ad, StringComparer.OrdinalIgnoreCase))
-                            ProsedurKaydet(b.Katalog, ad, true);
-                        return new Sonuc { Komut = 0xC6 };
-                    }
-                    break;
-                case "DROP":
-                    m = rxDropProc.Match(deyim);
-                    if (m.Success)
-                    {
-                        string ad = SonAd(m.Groups["ad"].Value);
-                        if (!Yaratilanlar(b.Katalog).Contains(ad, StringComparer.OrdinalIgnoreCase))
-                        {
-                            if (m.Groups[2].Success)
-                                return new Sonuc { Komut = 0xC6 };
-                            throw new SqlHatasi(3701, "Cannot drop the procedure '" + ad + "', because it does not exist or you do not have permission.");
-                        }
-                        ProsedurKaydet(b.Katalog, ad, false);
-                        return new Sonuc { Komut = 0xC6 };
-                    }
-                    break;
+                m = rxProc.Match(deyim);
+                if (m.Success)
+                {
+                    string ad = m.Groups["ad"].Value;
+                    if (ProsedurVar(b.Katalog, ad))
+                        throw new SqlHatasi(2714, "There is already an object named '" + ad + "' in the database.");
+                    if (!ad.Equals(Prosedurler.YeniStokKarti, StringComparison.OrdinalIgnoreCase))
+                        throw new SqlHatasi(50000, "This server runs only its own procedures; '" + ad + "' has no implementation here.");
+                    ProsedurKaydet(b.Katalog, ad);
+                    return new Sonuc { Komut = 0xC6 };
+                }
             }
             string sql = Cevir(b, deyim);
-            if (ilk == "SELECT" || ilk == "WITH" || ilk == "(")
+            if (ilk == "SELECT")
                 return new Sonuc { Kume = b.Depo.Sorgu(sql, prm), Komut = 0xC1 };
             int n = b.Depo.Komut(sql, prm);
             int komut = ilk == "INSERT" ? 0xC3 : ilk == "UPDATE" ? 0xC5 : ilk == "DELETE" ? 0xC4 : 0xC6;
@@ -348,15 +204,9 @@ namespace ErpServer
             return m.Success ? m.Value.ToUpperInvariant() : "";
         }
 
-        static string SonAd(string ad)
-        {
-            string[] p = ad.Split('.');
-            return p[p.Length - 1].Trim().Trim('[', ']');
-        }
-
         #region Splitting and literals
-        /// Splits a batch at semicolons outside quotes, brackets and comments; drops comments and
-        /// empty statements.
+        /// Splits a batch at semicolons outside quotes and comments; drops comments and empty
+        /// statements.
         public static List<string> Bol(string sql)
         {
             List<string> l = new List<string>();
@@ -365,15 +215,14 @@ namespace ErpServer
             while (i < sql.Length)
             {
                 char c = sql[i];
-                if (c == '\'' || c == '"' || c == '[')
+                if (c == '\'')
                 {
-                    char son = c == '[' ? ']' : c;
                     int j = i + 1;
                     while (j < sql.Length)
                     {
-                        if (sql[j] == son)
+                        if (sql[j] == c)
                         {
-                            if (j + 1 < sql.Length && sql[j + 1] == son) { j += 2; continue; }
+                            if (j + 1 < sql.Length && sql[j + 1] == c) { j += 2; continue; }
                             break;
                         }
                         j++;
@@ -388,13 +237,6 @@ namespace ErpServer
                     sb.Append(' ');
                     continue;
                 }
-                if (c == '/' && i + 1 < sql.Length && sql[i + 1] == '*')
-                {
-                    int j = sql.IndexOf("*/", i + 2, StringComparison.Ordinal);
-                    i = j < 0 ? sql.Length : j + 2;
-                    sb.Append(' ');
-                    continue;
-                }
                 if (c == ';')
                 {
                     if (sb.ToString().Trim() != "") l.Add(sb.ToString().Trim());
@@ -406,13 +248,6 @@ namespace ErpServer
                 i++;
             }
             if (sb.ToString().Trim() != "") l.Add(sb.ToString().Trim());
-            // A CREATE PROCEDURE takes the rest of the batch as its body.
-            for (int k = 0; k < l.Count - 1; k++)
-                if (rxProc.IsMatch(l[k]))
-                {
-                    l[k] = string.Join(";", l.Skip(k).ToArray());
-                    l.RemoveRange(k + 1, l.Count - k - 1);
-                }
             return l;
         }
 
@@ -464,16 +299,11 @@ namespace ErpServer
         #endregion
 
         #region Server-only rewrites
-        static readonly Regex rxSysViews = new Regex(@"(\[?\w+\]?\s*\.\s*)?\[?sys\]?\s*\.\s*\[?views\]?(?!\w)", RegexOptions.IgnoreCase);
-        static readonly Regex rxSysTables = new Regex(@"(\[?\w+\]?\s*\.\s*)?\[?sys\]?\s*\.\s*\[?tables\]?(?!\w)", RegexOptions.IgnoreCase);
-        static readonly Regex rxSysProcs = new Regex(@"(\[?\w+\]?\s*\.\s*)?\[?sys\]?\s*\.\s*\[?procedures\]?(?!\w)", RegexOptions.IgnoreCase);
-        static readonly Regex rxSysDbs = new Regex(@"(\[?\w+\]?\s*\.\s*)?\[?sys\]?\s*\.\s*\[?databases\]?(?!\w)|(\[?master\]?\s*\.\s*(\[?dbo\]?|\[?sys\]?)?\s*\.\s*)?\[?sysdatabases\]?(?!\w)", RegexOptions.IgnoreCase);
-        static readonly Regex rxObjectId = new Regex("OBJECT_ID\\s*\\(\\s*\u0001(\\d+)\u0001\\s*(,\\s*\u0001\\d+\u0001\\s*)?\\)", RegexOptions.IgnoreCase);
-        static readonly Regex rxDbName = new Regex(@"DB_NAME\s*\(\s*\)", RegexOptions.IgnoreCase);
-        static readonly Regex rxVersion = new Regex(@"@@VERSION\b", RegexOptions.IgnoreCase);
-        static readonly Regex rxMax = new Regex(@"\b(n?varchar|varbinary)\s*\(\s*max\s*\)", RegexOptions.IgnoreCase);
+        static readonly Regex rxSysViews = new Regex(@"\bsys\s*\.\s*views\b", RegexOptions.IgnoreCase);
+        static readonly Regex rxSysProcs = new Regex(@"\bsys\s*\.\s*procedures\b", RegexOptions.IgnoreCase);
+        static readonly Regex rxSysDbs = new Regex(@"\bsys\s*\.\s*databases\b", RegexOptions.IgnoreCase);
+        static readonly Regex rxMax = new Regex(@"\bnvarchar\s*\(\s*max\s*\)", RegexOptions.IgnoreCase);
         static readonly Regex rxIdentity = new Regex(@"SCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", RegexOptions.IgnoreCase);
-        static readonly Regex rxDbo = new Regex(@"(\[?\w+\]?\s*\.\s*)?\[?dbo\]?\s*\.\s*(?=[\[\w])", RegexOptions.IgnoreCase);
 
         /// Rewrites what only a server has into SQL the compact stand-in runs.
         public string Cevir(Baglam b, string sql)
@@ -482,40 +312,30 @@ namespace ErpServer
             string s = Maskele(sql, lit);
             if (rxSysViews.IsMatch(s))
             {
-                SistemTablosu(b, "sys_views", "SELECT CAST(rowid AS INT), name, 'V', 1 FROM main.sqlite_master WHERE type='view'");
+                SistemTablosu(b, "sys_views", "SELECT CAST(rowid AS INT), name FROM main.sqlite_master WHERE type='view'");
                 s = rxSysViews.Replace(s, "temp.sys_views");
-            }
-            if (rxSysTables.IsMatch(s))
-            {
-                SistemTablosu(b, "sys_tables", "SELECT CAST(rowid AS INT), name, 'U', 1 FROM main.sqlite_master WHERE type='table' AND substr(name,1,7)<>'sqlite_'");
-                s = rxSysTables.Replace(s, "temp.sys_tables");
             }
             if (rxSysProcs.IsMatch(s))
             {
                 List<string> p = ProsedurListesi(b.Katalog);
-                SistemTablosu(b, "sys_procedures", string.Join(" UNION ALL ", p.Select((x, i) => "SELECT " + (1000 + i) + ",'" + x + "','P',1").ToArray()));
+                SistemTablosu(b, "sys_procedures", string.Join(" UNION ALL ", p.Select((x, i) => "SELECT " + (1000 + i) + ",'" + x + "'").ToArray()));
                 s = rxSysProcs.Replace(s, "temp.sys_procedures");
             }
             if (rxSysDbs.IsMatch(s))
             {
-                SistemTablosu(b, "sys_databases", string.Join(" UNION ALL ", Kataloglar.Select((k, i) => "SELECT '" + k + "'," + (i == 0 ? 1 : i + 4) + "," + (i == 0 ? 1 : i + 4) + ",'2024-01-01 00:00:00','2024-01-01 00:00:00',0,'ONLINE'").ToArray()));
+                SistemTablosu(b, "sys_databases", string.Join(" UNION ALL ", Kataloglar.Select((k, i) => "SELECT '" + k + "'," + (i == 0 ? 1 : i + 4)).ToArray()));
                 s = rxSysDbs.Replace(s, "temp.sys_databases");
             }
-            s = rxObjectId.Replace(s, m => NesneNo(b, LiteralDegeri(lit[int.Parse(m.Groups[1].Value)])));
-            s = rxDbName.Replace(s, "'" + b.Katalog + "'");
-            s = rxVersion.Replace(s, "'Microsoft SQL Server 2014 (ERP stand-in on SQLite)'");
-            s = rxMax.Replace(s, m => m.Groups[1].Value.ToLowerInvariant() == "varbinary" ? "image" : "ntext");
+            s = rxMax.Replace(s, "ntext");
             s = rxIdentity.Replace(s, "CAST(last_insert_rowid() AS NUMERIC(38,0))");
-            s = rxDbo.Replace(s, "");
             return Ac(s, lit);
         }
 
         static readonly Dictionary<string, string> sistemKolonlari = new Dictionary<string, string>
         {
-            { "sys_views", "object_id ce_int, name ce_nvarchar(128) COLLATE CE_CI, type ce_nchar(2) COLLATE CE_CI, schema_id ce_int" },
-            { "sys_tables", "object_id ce_int, name ce_nvarchar(128) COLLATE CE_CI, type ce_nchar(2) COLLATE CE_CI, schema_id ce_int" },
-            { "sys_procedures", "object_id ce_int, name ce_nvarchar(128) COLLATE CE_CI, type ce_nchar(2) COLLATE CE_CI, schema_id ce_int" },
-            { "sys_databases", "name ce_nvarchar(128) COLLATE CE_CI, database_id ce_int, dbid ce_smallint, crdate ce_datetime_text, create_date ce_datetime_text, state ce_tinyint, state_desc ce_nvarchar(60) COLLATE CE_CI" },
+            { "sys_views", "object_id ce_int, name ce_nvarchar(128) COLLATE CE_CI" },
+            { "sys_procedures", "object_id ce_int, name ce_nvarchar(128) COLLATE CE_CI" },
+            { "sys_databases", "name ce_nvarchar(128) COLLATE CE_CI, database_id ce_int" },
         };
 
         /// A catalog view of the server as a temporary table of this connection, filled afresh at
@@ -529,24 +349,10 @@ namespace ErpServer
             b.Depo.Komut("INSERT INTO temp." + ad + " " + doldur, yok);
         }
 
-        /// OBJECT_ID('name'): an id for a table, view or procedure of the catalog, else NULL.
-        string NesneNo(Baglam b, string ad)
-        {
-            if (Regex.IsMatch(ad.Replace(" ", ""), @"(^|\.)sys(databases|objects)$|(^|\.)sys\.(databases|views|tables|procedures|objects)$", RegexOptions.IgnoreCase))
-                return "-105";
-            string kisa = SonAd(ad);
-            List<string> p = ProsedurListesi(b.Katalog);
-            int i = p.FindIndex(x => x.Equals(kisa, StringComparison.OrdinalIgnoreCase));
-            if (i >= 0)
-                return (1000 + i).ToString(CultureInfo.InvariantCulture);
-            SonucKumesi k = b.Depo.Sorgu("SELECT CAST(rowid AS INT) FROM sqlite_master WHERE type IN ('table','view') AND name=@ad COLLATE NOCASE", new List<Parametre> { new Parametre("@ad", kisa) });
-            return k.Satirlar.Count > 0 ? Convert.ToString(k.Satirlar[0][0], CultureInfo.InvariantCulture) : "NULL";
-        }
         #endregion
 
-        /// EXEC arguments: positional or @name=value; values are literals, numbers, NULL or
-        /// parameters of the request.
-        static List<Parametre> Argumanlar(string metin, List<Parametre> prm)
+        /// EXEC arguments: positional or @name=value; values are literals or numbers.
+        static List<Parametre> Argumanlar(string metin)
         {
             List<Parametre> l = new List<Parametre>();
             List<string> lit = new List<string>();
@@ -563,20 +369,10 @@ namespace ErpServer
                     ad = m.Groups[1].Value;
                     p = m.Groups[2].Value.Trim();
                 }
-                p = Regex.Replace(p, @"\s+(OUT|OUTPUT)$", "", RegexOptions.IgnoreCase);
                 object deger;
                 Match ml = Regex.Match(p, "^\u0001(\\d+)\u0001$");
                 if (ml.Success)
                     deger = LiteralDegeri(lit[int.Parse(ml.Groups[1].Value)]);
-                else if (p.Equals("NULL", StringComparison.OrdinalIgnoreCase) || p.Equals("DEFAULT", StringComparison.OrdinalIgnoreCase))
-                    deger = DBNull.Value;
-                else if (p.StartsWith("@"))
-                {
-                    Parametre v = prm.FirstOrDefault(x => x.Ad.Equals(p, StringComparison.OrdinalIgnoreCase));
-                    if (v == null)
-                        throw new SqlHatasi(137, "Must declare the scalar variable \"" + p + "\".");
-                    deger = v.Deger;
-                }
                 else
                 {
                     decimal d;
@@ -593,7 +389,7 @@ namespace ErpServer
         }
     }
 
-    /// The state of one client connection: current catalog, its open data file, transaction.
+    /// The state of one client connection: its catalog, its open data file, transaction.
     class Baglam
     {
         readonly Motor motor;
@@ -609,8 +405,6 @@ namespace ErpServer
 
         public void KatalogDegistir(string katalog)
         {
-            if (IslemNo != 0 && katalog != Katalog)
-                throw new SqlHatasi(3902, "USE is not allowed inside a transaction here.");
             if (Depo != null && katalog == Katalog)
                 return;
             if (Depo != null)

@@ -1,9 +1,9 @@
 /*
  * Stand-in for Microsoft SQL Server (the ERP's database server): one client connection. Answers
  * PRELOGIN (encryption not supported), checks the LOGIN7 login against the server's own settings,
- * then runs SQL batches, RPC calls (sp_executesql with typed parameters, stored procedures by
- * name) and transaction requests on the chosen catalog, replying with result sets, row counts and
- * errors as SQL Server does.
+ * then runs SQL batches, RPC calls (sp_executesql with typed parameters) and transaction
+ * requests on the chosen catalog, replying with result sets, row counts and errors as SQL Server
+ * does.
  */
 using System;
 using System.Collections.Generic;
@@ -54,11 +54,6 @@ namespace ErpServer
                         case TdsPaket.SqlBatch: Batch(veri); break;
                         case TdsPaket.Rpc: Rpc(veri); break;
                         case TdsPaket.Tm: Islem(veri); break;
-                        case TdsPaket.Attention:
-                            TokenYazici t = new TokenYazici();
-                            t.Bitti(TokenYazici.Done, TokenYazici.DoneAttn, 0, 0);
-                            tds.MesajYaz(TdsPaket.Yanit, t.Bayt());
-                            break;
                         default:
                             return;
                     }
@@ -184,8 +179,7 @@ namespace ErpServer
                     int boy = r.UShort();
                     if (boy == 0xFFFF)
                     {
-                        int no = r.UShort();
-                        ad = no == 10 ? "sp_executesql" : "#" + no;
+                        ad = r.UShort() == 10 ? "sp_executesql" : "";
                     }
                     else
                         ad = r.Unicode(boy);
@@ -199,13 +193,10 @@ namespace ErpServer
                         r.Yer--;
                         prm.Add(Parametre.Oku(r));
                     }
-                    if (ad.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
-                    {
-                        string sql = prm.Count > 0 ? Convert.ToString(prm[0].Deger) : "";
-                        sonuclar = motor.Calistir(baglam, sql, prm.Count > 2 ? prm.GetRange(2, prm.Count - 2) : new List<Parametre>());
-                    }
-                    else
-                        sonuclar = motor.ProsedurCagir(baglam, ad, prm);
+                    if (!ad.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+                        throw new SqlHatasi(2812, "Could not find stored procedure '" + ad + "'.");
+                    string sql = prm.Count > 0 ? Convert.ToString(prm[0].Deger) : "";
+                    sonuclar = motor.Calistir(baglam, sql, prm.Count > 2 ? prm.GetRange(2, prm.Count - 2) : new List<Parametre>());
                 }
                 catch (SqlHatasi h)
                 {
@@ -259,11 +250,6 @@ namespace ErpServer
             {
                 Sonuc s = sonuclar[i];
                 int more = (i < sonuclar.Count - 1 || doneToken != TokenYazici.Done) ? TokenYazici.DoneMore : 0;
-                if (s.YeniKatalog != null)
-                {
-                    t.EnvChangeMetin(1, s.YeniKatalog, s.EskiKatalog);
-                    t.Mesaj(false, 5701, 0, "Changed database context to '" + s.YeniKatalog + "'.", Motor.SunucuAdi, "");
-                }
                 if (s.Hata != null)
                 {
                     hata = true;

@@ -72,20 +72,13 @@ namespace ErpServer
                         throw new SqlHatasi(8144, "Procedure or function " + ad + " has too many arguments specified.");
                     pad = adlar[i];
                 }
-                else if (!pad.StartsWith("@"))
-                    pad = "@" + pad;
                 if (!adlar.Contains(pad, StringComparer.OrdinalIgnoreCase))
                     throw new SqlHatasi(8145, pad + " is not a parameter for procedure " + ad + ".");
                 p[pad] = prm[i].Deger;
             }
             foreach (string a in adlar)
                 if (!p.ContainsKey(a))
-                {
-                    if (a == "@Filtre")
-                        p[a] = "";
-                    else
-                        throw new SqlHatasi(201, "Procedure or function '" + ad + "' expects parameter '" + a + "', which was not supplied.");
-                }
+                    throw new SqlHatasi(201, "Procedure or function '" + ad + "' expects parameter '" + a + "', which was not supplied.");
             return p;
         }
 
@@ -110,8 +103,6 @@ namespace ErpServer
 
         static DateTime Tarih(object v)
         {
-            if (v is DateTime)
-                return (DateTime)v;
             DateTime t;
             if (v == null || v is DBNull || !DateTime.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out t))
                 throw new SqlHatasi(241, "Conversion failed when converting date and/or time from character string.");
@@ -158,16 +149,12 @@ namespace ErpServer
                 return "NULL";
             if (v is bool)
                 return (bool)v ? "1" : "0";
-            if (k.Tur == KolonTuru.Bit)
-                return Convert.ToBoolean(v, CultureInfo.InvariantCulture) ? "1" : "0";
             if (v is DateTime)
                 return "'" + ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
             if (k.Tur == KolonTuru.Decimal)
                 return Convert.ToDecimal(v, CultureInfo.InvariantCulture).ToString("F" + k.Olcek, CultureInfo.InvariantCulture);
-            if (v is decimal || v is int || v is long || v is short || v is byte)
+            if (v is int || v is long)
                 return Convert.ToString(v, CultureInfo.InvariantCulture);
-            if (v is double || v is float)
-                return Convert.ToDouble(v).ToString("R", CultureInfo.InvariantCulture);
             return "N'" + Kolon.Metin(v).Replace("'", "''") + "'";
         }
 

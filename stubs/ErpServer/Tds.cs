@@ -14,7 +14,7 @@ namespace ErpServer
 {
     static class TdsPaket
     {
-        public const byte SqlBatch = 1, Rpc = 3, Yanit = 4, Attention = 6, Tm = 14, Login7 = 16, PreLogin = 18;
+        public const byte SqlBatch = 1, Rpc = 3, Yanit = 4, Tm = 14, Login7 = 16, PreLogin = 18;
         public const byte Eom = 0x01, ResetConnection = 0x08, ResetConnectionSkipTran = 0x10;
     }
 
@@ -110,13 +110,10 @@ namespace ErpServer
         public bool Bitti { get { return Yer >= veri.Length; } }
         public byte Byte() { return veri[Yer++]; }
         public ushort UShort() { ushort v = BitConverter.ToUInt16(veri, Yer); Yer += 2; return v; }
-        public short Short() { short v = BitConverter.ToInt16(veri, Yer); Yer += 2; return v; }
         public int Int() { int v = BitConverter.ToInt32(veri, Yer); Yer += 4; return v; }
         public uint UInt() { uint v = BitConverter.ToUInt32(veri, Yer); Yer += 4; return v; }
         public long Long() { long v = BitConverter.ToInt64(veri, Yer); Yer += 8; return v; }
         public ulong ULong() { ulong v = BitConverter.ToUInt64(veri, Yer); Yer += 8; return v; }
-        public float Float() { float v = BitConverter.ToSingle(veri, Yer); Yer += 4; return v; }
-        public double Double() { double v = BitConverter.ToDouble(veri, Yer); Yer += 8; return v; }
         public byte[] Bytes(int n) { byte[] b = new byte[n]; Buffer.BlockCopy(veri, Yer, b, 0, n); Yer += n; return b; }
         public string Unicode(int karakter) { string s = Encoding.Unicode.GetString(veri, Yer, karakter * 2); Yer += karakter * 2; return s; }
         public string BVarChar() { return Unicode(Byte()); }
@@ -222,7 +219,7 @@ namespace ErpServer
             });
         }
 
-        public const int DoneMore = 0x1, DoneError = 0x2, DoneInxact = 0x4, DoneCount = 0x10, DoneAttn = 0x20;
+        public const int DoneMore = 0x1, DoneError = 0x2, DoneCount = 0x10;
         public const byte Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
 
         public void Bitti(byte token, int durum, int komut, long satir)
@@ -259,9 +256,7 @@ namespace ErpServer
                 case KolonTuru.Int: Byte(0x26); Byte((byte)k.Boy); break;
                 case KolonTuru.Bit: Byte(0x68); Byte(1); break;
                 case KolonTuru.Decimal: Byte(0x6C); Byte(17); Byte(k.Hassasiyet); Byte(k.Olcek); break;
-                case KolonTuru.Float: Byte(0x6D); Byte((byte)k.Boy); break;
                 case KolonTuru.DateTime: Byte(0x6F); Byte(8); break;
-                case KolonTuru.Binary: Byte(0xA5); UShort(k.Boy); break;
                 default:
                     Byte(0xE7);
                     UShort(k.Boy);
@@ -286,9 +281,7 @@ namespace ErpServer
                     if (bos) { Byte(0); break; }
                     Byte((byte)k.Boy);
                     long l = Convert.ToInt64(v, System.Globalization.CultureInfo.InvariantCulture);
-                    if (k.Boy == 1) Byte((byte)l);
-                    else if (k.Boy == 2) UShort((int)l);
-                    else if (k.Boy == 4) Int((int)l);
+                    if (k.Boy == 4) Int((int)l);
                     else Long(l);
                     break;
                 case KolonTuru.Bit:
@@ -300,12 +293,6 @@ namespace ErpServer
                     if (bos) { Byte(0); break; }
                     Ondalik(Convert.ToDecimal(v, System.Globalization.CultureInfo.InvariantCulture), k.Olcek);
                     break;
-                case KolonTuru.Float:
-                    if (bos) { Byte(0); break; }
-                    Byte((byte)k.Boy);
-                    double d = Convert.ToDouble(v, System.Globalization.CultureInfo.InvariantCulture);
-                    if (k.Boy == 4) Bytes(BitConverter.GetBytes((float)d)); else Bytes(BitConverter.GetBytes(d));
-                    break;
                 case KolonTuru.DateTime:
                     if (bos) { Byte(0); break; }
                     DateTime t = Convert.ToDateTime(v, System.Globalization.CultureInfo.InvariantCulture);
@@ -316,12 +303,6 @@ namespace ErpServer
                     Byte(8);
                     Int(gun);
                     Int((int)tik);
-                    break;
-                case KolonTuru.Binary:
-                    if (bos) { UShort(0xFFFF); break; }
-                    byte[] bb = (byte[])v;
-                    UShort(bb.Length);
-                    Bytes(bb);
                     break;
                 default:
                     string s = bos ? null : Kolon.Metin(v);

@@ -10,10 +10,10 @@ using System.Text;
 
 namespace ErpServer
 {
-    enum KolonTuru { Int, Bit, Decimal, Float, DateTime, Metin, Binary }
+    enum KolonTuru { Int, Bit, Decimal, DateTime, Metin }
 
-    /// A result column with SQL Server's type: int/bigint, bit, numeric(p,s), float, datetime,
-    /// nvarchar(n|max), varbinary.
+    /// A result column with SQL Server's type: int/bigint, bit, numeric(p,s), datetime,
+    /// nvarchar(n|max).
     class Kolon
     {
         public string Ad;
@@ -41,13 +41,9 @@ namespace ErpServer
         {
             if (tip == typeof(int)) return new Kolon(ad, KolonTuru.Int, 4);
             if (tip == typeof(long)) return new Kolon(ad, KolonTuru.Int, 8);
-            if (tip == typeof(short)) return new Kolon(ad, KolonTuru.Int, 2);
-            if (tip == typeof(byte)) return new Kolon(ad, KolonTuru.Int, 1);
             if (tip == typeof(bool)) return new Kolon(ad, KolonTuru.Bit, 1);
             if (tip == typeof(decimal)) return Ondalik(ad, 38, 8);
-            if (tip == typeof(double) || tip == typeof(float)) return new Kolon(ad, KolonTuru.Float, 8);
             if (tip == typeof(DateTime)) return new Kolon(ad, KolonTuru.DateTime, 8);
-            if (tip == typeof(byte[])) return new Kolon(ad, KolonTuru.Binary, 8000);
             return new Kolon(ad, KolonTuru.Metin, 8000);
         }
 
@@ -104,13 +100,12 @@ namespace ErpServer
         }
     }
 
-    /// What one statement gave: a result set, a row count, a catalog change, or an error.
+    /// What one statement gave: a result set, a row count, or an error.
     class Sonuc
     {
         public SonucKumesi Kume;
         public long Etkilenen = -1;
         public int Komut;
-        public string YeniKatalog, EskiKatalog;
         public SqlHatasi Hata;
     }
 
@@ -134,32 +129,17 @@ namespace ErpServer
             object deger = DBNull.Value;
             switch (tip)
             {
-                case 0x1F: break;
-                case 0x30: deger = r.Byte(); break;
-                case 0x32: deger = r.Byte() != 0; break;
-                case 0x34: deger = r.Short(); break;
-                case 0x38: deger = r.Int(); break;
-                case 0x7F: deger = r.Long(); break;
-                case 0x3B: deger = (double)r.Float(); break;
-                case 0x3E: deger = r.Double(); break;
-                case 0x3D: deger = TarihSaat(r.Int(), r.UInt()); break;
-                case 0x3A: deger = new DateTime(1900, 1, 1).AddDays(r.UShort()).AddMinutes(r.UShort()); break;
-                case 0x3C: deger = Para(r, 8); break;
-                case 0x7A: deger = Para(r, 4); break;
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:
+                case 0x26: case 0x68: case 0x6F:
                     {
                         r.Byte();
                         int n = r.Byte();
                         if (n == 0) break;
-                        if (tip == 0x26) deger = n == 1 ? (object)r.Byte() : n == 2 ? (object)r.Short() : n == 4 ? (object)r.Int() : r.Long();
+                        if (tip == 0x26) deger = n == 4 ? (object)r.Int() : r.Long();
                         else if (tip == 0x68) deger = r.Byte() != 0;
-                        else if (tip == 0x6D) deger = n == 4 ? (double)r.Float() : r.Double();
-                        else if (tip == 0x6F) deger = n == 4 ? new DateTime(1900, 1, 1).AddDays(r.UShort()).AddMinutes(r.UShort()) : TarihSaat(r.Int(), r.UInt());
-                        else if (tip == 0x6E) deger = Para(r, n);
-                        else deger = new Guid(r.Bytes(16)).ToString();
+                        else deger = TarihSaat(r.Int(), r.UInt());
                         break;
                     }
-                case 0x6A: case 0x6C:
+                case 0x6C:
                     {
                         r.Byte();
                         r.Byte();
@@ -174,36 +154,10 @@ namespace ErpServer
                         deger = d;
                         break;
                     }
-                case 0x28:
-                    {
-                        int n = r.Byte();
-                        if (n == 0) break;
-                        byte[] b = r.Bytes(3);
-                        deger = new DateTime(1, 1, 1).AddDays(b[0] | (b[1] << 8) | (b[2] << 16));
-                        break;
-                    }
-                case 0x29: case 0x2A: case 0x2B:
-                    {
-                        int olcek = r.Byte();
-                        int n = r.Byte();
-                        if (n == 0) break;
-                        int zBoy = olcek <= 2 ? 3 : olcek <= 4 ? 4 : 5;
-                        byte[] z = r.Bytes(zBoy);
-                        long tik = 0;
-                        for (int i = zBoy - 1; i >= 0; i--) tik = (tik << 8) | z[i];
-                        for (int i = olcek; i < 7; i++) tik *= 10;
-                        if (tip == 0x29) { deger = new DateTime(1900, 1, 1).AddTicks(tik); break; }
-                        byte[] g = r.Bytes(3);
-                        DateTime t = new DateTime(1, 1, 1).AddDays(g[0] | (g[1] << 8) | (g[2] << 16)).AddTicks(tik);
-                        if (tip == 0x2B) t = t.AddMinutes(r.Short());
-                        deger = t;
-                        break;
-                    }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                case 0xE7:
                     {
                         int enFazla = r.UShort();
-                        bool metin = tip == 0xE7 || tip == 0xEF || tip == 0xA7 || tip == 0xAF;
-                        if (metin) r.Bytes(5);
+                        r.Bytes(5);
                         byte[] b;
                         if (enFazla == 0xFFFF)
                             b = r.Plp();
@@ -213,19 +167,7 @@ namespace ErpServer
                             b = n == 0xFFFF ? null : r.Bytes(n);
                         }
                         if (b == null) break;
-                        if (!metin) deger = b;
-                        else if (tip == 0xE7 || tip == 0xEF) deger = Encoding.Unicode.GetString(b);
-                        else deger = Encoding.GetEncoding(1252).GetString(b);
-                        break;
-                    }
-                case 0x63: case 0x23: case 0x22:
-                    {
-                        r.Int();
-                        if (tip != 0x22) r.Bytes(5);
-                        int n = r.Int();
-                        if (n < 0) break;
-                        byte[] b = r.Bytes(n);
-                        deger = tip == 0x63 ? Encoding.Unicode.GetString(b) : tip == 0x23 ? (object)Encoding.GetEncoding(1252).GetString(b) : b;
+                        deger = Encoding.Unicode.GetString(b);
                         break;
                     }
                 default:
@@ -237,15 +179,6 @@ namespace ErpServer
         static DateTime TarihSaat(int gun, uint tik)
         {
             return new DateTime(1900, 1, 1).AddDays(gun).AddTicks((long)Math.Round(tik * (TimeSpan.TicksPerSecond / 300.0)));
-        }
-
-        static decimal Para(TdsOkuyucu r, int n)
-        {
-            if (n == 4)
-                return r.Int() / 10000m;
-            long yuksek = r.Int();
-            long dusuk = r.UInt();
-            return ((yuksek << 32) | dusuk) / 10000m;
         }
     }
 }

@@ -34,7 +34,6 @@ namespace System.Data.SqlServerCe
 
     public sealed class SqlCeEngine : IDisposable
     {
-        public SqlCeEngine() { }
         public SqlCeEngine(string connectionString) { LocalConnectionString = connectionString; }
         public string LocalConnectionString { get; set; }
 
@@ -129,15 +128,13 @@ namespace System.Data.SqlServerCe
             base.Dispose(disposing);
         }
 
-        public new SqlCeCommand CreateCommand() { return new SqlCeCommand("", this); }
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new SqlCeCommand("", this); }
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
     }
 
     public sealed class SqlCeParameter : DbParameter
     {
-        public SqlCeParameter() { }
         public SqlCeParameter(string parameterName, object value) { ParameterName = parameterName; Value = value; }
         public override DbType DbType { get; set; }
         public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
@@ -199,8 +196,6 @@ namespace System.Data.SqlServerCe
         SqlCeConnection connection;
         readonly SqlCeParameterCollection parameters = new SqlCeParameterCollection();
 
-        public SqlCeCommand() { }
-        public SqlCeCommand(string commandText) { CommandText = commandText; }
         public SqlCeCommand(string commandText, SqlCeConnection connection) { CommandText = commandText; this.connection = connection; }
 
         public override string CommandText { get; set; }
@@ -215,7 +210,7 @@ namespace System.Data.SqlServerCe
         protected override DbTransaction DbTransaction { get; set; }
         public override void Cancel() { }
         public override void Prepare() { }
-        protected override DbParameter CreateDbParameter() { return new SqlCeParameter(); }
+        protected override DbParameter CreateDbParameter() { return new SqlCeParameter(null, null); }
 
         public override int ExecuteNonQuery()
         {
@@ -229,7 +224,6 @@ namespace System.Data.SqlServerCe
         }
 
         public new SqlCeDataReader ExecuteReader() { return Run(CommandBehavior.Default, false); }
-        public new SqlCeDataReader ExecuteReader(CommandBehavior behavior) { return Run(behavior, false); }
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Run(behavior, false); }
 
         /// <summary>
@@ -245,7 +239,7 @@ namespace System.Data.SqlServerCe
             SqliteCommand last = null;
             try
             {
-                List<Translator.Plan> plans = connection.Translator.Translate(CommandText, parameters);
+                List<Translator.Plan> plans = connection.Translator.Translate(CommandText);
                 int affected = -1;
                 for (int i = 0; i < plans.Count; i++)
                 {
@@ -428,7 +422,6 @@ namespace System.Data.SqlServerCe
 
     public sealed class SqlCeDataAdapter : DbDataAdapter
     {
-        public SqlCeDataAdapter() { }
         public SqlCeDataAdapter(SqlCeCommand selectCommand) { SelectCommand = selectCommand; }
         public SqlCeDataAdapter(string selectCommandText, SqlCeConnection selectConnection)
         {

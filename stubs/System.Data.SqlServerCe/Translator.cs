@@ -1,6 +1,6 @@
 /*
  * Part of the SQL Server Compact stand-in (see SqlServerCe.cs). Turns the SQL Server Compact / T-SQL
- * dialect that the programs send into SQLite's: TOP, OFFSET/FETCH, ISNULL, CAST, GETDATE/LEN/CHARINDEX,
+ * dialect that the programs send into SQLite's: TOP, OFFSET/FETCH, ISNULL, CAST, GETDATE, UPPER, LIKE,
  * identity columns, ALTER TABLE ... ALTER COLUMN / DROP INDEX, INFORMATION_SCHEMA.TABLES/COLUMNS,
  * 'True'/'False' into bit and date text into datetime columns, INSERT ... UNION ALL over SQLite's
  * 500-term limit. Column types are kept in SQLite's declared types as "ce_<type>[_affinity](args)",
@@ -70,12 +70,6 @@ namespace System.Data.SqlServerCe
                 char c = s[i];
                 if (char.IsWhiteSpace(c)) { i++; continue; }
                 if (c == '-' && i + 1 < n && s[i + 1] == '-') { while (i < n && s[i] != '\n') i++; continue; }
-                if (c == '/' && i + 1 < n && s[i + 1] == '*')
-                {
-                    int e = s.IndexOf("*/", i + 2, StringComparison.Ordinal);
-                    i = e < 0 ? n : e + 2;
-                    continue;
-                }
                 if ((c == 'N' || c == 'n') && i + 1 < n && s[i + 1] == '\'') { i++; c = '\''; }
                 if (c == '\'' || c == '[' || c == '"')
                 {
@@ -100,11 +94,6 @@ namespace System.Data.SqlServerCe
                 if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(s[i + 1])))
                 {
                     while (i < n && (char.IsDigit(s[i]) || s[i] == '.')) i++;
-                    if (i < n && (s[i] == 'e' || s[i] == 'E') && i + 1 < n && (char.IsDigit(s[i + 1]) || ((s[i + 1] == '+' || s[i + 1] == '-') && i + 2 < n && char.IsDigit(s[i + 2]))))
-                    {
-                        i += 2;
-                        while (i < n && char.IsDigit(s[i])) i++;
-                    }
                     t.Add(new Tok('n', s.Substring(st, i - st)));
                     continue;
                 }
@@ -118,7 +107,7 @@ namespace System.Data.SqlServerCe
                 if (i + 1 < n)
                 {
                     string two = s.Substring(i, 2);
-                    if (two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "!<" || two == "!>" || two == "||")
+                    if (two == "<=" || two == ">=" || two == "<>")
                     {
                         t.Add(new Tok('o', two));
                         i += 2;
@@ -200,19 +189,14 @@ namespace System.Data.SqlServerCe
         // SQL Server Compact type -> the affinity suffix of its SQLite declared type "ce_<type><suffix>(args)".
         static readonly Dictionary<string, string> Kinds = new Dictionary<string, string>
         {
-            { "bigint", "" }, { "int", "" }, { "smallint", "" }, { "tinyint", "" }, { "bit", "" },
-            { "numeric", "_real" }, { "money", "_real" }, { "float", "" }, { "real", "" }, { "datetime", "_text" },
-            { "nvarchar", "" }, { "nchar", "" }, { "ntext", "" }, { "varchar", "" }, { "char", "" },
-            { "uniqueidentifier", "_text" }, { "image", "_blob" }, { "varbinary", "_blob" }, { "binary", "_blob" }, { "rowversion", "_blob" },
+            { "bigint", "" }, { "int", "" }, { "smallint", "" }, { "bit", "" },
+            { "numeric", "_real" }, { "datetime", "_text" }, { "nvarchar", "" }, { "ntext", "" },
         };
 
         static string Canon(string type)
         {
             string b = type.ToLowerInvariant();
-            if (b == "decimal" || b == "dec") return "numeric";
-            if (b == "integer") return "int";
-            if (b == "text") return "ntext";
-            if (b == "timestamp") return "rowversion";
+            if (b == "decimal") return "numeric";
             return b;
         }
 
@@ -239,7 +223,7 @@ namespace System.Data.SqlServerCe
         static bool IsText(string ce)
         {
             string b = Base(ce);
-            return b == "nvarchar" || b == "nchar" || b == "ntext" || b == "varchar" || b == "char";
+            return b == "nvarchar" || b == "ntext" || b == "char";
         }
 
         /// <summary>The SQL Server Compact type kept in an SQLite declared type; INTEGER is an identity column.</summary>
@@ -252,15 +236,12 @@ namespace System.Data.SqlServerCe
                 d = d.Substring(3).ToLowerInvariant();
                 int p = d.IndexOf('(');
                 string b = p < 0 ? d : d.Substring(0, p);
-                foreach (string suffix in new[] { "_real", "_text", "_blob" })
+                foreach (string suffix in new[] { "_real", "_text" })
                     if (b.EndsWith(suffix, StringComparison.Ordinal)) b = b.Substring(0, b.Length - suffix.Length);
                 return p < 0 ? b : b + d.Substring(p);
             }
             string u = d.ToUpperInvariant();
             if (u.Contains("INT")) return "bigint";
-            if (u.Contains("CHAR") || u.Contains("CLOB") || u.Contains("TEXT")) return "nvarchar";
-            if (u.Contains("BLOB")) return "varbinary";
-            if (u.Contains("REAL") || u.Contains("FLOA") || u.Contains("DOUB")) return "float";
             return null;
         }
 
@@ -280,16 +261,10 @@ namespace System.Data.SqlServerCe
                 case "bigint": return typeof(long);
                 case "int": return typeof(int);
                 case "smallint": return typeof(short);
-                case "tinyint": return typeof(byte);
                 case "bit": return typeof(bool);
-                case "numeric": case "decimal": case "money": return typeof(decimal);
-                case "float": return typeof(double);
-                case "real": return typeof(float);
+                case "numeric": return typeof(decimal);
                 case "datetime": return typeof(DateTime);
-                case "nvarchar": case "nchar": case "ntext": case "varchar": case "char": return typeof(string);
-                case "uniqueidentifier": return typeof(Guid);
-                case "image": case "varbinary": case "binary": case "rowversion": return typeof(byte[]);
-                case "null": return typeof(int);
+                case "nvarchar": case "ntext": case "char": return typeof(string);
             }
             return null;
         }
@@ -297,7 +272,6 @@ namespace System.Data.SqlServerCe
         internal static int Scale(string ce)
         {
             int[] a = Args(ce);
-            if (Base(ce) == "money") return 4;
             return a.Length == 2 ? Math.Min(a[1], 28) : -1;
         }
 
@@ -306,19 +280,14 @@ namespace System.Data.SqlServerCe
             switch (Base(ce))
             {
                 case "datetime": return 20;
-                case "float": return 19;
-                case "real": return 18;
-                case "numeric": case "decimal": return 17;
-                case "money": return 16;
+                case "numeric": return 17;
                 case "bigint": return 15;
                 case "int": return 14;
                 case "smallint": return 13;
-                case "tinyint": return 12;
                 case "bit": return 11;
                 case "ntext": return 10;
-                case "nvarchar": case "varchar": return 9;
-                case "nchar": case "char": return 8;
-                case "uniqueidentifier": return 7;
+                case "nvarchar": return 9;
+                case "char": return 8;
             }
             return 5;
         }
@@ -333,7 +302,6 @@ namespace System.Data.SqlServerCe
 
         static string Arith(string a, string b, string op)
         {
-            if (op == "||") return "nvarchar";
             if (a == null || b == null) return null;
             if (a == "null") return b == "null" ? "int" : Base(b);
             if (b == "null") return Base(a);
@@ -343,23 +311,6 @@ namespace System.Data.SqlServerCe
             return Base(w);
         }
 
-        static string ParamType(object v)
-        {
-            if (v == null || v is DBNull) return "null";
-            if (v is bool) return "bit";
-            if (v is byte) return "tinyint";
-            if (v is short) return "smallint";
-            if (v is int) return "int";
-            if (v is long) return "bigint";
-            if (v is decimal) return "numeric";
-            if (v is double) return "float";
-            if (v is float) return "real";
-            if (v is DateTime) return "datetime";
-            if (v is Guid) return "uniqueidentifier";
-            if (v is byte[]) return "varbinary";
-            return "nvarchar";
-        }
-
         /// <summary>A .NET value as SQLite stores it for the columns above.</summary>
         internal static object ToSqlite(object v)
         {
@@ -367,9 +318,7 @@ namespace System.Data.SqlServerCe
             if (v is bool) return (bool)v ? 1L : 0L;
             if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", Inv);
             if (v is decimal) return (double)(decimal)v;
-            if (v is float) return (double)(float)v;
-            if (v is byte || v is short || v is int || v is sbyte || v is ushort || v is uint) return Convert.ToInt64(v, Inv);
-            if (v is Guid || v is char) return v.ToString();
+            if (v is int) return Convert.ToInt64(v, Inv);
             return v;
         }
 
@@ -391,11 +340,7 @@ namespace System.Data.SqlServerCe
         internal static object ToClr(object v, Type t, int scale)
         {
             if (v == null || v is DBNull) return DBNull.Value;
-            if (t == typeof(string))
-            {
-                if (v is double) return ((double)v).ToString("R", Inv);
-                return v is byte[] ? Encoding.UTF8.GetString((byte[])v) : Convert.ToString(v, Inv);
-            }
+            if (t == typeof(string)) return Convert.ToString(v, Inv);
             if (t == typeof(decimal))
             {
                 decimal d = v is double ? (decimal)(double)v : v is string ? decimal.Parse((string)v, NumberStyles.Float, Inv) : Convert.ToDecimal(v, Inv);
@@ -410,8 +355,6 @@ namespace System.Data.SqlServerCe
                 return Convert.ToDouble(v, Inv) != 0;
             }
             if (t == typeof(DateTime)) return v is string ? ParseDate((string)v) : Convert.ToDateTime(v, Inv);
-            if (t == typeof(Guid)) return v is byte[] ? new Guid((byte[])v) : new Guid(v.ToString());
-            if (t == typeof(byte[])) return v is string ? Encoding.UTF8.GetBytes((string)v) : v;
             if (v is string) v = decimal.Parse((string)v, NumberStyles.Float, Inv);
             if (t != typeof(double) && t != typeof(float))
             {
@@ -465,46 +408,38 @@ namespace System.Data.SqlServerCe
             string name = "INFORMATION_SCHEMA_" + view;
             if (view == "TABLES")
             {
-                Run("CREATE TEMP TABLE IF NOT EXISTS " + name + " (TABLE_CATALOG " + Nv + ",TABLE_SCHEMA " + Nv + ",TABLE_NAME " + Nv + ",TABLE_TYPE " + Nv + ")");
+                Run("CREATE TEMP TABLE IF NOT EXISTS " + name + " (TABLE_NAME " + Nv + ")");
                 Run("DELETE FROM temp." + name);
-                Run("INSERT INTO temp." + name + " SELECT NULL,NULL,name,'TABLE' FROM main.sqlite_master WHERE type='table' AND substr(name,1,7)<>'sqlite_' ORDER BY name");
+                Run("INSERT INTO temp." + name + " SELECT name FROM main.sqlite_master WHERE type='table' AND substr(name,1,7)<>'sqlite_' ORDER BY name");
                 return name;
             }
             if (view != "COLUMNS") return null;
-            Run("CREATE TEMP TABLE IF NOT EXISTS " + name + " (TABLE_CATALOG " + Nv + ",TABLE_SCHEMA " + Nv + ",TABLE_NAME " + Nv + ",COLUMN_NAME " + Nv
-                + ",ORDINAL_POSITION ce_int,COLUMN_HASDEFAULT ce_bit,COLUMN_DEFAULT ce_ntext COLLATE CE_CI,IS_NULLABLE ce_nvarchar(3) COLLATE CE_CI,DATA_TYPE " + Nv
-                + ",CHARACTER_MAXIMUM_LENGTH ce_int,CHARACTER_OCTET_LENGTH ce_int,NUMERIC_PRECISION ce_smallint,NUMERIC_SCALE ce_smallint,AUTOINC_SEED ce_bigint,AUTOINC_INCREMENT ce_bigint)");
+            Run("CREATE TEMP TABLE IF NOT EXISTS " + name + " (TABLE_NAME " + Nv + ",COLUMN_NAME " + Nv + ",ORDINAL_POSITION ce_int,DATA_TYPE " + Nv
+                + ",CHARACTER_MAXIMUM_LENGTH ce_int,CHARACTER_OCTET_LENGTH ce_int,NUMERIC_PRECISION ce_smallint,NUMERIC_SCALE ce_smallint)");
             Run("DELETE FROM temp." + name);
             StringBuilder sb = new StringBuilder();
-            using (SqliteCommand c = new SqliteCommand("SELECT m.name,p.cid,p.name,p.type,p.\"notnull\",p.dflt_value,p.pk FROM main.sqlite_master m, pragma_table_info(m.name) p "
+            using (SqliteCommand c = new SqliteCommand("SELECT m.name,p.cid,p.name,p.type FROM main.sqlite_master m, pragma_table_info(m.name) p "
                 + "WHERE m.type='table' AND substr(m.name,1,7)<>'sqlite_' ORDER BY m.name,p.cid", db))
             using (SqliteDataReader r = c.ExecuteReader())
                 while (r.Read())
                 {
                     string decl = Convert.ToString(r.GetValue(3), Inv);
-                    bool identity = decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase) && Convert.ToInt64(r.GetValue(6)) == 1;
                     string ce = FromDecl(decl) ?? "nvarchar", b = Base(ce);
                     int[] a = Args(ce);
                     object len = null, prec = null, scale = null;
                     if (b == "ntext") len = 536870911;
-                    else if (IsText(b) || b == "varbinary" || b == "binary") len = a.Length > 0 ? (object)a[0] : null;
+                    else if (IsText(b)) len = a.Length > 0 ? (object)a[0] : null;
                     switch (b)
                     {
                         case "numeric": prec = a[0]; scale = a.Length > 1 ? a[1] : 0; break;
                         case "bigint": prec = 19; scale = 0; break;
                         case "int": prec = 10; scale = 0; break;
                         case "smallint": prec = 5; scale = 0; break;
-                        case "tinyint": prec = 3; scale = 0; break;
-                        case "money": prec = 19; scale = 4; break;
-                        case "float": prec = 53; break;
-                        case "real": prec = 24; break;
                     }
-                    object dflt = r.GetValue(5);
                     sb.Append(sb.Length == 0 ? "INSERT INTO temp." + name + " VALUES " : ",").Append('(')
-                        .Append("NULL,NULL,").Append(Lit(r.GetValue(0))).Append(',').Append(Lit(r.GetValue(2))).Append(',').Append(Convert.ToInt64(r.GetValue(1)) + 1)
-                        .Append(',').Append(dflt is DBNull ? 0 : 1).Append(',').Append(Lit(dflt)).Append(',').Append(Convert.ToInt64(r.GetValue(4)) != 0 ? "'NO'" : "'YES'")
+                        .Append(Lit(r.GetValue(0))).Append(',').Append(Lit(r.GetValue(2))).Append(',').Append(Convert.ToInt64(r.GetValue(1)) + 1)
                         .Append(',').Append(Lit(b)).Append(',').Append(Lit(len)).Append(',').Append(Lit(len is int ? (object)(2L * (int)len) : null))
-                        .Append(',').Append(Lit(prec)).Append(',').Append(Lit(scale)).Append(',').Append(identity ? "1,1" : "NULL,NULL").Append(')');
+                        .Append(',').Append(Lit(prec)).Append(',').Append(Lit(scale)).Append(')');
                 }
             if (sb.Length > 0) Run(sb.ToString());
             return name;
@@ -540,7 +475,7 @@ namespace System.Data.SqlServerCe
         #endregion
 
         #region Statements
-        internal List<Plan> Translate(string text, SqlCeParameterCollection ps)
+        internal List<Plan> Translate(string text)
         {
             List<Tok> all = Tokenize(text);
             tables.Clear();
@@ -549,14 +484,14 @@ namespace System.Data.SqlServerCe
             for (int j = 0; j <= all.Count; j++)
             {
                 if (j < all.Count && !all[j].O(";")) continue;
-                if (j > a) plans.Add(Statement(all.GetRange(a, j - a), ps));
+                if (j > a) plans.Add(Statement(all.GetRange(a, j - a)));
                 a = j + 1;
             }
             if (plans.Count == 0) throw Err("There was an error parsing the query.");
             return plans;
         }
 
-        Plan Statement(List<Tok> t, SqlCeParameterCollection ps)
+        Plan Statement(List<Tok> t)
         {
             Plan plan = new Plan();
             foreach (Tok k in t)
@@ -575,7 +510,7 @@ namespace System.Data.SqlServerCe
                 case "SELECT":
                 case "(":
                     plan.Query = true;
-                    plan.Cols = Infer(t, ps);
+                    plan.Cols = Infer(t);
                     plan.Sql.Add(Emit(General(t)));
                     break;
                 case "INSERT":
@@ -588,14 +523,13 @@ namespace System.Data.SqlServerCe
                     break;
                 case "CREATE":
                     if (t.Count > 1 && t[1].W("TABLE")) plan.Sql.Add(CreateTable(t));
-                    else plan.Sql.Add(Emit(General(t.FindAll(k => !k.W("CLUSTERED") && !k.W("NONCLUSTERED")))));
+                    else plan.Sql.Add(Emit(General(t)));
                     break;
                 case "ALTER":
                     AlterTable(t, plan);
                     break;
                 case "DROP":
-                    if (t.Count > 2 && t[1].W("INDEX")) { int p = 2; plan.Sql.Add("DROP INDEX " + Quote(NameAt(t, ref p))); }
-                    else plan.Sql.Add(Emit(t));
+                    plan.Sql.Add(Emit(t));
                     break;
                 default:
                     plan.Sql.Add(Emit(General(t)));
@@ -618,14 +552,12 @@ namespace System.Data.SqlServerCe
                 KeyValuePair<int, List<Tok>> r;
                 if (replace.TryGetValue(i, out r)) { o.AddRange(r.Value); i = r.Key - 1; continue; }
                 Tok k = t[i];
-                if (k.W("TOP") && i > 0 && (t[i - 1].W("SELECT") || t[i - 1].W("DISTINCT") || t[i - 1].W("ALL")) && i + 1 < t.Count)
+                if (k.W("TOP") && i > 0 && t[i - 1].W("SELECT") && i + 1 < t.Count)
                 {
                     int j;
                     List<Tok> n;
                     if (t[i + 1].O("(")) { j = Close(t, i + 1); n = t.GetRange(i + 2, j - i - 2); j++; }
                     else { n = new List<Tok> { t[i + 1] }; j = i + 2; }
-                    if (j < t.Count && t[j].W("PERCENT")) throw Err("TOP PERCENT is not supported.");
-                    if (j + 1 < t.Count && t[j].W("WITH") && t[j + 1].W("TIES")) j += 2;
                     // LIMIT goes to the end of this SELECT: the closing parenthesis around it or the end.
                     int end = t.Count, d = 0;
                     for (int x = i; x < t.Count; x++)
@@ -676,14 +608,13 @@ namespace System.Data.SqlServerCe
                     List<Tok> rep = new List<Tok> { new Tok('w', "AS") };
                     switch (type)
                     {
-                        case "bigint": case "int": case "smallint": case "tinyint": case "bit": target = "INTEGER"; break;
-                        case "numeric": case "money": case "float": case "real": target = "REAL"; break;
-                        case "nvarchar": case "nchar": case "varchar": case "char": case "ntext": case "datetime": case "uniqueidentifier": target = "TEXT"; break;
-                        case "varbinary": case "binary": case "image": target = "BLOB"; break;
+                        case "bigint": case "int": case "bit": target = "INTEGER"; break;
+                        case "numeric": target = "REAL"; break;
+                        case "nvarchar": case "char": target = "TEXT"; break;
                         default: throw Err("The specified data type is not valid. [ Data type (if known) = " + t[a + 1].T + " ]");
                     }
                     rep.Add(new Tok('w', target));
-                    if (target == "TEXT" && type != "ntext" && args.Length > 0)
+                    if (target == "TEXT" && args.Length > 0)
                     {
                         // CAST(x AS nchar(1)) keeps only the first character: SUBSTR(CAST(x AS TEXT),1,n).
                         o.Add(new Tok('w', "SUBSTR"));
@@ -737,7 +668,6 @@ namespace System.Data.SqlServerCe
                 if (t[i].O("="))
                 {
                     if (t[i - 1].Name && t[i + 1].K == 's') Fix(t, i + 1, ColType(cols, t[i - 1].T));
-                    else if (t[i - 1].K == 's' && t[i + 1].Name && (i + 2 >= t.Count || !t[i + 2].O("."))) Fix(t, i - 1, ColType(cols, t[i + 1].T));
                 }
         }
 
@@ -796,7 +726,7 @@ namespace System.Data.SqlServerCe
             int c = Close(t, p);
             List<string> defs = new List<string>();
             foreach (List<Tok> d in Split(t, p + 1, c))
-                defs.Add(d[0].W("CONSTRAINT") || d[0].W("PRIMARY") || d[0].W("UNIQUE") || d[0].W("FOREIGN") || d[0].W("CHECK") ? Emit(General(d)) : ColumnDef(d));
+                defs.Add(ColumnDef(d));
             return "CREATE TABLE " + Quote(name) + " (" + string.Join(", ", defs) + ")";
         }
 
@@ -838,7 +768,6 @@ namespace System.Data.SqlServerCe
             if (t[p].W("ADD"))
             {
                 p++;
-                if (t[p].W("COLUMN")) p++;
                 foreach (List<Tok> d in Split(t, p, t.Count))
                     plan.Sql.Add("ALTER TABLE " + Quote(table) + " ADD COLUMN " + ColumnDef(d));
                 plan.Atomic = plan.Sql.Count > 1;
@@ -895,14 +824,12 @@ namespace System.Data.SqlServerCe
         #region Result types
         List<Tok> it;
         int ip, lim;
-        SqlCeParameterCollection ips;
         List<List<Src>> scopes;
 
         /// <summary>The SQL Server Compact type of each result column, or null when the statement is beyond this parser.</summary>
-        Col[] Infer(List<Tok> t, SqlCeParameterCollection ps)
+        Col[] Infer(List<Tok> t)
         {
             it = t;
-            ips = ps;
             scopes = new List<List<Src>>();
             try { return Query(0, t.Count).ToArray(); }
             catch (Exception) { return null; }
@@ -947,8 +874,6 @@ namespace System.Data.SqlServerCe
             if (i < e && it[i].W("TOP"))
             {
                 i = it[i + 1].O("(") ? Close(it, i + 1) + 1 : i + 2;
-                if (i < e && it[i].W("PERCENT")) i++;
-                if (i + 1 < e && it[i].W("WITH") && it[i + 1].W("TIES")) i += 2;
             }
             int from = FindTop(it, i, e, "FROM");
             int fe = from < e ? FindTop(it, from + 1, e, "WHERE", "GROUP", "HAVING", "ORDER", "LIMIT") : e;
@@ -1071,7 +996,7 @@ namespace System.Data.SqlServerCe
             while (Peek() != null)
             {
                 Tok k = Peek();
-                if (k.K == 'o' && Array.IndexOf(new[] { "=", "<>", "!=", "<", ">", "<=", ">=", "!<", "!>" }, k.T) >= 0) { ip++; Add(); a = "bit"; continue; }
+                if (k.K == 'o' && Array.IndexOf(new[] { "=", "<>", "<", ">", "<=", ">=" }, k.T) >= 0) { ip++; Add(); a = "bit"; continue; }
                 int save = ip;
                 if (k.W("NOT")) { ip++; k = Peek(); if (k == null) throw new InferFail(); }
                 if (k.W("LIKE")) { ip++; Add(); if (PW("ESCAPE")) { ip++; Add(); } a = "bit"; continue; }
@@ -1087,7 +1012,7 @@ namespace System.Data.SqlServerCe
         string Add()
         {
             string a = Mul();
-            while (PO("+") || PO("-") || PO("||") || PO("&") || PO("|") || PO("^"))
+            while (PO("+") || PO("-"))
             {
                 string op = it[ip++].T;
                 a = Arith(a, Mul(), op);
@@ -1108,7 +1033,7 @@ namespace System.Data.SqlServerCe
 
         string Unary()
         {
-            if (PO("-") || PO("+") || PO("~")) { ip++; return Unary(); }
+            if (PO("-") || PO("+")) { ip++; return Unary(); }
             return Primary();
         }
 
@@ -1121,7 +1046,6 @@ namespace System.Data.SqlServerCe
                 case 'n':
                     ip++;
                     long v;
-                    if (k.T.IndexOfAny(new[] { 'e', 'E' }) >= 0) return "float";
                     if (k.T.Contains(".")) return "numeric";
                     return long.TryParse(k.T, NumberStyles.None, Inv, out v) && v <= int.MaxValue ? "int" : "bigint";
                 case 's':
@@ -1129,8 +1053,7 @@ namespace System.Data.SqlServerCe
                     return "nvarchar";
                 case 'p':
                     ip++;
-                    SqlCeParameter p = ips == null ? null : ips.Find(k.T);
-                    return p == null ? null : ParamType(p.Value);
+                    return null;
             }
             if (k.O("("))
             {
@@ -1198,7 +1121,6 @@ namespace System.Data.SqlServerCe
                 if (ip != c) throw new InferFail();
                 lim = sl;
                 ip = c + 1;
-                if (PW("OVER") && ip + 1 < lim && it[ip + 1].O("(")) ip = Close(it, ip + 1) + 1;
                 return Function(k.U, args);
             }
             string qual = null, name = it[ip++].T;
@@ -1213,18 +1135,16 @@ namespace System.Data.SqlServerCe
             {
                 case "COUNT": return "int";
                 case "SUM":
-                case "AVG":
                     string b = Base(a0);
-                    return b == "bit" || b == "tinyint" || b == "smallint" ? "int" : b;
-                case "MIN": case "MAX": case "NULLIF": case "ABS": case "ROUND": return a0;
+                    return b == "bit" || b == "smallint" ? "int" : b;
+                case "MIN": case "MAX": return a0;
                 case "ISNULL": case "IFNULL": return a0 == null || a0 == "null" ? (a.Count > 1 ? a[1] : null) : a0;
                 case "COALESCE":
                     string r = null;
                     foreach (string x in a) r = Combine(r, x);
                     return r;
-                case "UPPER": case "LOWER": case "REPLACE": case "SUBSTRING": case "SUBSTR": case "LTRIM": case "RTRIM": case "TRIM": case "CHAR":
+                case "UPPER": case "REPLACE": case "CHAR":
                     return "nvarchar";
-                case "LEN": case "CHARINDEX": return "int";
                 case "GETDATE": return "datetime";
             }
             return null;
@@ -1234,7 +1154,7 @@ namespace System.Data.SqlServerCe
         #region SQLite functions
         internal static void RegisterFunctions()
         {
-            foreach (Type f in new[] { typeof(CaseInsensitive), typeof(Upper), typeof(Lower), typeof(Like), typeof(GetDate), typeof(Len), typeof(CharIndex2), typeof(CharIndex3) })
+            foreach (Type f in new[] { typeof(CaseInsensitive), typeof(Upper), typeof(Like), typeof(GetDate) })
                 SqliteFunction.RegisterFunction(f);
         }
 
@@ -1254,12 +1174,6 @@ namespace System.Data.SqlServerCe
         sealed class Upper : SqliteFunction
         {
             public override object Invoke(object[] a) { string s = Text(a[0]); return s == null ? (object)DBNull.Value : s.ToUpperInvariant(); }
-        }
-
-        [SqliteFunction(Name = "LOWER", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class Lower : SqliteFunction
-        {
-            public override object Invoke(object[] a) { string s = Text(a[0]); return s == null ? (object)DBNull.Value : s.ToLowerInvariant(); }
         }
 
         /// <summary>x LIKE pattern with SQL Server's % _ [..] [^..], without regard to case.</summary>
@@ -1305,29 +1219,6 @@ namespace System.Data.SqlServerCe
         {
             public override object Invoke(object[] a) { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", Inv); }
         }
-
-        /// <summary>LEN(s): the length without trailing spaces.</summary>
-        [SqliteFunction(Name = "LEN", Arguments = 1, FuncType = FunctionType.Scalar)]
-        sealed class Len : SqliteFunction
-        {
-            public override object Invoke(object[] a) { string s = Text(a[0]); return s == null ? (object)DBNull.Value : (long)s.TrimEnd(' ').Length; }
-        }
-
-        /// <summary>CHARINDEX(find, s[, start]): 1-based position of find in s, 0 when absent, without regard to case.</summary>
-        static object CharIndex(object[] a)
-        {
-            string find = Text(a[0]), s = Text(a[1]);
-            if (find == null || s == null) return DBNull.Value;
-            long start = a.Length > 2 && !(a[2] is DBNull) ? Math.Max(1, Convert.ToInt64(a[2], Inv)) : 1;
-            if (start > s.Length) return 0L;
-            return (long)Inv.CompareInfo.IndexOf(s, find, (int)start - 1, CompareOptions.IgnoreCase) + 1;
-        }
-
-        [SqliteFunction(Name = "CHARINDEX", Arguments = 2, FuncType = FunctionType.Scalar)]
-        sealed class CharIndex2 : SqliteFunction { public override object Invoke(object[] a) { return CharIndex(a); } }
-
-        [SqliteFunction(Name = "CHARINDEX", Arguments = 3, FuncType = FunctionType.Scalar)]
-        sealed class CharIndex3 : SqliteFunction { public override object Invoke(object[] a) { return CharIndex(a); } }
         #endregion
     }
 }
