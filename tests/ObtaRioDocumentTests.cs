@@ -209,7 +209,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         });
         Goster(new NLokasyonTalep(0));
         Assert.Equal(new[] { "61|62|211|False" }, Satirlar("SELECT lokasyon,hangiLokasyon,personel,gonderildi FROM lokasyonTalep"));
-        Assert.Equal(new[] { "1001|111|5", "1003|111|3", "1004|113|2.5" }, Satirlar("SELECT stok,stokBirim,miktar FROM lokasyonTalepDetay"));
+        Assert.Equal(new[] { "1001|111|5|5", "1003|111|3|3", "1004|113|2.5|30" }, Satirlar("SELECT stok,stokBirim,miktar,hkMiktar FROM lokasyonTalepDetay"));
         Assert.Equal(new[] { "Kendi Lokasyonunuzdan Talep Yapamazsınız....!" }, Ui.Messages);
     }
 
@@ -262,7 +262,8 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         NListe l = new NListe();
         Sonra<NListe>(f =>
         {
-            Listele(l, 0, 0);
+            // It opens on all types.
+            Tikla(l, "btnListe_Click");
             Assert.Equal(new[] { "F1", "F13", "L1000", "L1000", "S17" }, Liste(l).Rows.Cast<DataRow>().Select(r => r["Cins"].ToString() + r["fisTuru"]).OrderBy(s => s));
             Listele(l, 17, 0);
             Assert.Equal(new object[] { "S" }, Liste(l).Rows.Cast<DataRow>().Select(r => r["Cins"]));
@@ -323,7 +324,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
     public void A16_StokVeCariAramaVeKutu()
     {
         string[] stok = { "SUT", "8690000000035", "STK-0002", "PEYNIR", "TİCARİ MAL", "TEMİZLİK", "MARMARA" };
-        string[] cari = { "ANADOLU", "CR-000202", "marmara", "ŞUBE", "3456789012", "1111", "TEDARİKÇİ", "PERSONEL" };
+        string[] cari = { "TEMİZLİK", "CR-000202", "marmara", "ŞUBE", "3456789012", "1111", "TEDARİKÇİ", "PERSONEL" };
         MethodInfo tus = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
         Func<Form, string[], int, string, string> ara = (f, aranan, secmeli, tablo) =>
         {
@@ -343,7 +344,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Equal("1001;1003;1002;1002;1001,1002,1003,1004,1005;1003;1003;", ara(s, stok, 4, "tbStok"));
         NCari c = new NCari();
         c.Show();
-        Assert.Equal("202;202;203;204;204;201;202,203;211,212;", ara(c, cari, 6, "tbCari"));
+        Assert.Equal("203;202;203;204;204;201;202,203;211,212;", ara(c, cari, 6, "tbCari"));
         Tikla(c, "btnEkle_Click");
         Assert.Equal("211", Veri.btnEkleDeger);
         // NBox: the add mode ("ÜE") answers "+5"; with a stock it answers "quantity|unit|unit name".

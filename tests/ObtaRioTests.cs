@@ -132,13 +132,15 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         Assert.StartsWith("Bağlantı Başarısız \r\nLogin failed for user 'erp'.", Ui.Messages.Last());
         Al<TextBox>(v, "txPassword").Text = erp.Password;
         Tikla(v, "btnDene_Click");
+        Tikla(v, "btnDene_Click");
+        Assert.Equal(new object[] { "ERP12", "ERP12_TEST" }, Al<ComboBox>(v, "cmbData").Items.Cast<object>());
         Al<ComboBox>(v, "cmbData").SelectedItem = "ERP12";
         Al<CheckBox>(v, "chkCariAnlasmaUygula").Checked = true;
         string belge = Path.Combine(klasor, "Belge");
         Directory.CreateDirectory(belge);
         Al<TextBox>(v, "txBelgeYolu").Text = belge;
         Tikla(v, "btnAyarKaydet_Click");
-        Assert.Equal(new[] { "Bağlantı Başarılı", "Ayarlar Kaydedildi" }, Ui.Messages.Skip(1));
+        Assert.Equal(new[] { "Bağlantı Başarılı", "Bağlantı Başarılı", "Ayarlar Kaydedildi" }, Ui.Messages.Skip(1));
         Veritabani yeni = new Veritabani();
         yeni.AyarOku();
         Assert.Equal(new object[] { erp.Host, erp.User, erp.Password, "ERP12", belge, true },

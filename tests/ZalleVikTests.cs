@@ -242,6 +242,13 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Null(tb);
         Assert.False(DL.SQLCalistir("SELECT 1", db));
         Assert.Contains("Komut : SELECT 1", File.ReadAllText(Genel.logFile));
+        // A server that has gone fails the test even after a pooled connection reached it.
+        using (ErpFixture gecici = new ErpFixture())
+        {
+            db = new DatabaseInfo { ConnectionString = "Data Source=" + gecici.Host + ";User ID=" + gecici.User + ";Password=" + gecici.Password + ";Connect Timeout=1" };
+            Assert.True(DL.SQLCalistir("SELECT 1", db) && DL.BaglantiTest(db));
+        }
+        Assert.False(DL.BaglantiTest(db));
         // On the server: NULL and a wrong statement give the default, a failed fill leaves the table.
         db = new DatabaseInfo(DatabaseInfo.databasetype.MsSQL, erp.Host, erp.User, erp.Password, erp.Catalog);
         Assert.Equal(7, DL.SQLInt32("SELECT MAX(ID) FROM STOK WHERE 1=0", 7, db));

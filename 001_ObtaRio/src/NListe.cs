@@ -368,7 +368,7 @@ namespace ObtaRio
             cmbIslem.ValueMember = "ID";
             // Selects the all-types row. listele treats index 0 as all types, so that row must
             // stay first.
-            cmbIslem.SelectedValue = 0;
+            cmbIslem.SelectedValue = (long)0;
 
             // listele reads these by index: 0 adds gonderildi=0, 1 adds gonderildi=1, and 2 adds
             // no status filter.

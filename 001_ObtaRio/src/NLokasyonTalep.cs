@@ -978,8 +978,9 @@ namespace ObtaRio
                     NBox frmList1 = new NBox("Miktar Girişi", dr["AD"].ToString() + " ", int.Parse(dr["stok"].ToString()));
                     frmList1.ShowDialog();
                     // An answer in the form "quantity|unit ID|unit name", e.g. "3|7|Adet", sets
-                    // quantity 3 and unit 7. hkMiktar becomes 3 times the carpan from the stokBul
-                    // row. An empty answer or "Seç" keeps quantity 1 and the default unit.
+                    // quantity 3 and unit 7. hkMiktar becomes 3 times the carpan of unit 7, found
+                    // among the stokBul rows (one per unit of the stock). An empty answer or "Seç"
+                    // keeps quantity 1 and the default unit.
                     if (Veri.boxReturn != "" && Veri.boxReturn != "Seç")
                     {
                         string[] gelen = Veri.boxReturn.Split('|');
@@ -988,7 +989,7 @@ namespace ObtaRio
                             drS["miktar"] = decimal.Parse(gelen[0]);
                             drS["stokBirim"] = int.Parse(gelen[1]);
                             drS["STOK_BIRIM_AD"] = gelen[2];
-                            drS["hkMiktar"] = decimal.Parse(drS["miktar"].ToString()) * decimal.Parse(dr["carpan"].ToString());
+                            drS["hkMiktar"] = decimal.Parse(drS["miktar"].ToString()) * decimal.Parse(dr.Table.Select("STOK_BIRIM=" + drS["stokBirim"])[0]["CARPAN"].ToString());
                         }
                     }
 

@@ -115,6 +115,7 @@ namespace ObtaRio
                 Veri.VT.catalogYukle(txHost.Text, txUserId.Text, txPassword.Text, catalog);
                 if (Veri.VT.catalogList.Count > 0)
                 {
+                    cmbData.Items.Clear();
                     foreach (string ctalog in Veri.VT.catalogList)
                     {
                         cmbData.Items.Add(ctalog);

@@ -16,13 +16,16 @@ namespace ZalleVik
         internal static int queryTimeOut = 30;
 
         /// <summary>
-        /// True when a connection to the database opens.
+        /// True when a connection to the server opens; pooling is off, so a pooled connection
+        /// never answers for a server that has gone.
         /// </summary>
         public static bool BaglantiTest(DatabaseInfo db)
         {
             try
             {
-                using (SqlConnection Conn = new SqlConnection(db.ConnectionString))
+                SqlConnectionStringBuilder sb = new SqlConnectionStringBuilder(db.ConnectionString);
+                sb.Pooling = false;
+                using (SqlConnection Conn = new SqlConnection(sb.ConnectionString))
                 {
                     Conn.Open();
                     return true;
