@@ -326,7 +326,7 @@ namespace ObtaRio
                 string str7 = aranan.ToUpper().Replace("İ", "I").Replace("Ş", "S").Replace("Ğ", "G").Replace("Ü", "U").Replace("Ö", "O").Replace("Ç", "C");
                 if (cmbCategory.SelectedIndex == 0)
                 {
-                    return " AND (" + str1 + " LIKE '%" + str7 + "%' OR " + str2 + " LIKE '%" + str7 + "%' OR " + str3 + " LIKE '%" + str7 + "%' OR " + str4 + " LIKE '" + str7 + "' OR " + str5 + " LIKE '" + str7 + "' OR " + str6 + " LIKE '" + str7 + "')";
+                    return " AND (" + str1 + " LIKE '%" + str7 + "%' OR " + str2 + " LIKE '%" + str7 + "%' OR " + str3 + " LIKE '%" + str7 + "%' OR " + str4 + " LIKE '" + aranan + "' OR " + str5 + " LIKE '" + aranan + "' OR " + str6 + " LIKE '" + aranan + "')";
                 }
                 if (cmbCategory.SelectedIndex == 1)
                 {
