@@ -187,6 +187,12 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         Assert.NotEqual("KAYITSIZ", Veri.VTC.sqlString("SELECT AD FROM stok WHERE ID=1002", ""));
         Assert.Equal(2, Yerel("SELECT COUNT(*) FROM stokBirim WHERE ID IN (990,991)"));
         Assert.Equal(sonSeq + 2, Yerel("SELECT TrnId FROM Transfer WHERE Ad='stokBirim'"));
+        Assert.Equal(Sunucu("SELECT COUNT(*) FROM DOVIZ_AD WHERE ACIKLAMA<>''"), Yerel("SELECT COUNT(*) FROM dovizAd WHERE ACIKLAMA<>''"));
+        // A failed batch leaves the table's failure and its starting point, so its rows come again.
+        erp.Sql("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) VALUES (1,3001,1,1,GETDATE(),'STOK_BARKOD')");
+        Veri.VTC.sqlCalistir("DROP TABLE stokBarkod");
+        Tikla(m, "btnTransfer_Click");
+        Assert.Equal(sonSeq + 2, Yerel("SELECT TrnId FROM Transfer WHERE Durum=0 AND Ad='stokBarkod'"));
         m.Dispose();
     }
 

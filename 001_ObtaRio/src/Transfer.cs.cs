@@ -27,6 +27,10 @@ namespace ObtaRio
         /// transfer_Kayit stores it as TrnId.
         /// </summary>
         private int SonSeq = 0; //Sequnces
+        /// <summary>
+        /// Set when a batch or a page of the current table fails, so the table is not marked done.
+        /// </summary>
+        private bool hataVar = false;
 
         public transfer()
         {
@@ -58,8 +62,8 @@ namespace ObtaRio
         /// <summary>
         /// Upserts the Transfer row named tabloAd. Quotes are doubled so the values fit inside the
         /// SQL literals, then the row is inserted when no Id is found and updated otherwise. Either
-        /// way TrnId becomes SonSeq, so SonSeq must be set before this is called; a failed insert
-        /// or update is not reported to the caller.
+        /// way TrnId becomes SonSeq on success and stays the table's sonId on failure, so its rows
+        /// are fetched again on the next run; a failed insert or update is not reported to the caller.
         /// </summary>
         private void transfer_Kayit(string tabloAd, bool Durum,string Notu)
         {
@@ -69,14 +73,14 @@ namespace ObtaRio
             int tId = Veri.VTC.sqlInt32("SELECT TOP(1) Id From Transfer WHERE Ad='" + tabloAd + "'", -1);
             if (tId == -1)
             {
-                if (!(Veri.VTC.sqlCalistir("INSERT INTO Transfer (Ad,TrnId,Tarih,Durum,Notu) VALUES ('" + tabloAd + "'," + SonSeq + ",Getdate(),'" + Durum + "','" + Notu + "')")))
+                if (!(Veri.VTC.sqlCalistir("INSERT INTO Transfer (Ad,TrnId,Tarih,Durum,Notu) VALUES ('" + tabloAd + "'," + (Durum ? SonSeq : sonId) + ",Getdate(),'" + Durum + "','" + Notu + "')")))
                 {
                     return ;
                 }                
             }
             else
             {
-                Veri.VTC.sqlCalistir("Update Transfer Set Durum='" + Durum + "',Notu='" + Notu + "',TrnId=" + SonSeq + " Where Id=" + tId);
+                Veri.VTC.sqlCalistir("Update Transfer Set Durum='" + Durum + "',Notu='" + Notu + "',TrnId=" + (Durum ? SonSeq : sonId) + " Where Id=" + tId);
             }
         }
 
@@ -112,6 +116,7 @@ namespace ObtaRio
                         // Falls back to 0 when the table has no Transfer row, which forces a full
                         // reload below.
                         sonId = Veri.VTC.sqlInt32("SELECT TOP(1) TrnID From Transfer Where Ad='" + t.tabloAdi + "'", 0);
+                        hataVar = false;
                         string kolonlar = t.kolonlar();
                         Veri.lbPanel.Text = "[" + t.tabloAdi + "](?)";
                         Veri.lbPanel.Refresh();
@@ -177,8 +182,8 @@ namespace ObtaRio
                                         // boundaries intact while the outer parentheses are cut,
                                         // and the WHERE 1=0 branch adds no rows.
                                         string Bol = sonuc.Replace("),(", ")é(");
-                                        if (Bol.Trim().StartsWith("(")) { Bol = Bol.Trim().Substring(1, Bol.Length - 1); }
-                                        if (Bol.Trim().EndsWith("),")) { Bol = Bol.Trim().Substring(0, Bol.Length - 2); }
+                                        if (Bol.Trim().StartsWith("(")) { Bol = Bol.Trim().Substring(1, Bol.Trim().Length - 1); }
+                                        if (Bol.Trim().EndsWith("),")) { Bol = Bol.Trim().Substring(0, Bol.Trim().Length - 2); }
                                         Bol = "SELECT " + kolonlar + " FROM " + t.tabloAdi + " WHERE 1=0 UNION ALL SELECT " + Bol.Replace(")é(", " UNION ALL SELECT ");
                                         exe.Add("INSERT INTO " + t.tabloAdi + " (" + kolonlar + ") " + Bol);
                                         // Commands are run in batches of 100, and any leftovers
@@ -202,6 +207,8 @@ namespace ObtaRio
                                 {
                                     Veri.lbPanel.Text = "[T]" + t.tabloAdi + " Veri Yok";
                                     Veri.lbPanel.Refresh();
+                                    hataVar = true;
+                                    transfer_Kayit(t.tabloAdi, false, "Veri Yok");
                                 }
 
 
@@ -261,8 +268,8 @@ namespace ObtaRio
 
                         
                         // Marks the table done with TrnId = SonSeq, which becomes its sonId on the
-                        // next run.
-                        transfer_Kayit(t.tabloAdi, true,"Kayıt Başatılı");
+                        // next run; a table with a failed batch or page keeps its failure row.
+                        if (!hataVar) { transfer_Kayit(t.tabloAdi, true,"Kayıt Başatılı"); }
                     }
                 }
                 // The '*' row is updated last, and only when the table list is non-empty.
@@ -274,18 +281,20 @@ namespace ObtaRio
 
         /// <summary>
         /// Runs one batch against the local database with tbl.Temp passed along, then records
-        /// success or the error text in the table's Transfer row. White resets the red colour set
-        /// while a page is fetched.
+        /// success or the error text in the table's Transfer row; after a failed batch of the
+        /// table a later success does not overwrite it. White resets the red colour set while a
+        /// page is fetched.
         /// </summary>
         public void transfer_KomutKaydet(List<string> Kmt,Tablo tbl)
         {
             Veri.lbPanel.ForeColor = System.Drawing.Color.White;
             if (Veri.VTC.sqlCalistir(Kmt, tbl.Temp))
             {
-                transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı");
+                if (!hataVar) { transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı"); }
             }
             else
             {
+                hataVar = true;
                 transfer_Kayit(tbl.tabloAdi, false, Veri.VTC.Hata);
             }
         }

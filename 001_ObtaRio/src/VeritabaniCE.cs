@@ -298,7 +298,7 @@ namespace ObtaRio
             Tablo t3 = new Tablo("dovizAd");
             t3.alanEkle("ID", "bigint");
             t3.alanEkle("AD", "nvarchar(3)");
-            t3.alanEkle("ACIKLAMA", "nvarhcar(50)");
+            t3.alanEkle("ACIKLAMA", "nvarchar(50)");
             t3.alanEkle("ALT_AD", "nvarchar(50)");
             t3.alanEkle("KASA_ID", "bigint");            
             t3.transferTablo = "DOVIZ_AD";
