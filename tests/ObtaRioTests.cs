@@ -149,7 +149,7 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         v = Ac(new NVeri());
         Veri.VTC.sqlCalistir("INSERT INTO fis (fisTuru,gonderildi) VALUES (1,0)");
         Veri.VTC.sqlCalistir("INSERT INTO Transfer (Ad,TrnId,Tarih,Durum,Notu) VALUES ('stok',7,GETDATE(),1,'')");
-        Veri.VTC.sqlCalistir("ALTER TABLE fis DROP INDEX Idx_cari_fis");
+        Veri.VTC.sqlCalistir("DROP INDEX fis.Idx_cari_fis");
         Veri.VTC.sqlCalistir("DROP TABLE sayim");
         Tikla(v, "menuIndex_Click");
         Tikla(v, "menuDataBaseCreate_Click");
@@ -158,7 +158,7 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         Ui.Answers.Enqueue(DialogResult.Yes);
         Tikla(v, "menuTumVeri_Click");
         Tikla(v, "menuTumFisleriSil_Click");
-        Assert.True(Veri.VTC.sqlCalistir("ALTER TABLE fis DROP INDEX Idx_cari_fis"));
+        Assert.True(Veri.VTC.sqlCalistir("DROP INDEX fis.Idx_cari_fis"));
         Assert.Equal(0, Yerel("SELECT COUNT(*) FROM sayim"));
         Assert.Equal(new[] { 0, 0 }, new[] { Yerel("SELECT COUNT(*) FROM Transfer WHERE TrnId<>0"), Yerel("SELECT COUNT(*) FROM fis") });
     }
@@ -289,5 +289,26 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         vt.hostName = "127.0.0.1,1";
         Assert.False(vt.baglantiVarmi());
         File.Delete(Veri.logFile);
+    }
+
+    [Fact]
+    public void Yerel_SatirGuncellemeVeIndexSilme()
+    {
+        NMain m = Baslat();
+        Tablo.sqlIndex i = Veri.VTC.bulTablo("sayim").Indexler[0];
+        Assert.True(Veri.VTC.sqlCalistir(i.komutDelete));
+        Assert.True(Veri.VTC.sqlCalistir(i.komutCreate));
+        // A count without a date updates with NULL; a row lacking declared columns updates the ones it has.
+        Veri.VTC.sqlCalistir("INSERT INTO sayim (lokasyon,gonderildi) VALUES (1,0)");
+        DataTable tb = new DataTable("sayim");
+        Veri.VTC.tabloDoldur(ref tb, "SELECT * FROM sayim");
+        tb.Rows[0]["aciklama"] = "A";
+        Assert.True(Veri.VTC.SqlUpdate(Veri.VTC.bulTablo("sayim").komutUpdate(), tb.Rows[0]));
+        tb = new DataTable("sayim");
+        Veri.VTC.tabloDoldur(ref tb, "SELECT id,aciklama FROM sayim");
+        tb.Rows[0]["aciklama"] = "B";
+        Assert.True(Veri.VTC.tableKaydet(tb));
+        Assert.Equal(1, Yerel("SELECT COUNT(*) FROM sayim WHERE aciklama='B' AND tarih IS NULL AND lokasyon=1"));
+        m.Dispose();
     }
 }

@@ -87,7 +87,7 @@ namespace ObtaRio
                 // Example: ad "Kod", tabloAd "Stok" and alanlar "Kod" give "Create Index
                 // Idx_Kod_Stok ON Stok(Kod)".
                 komutCreate = "Create Index Idx_" + ad + "_" + tabloAd + " ON " + tabloAd + "(" + alanlar + ")";
-                komutDelete = "ALTER TABLE "+tabloAd+" DROP INDEX Idx_" + ad + "_" + tabloAd;
+                komutDelete = "DROP INDEX "+tabloAd+".Idx_" + ad + "_" + tabloAd;
             }
         }
         /// <summary>
@@ -124,10 +124,12 @@ namespace ObtaRio
         /// <summary>
         /// If the table is missing, it is created and seeded. If it exists, the column schema is
         /// compared only when selecting every declared column fails. That means a type change
-        /// alone, with no column missing, is not applied here.
+        /// alone, with no column missing, is not applied here. Returns false when a create, add or
+        /// alter fails.
         /// </summary>
         public bool tabloOlustur(string baglanti)
         {
+            bool sonuc = true;
             VeritabaniCE vcm = new VeritabaniCE();
             if (!tabloVarmi(baglanti))
             {
@@ -135,7 +137,7 @@ namespace ObtaRio
                 if (!vcm.sqlCalistir( tabloCreateString()))
                 {
                     Hata = vcm.Hata;
-                    
+                    sonuc = false;
                 }
                 else
                 {
@@ -158,7 +160,7 @@ namespace ObtaRio
                         if (!vcm.sqlCalistir("ALTER TABLE " + tabloAdi + " ADD " + alan.alanAdi + " " + alan.alanTipi))
                         {
                             Hata = vcm.Hata;
-                            
+                            sonuc = false;
                         }
                         else
                         {
@@ -188,7 +190,7 @@ namespace ObtaRio
                             if (!vcm.sqlCalistir("ALTER TABLE " + tabloAdi + " ALTER COLUMN " + alan.alanAdi + " " + alan.alanTipi))
                             {
                                 Hata = vcm.Hata;
-                                
+                                sonuc = false;
                             }
                             else
                             {
@@ -207,7 +209,7 @@ namespace ObtaRio
 
 
             }
-            return false;
+            return sonuc;
         }
         /// <summary>
         /// Any failure of the probe query counts as the table being absent.
@@ -385,7 +387,8 @@ namespace ObtaRio
         }
         /// <summary>
         /// Turns a row value into SQL literal text according to the field's declared type. A DBNull
-        /// becomes the word null. A type with no branch, such as binary or image, returns null.
+        /// becomes the word null; binary, varbinary and image values become 0x hex literals. A
+        /// type with no branch returns null.
         /// </summary>
         public string alanDegerSQL(tabloAlan alan,DataRow R)
         {
@@ -420,6 +423,10 @@ namespace ObtaRio
             {
                 // Doubles embedded quotes, so O'Neil becomes 'O''Neil'.
                 return "'"+R[alan.alanAdi].ToString().Replace("'", "''")+"'";
+            }
+            else if (alan.alanTipi.StartsWith("binary")||alan.alanTipi.StartsWith("varbinary")||alan.alanTipi=="image")
+            {
+                return "0x"+BitConverter.ToString((byte[])R[alan.alanAdi]).Replace("-", "");
             }
             return null;
         }
@@ -477,7 +484,7 @@ namespace ObtaRio
             string Where = "";
             foreach (tabloAlan alan in alanlar)
             {
-                if (alan.ozellik.Contains("identity"))
+                if (alan.ozellik.ToLowerInvariant().Contains("identity"))
                 {
                     Where = " Where " + alan.alanAdi + "=@" + alan.alanAdi;
                 }
@@ -489,8 +496,9 @@ namespace ObtaRio
             return sql + kolonlar.Trim().Substring(0, kolonlar.Trim().Length - 1) + Where;
         }
         /// <summary>
-        /// Same shape as the parameterized update, but the values are inlined through alanDegerSQL.
-        /// The key value comes from Veri.VTC.sqlDeger.
+        /// Same shape as the parameterized update, but the values are inlined through alanDegerSQL,
+        /// leaving out any field the row's table lacks, as the insert does. The key value comes
+        /// from Veri.VTC.sqlDeger.
         /// </summary>
         public string komutUpdate(DataRow RW)
         {
@@ -499,11 +507,11 @@ namespace ObtaRio
             string Where = "";
             foreach (tabloAlan alan in alanlar)
             {
-                if (alan.ozellik.Contains("identity"))
+                if (alan.ozellik.ToLowerInvariant().Contains("identity"))
                 {
                     Where = " Where " + alan.alanAdi + "=" + Veri.VTC.sqlDeger(RW, alan);
                 }
-                else
+                else if (RW.Table.Columns.Contains(alan.alanAdi))
                 {
                     kolonlar = kolonlar + alan.alanAdi + "=" + alanDegerSQL(alan, RW) + ",";
                 }

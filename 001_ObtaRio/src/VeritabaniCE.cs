@@ -1629,8 +1629,8 @@ namespace ObtaRio
         /// Formats one row value as a SQL literal chosen by the declared type. Numbers use seven
         /// decimals and a dot, so 12.5 gives "12.5000000" even when the culture writes a comma.
         /// Integers go through int.Parse, bits become 1 or 0, text is quoted with quotes doubled,
-        /// and datetimes become 'yyyy-MM-dd HH:mm:ss'. Unlisted types give "". An empty value makes
-        /// the number, bit and datetime branches throw a FormatException.
+        /// and datetimes become 'yyyy-MM-dd HH:mm:ss'. Unlisted types give "". A DBNull value gives
+        /// the word null.
         /// </summary>
         public string sqlDeger(DataRow R, tabloAlan A)
         {
@@ -1640,9 +1640,9 @@ namespace ObtaRio
             {
                 A.alanAdi = "Id";
             }
-            if (R[A.alanAdi] == null)
+            if (R[A.alanAdi] == DBNull.Value)
             {
-                return "";
+                return "null";
             }
             else
             {
