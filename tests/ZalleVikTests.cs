@@ -152,11 +152,16 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
         vtCE vt = new vtCE();
         Assert.Equal(vt.tablolar.Count, vt.sqlInt32("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES", -1));
         Assert.False(vt.sqlCalistir("Create Index Idx_SSBFYT_stokStokBirimFiyat ON stokStokBirimFiyat(STOK_STOK_BIRIM)"));
+        Assert.True(vt.sqlCalistir(vt.tablolar.SelectMany(t => t.Indexler).First(i => i.ad == "SSBFYT").komutDelete));
+        Assert.True(vt.sqlCalistir("SELECT ACIKLAMA FROM dovizAd"));
         Assert.Equal(2, vt.sqlInt32("SELECT COUNT(*) FROM fisTuru WHERE ID IN (1,1000)", -1));
         Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM yetki WHERE ID=0", -1));
         // The transfer stopped: no status row but the first-run mark, nothing sent to the device.
+        // A check without rebuild keeps the file and its rows; a rebuild empties it.
+        Assert.True(vt.veriTabaniKontrol(false));
         Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM Transfer", -1));
         Assert.False(File.Exists(cihaz + "/Data/ERP12.SDF"));
+        Assert.True(vt.veriTabaniKontrol(true) && vt.sqlInt32("SELECT COUNT(*) FROM Transfer", -1) == 0);
     }
 
     [Fact]
@@ -191,6 +196,13 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
         ds.ReadXml(cihaz + "/Sunucu.Xml");
         Assert.Equal(new object[] { adres, erp.User, erp.Password, erp.Catalog }, ds.Tables["Sunucu"].Rows[0].ItemArray);
         Assert.Equal(adres, File.ReadAllText(Genel.wfInfo).Trim());
+        // A table whose batch fails keeps the failure in its status row.
+        vt.sqlCalistir("DROP TABLE dovizAd");
+        vt.sqlCalistir("CREATE TABLE dovizAd (ID bigint)");
+        vt.tablolar.RemoveAll(t => t.tabloAdi != "dovizAd");
+        ToolStripStatusLabel lb = new ToolStripStatusLabel();
+        new Transfer().transfer_Baslat(ref lb, ref vt);
+        Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM Transfer WHERE Ad='dovizAd' AND Durum=0", -1));
     }
 
     [Fact]

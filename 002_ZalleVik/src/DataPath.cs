@@ -42,7 +42,7 @@ namespace ZalleVik
         /// <summary>
         /// Copies the file into the application folder only when it is missing there, trying a
         /// folder on drive C before one on drive D, then the folder named by ERP12_KLASOR. The D
-        /// folder is checked only when no C copy exists, and copy failures there are ignored.
+        /// folder is checked only when no C copy exists; a failed copy from either is shown.
         /// </summary>
         void ErpConfigBul()
         {
@@ -56,7 +56,7 @@ namespace ZalleVik
                     {
                         System.IO.File.Copy(@"C:\ERP12\Erp12.exe.config", AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
                 }
                 if (var == false)
                 {
@@ -67,8 +67,8 @@ namespace ZalleVik
                         {
                             System.IO.File.Copy(@"D:\ERP12\Erp12.exe.config", AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
                         }
-                        catch (Exception)
-                        {}
+                        catch (Exception ex)
+                        { System.Windows.Forms.MessageBox.Show(ex.Message); }
                     }
 
                 }

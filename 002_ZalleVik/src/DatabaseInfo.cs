@@ -135,13 +135,13 @@ namespace ZalleVik
                     foreach (string item in str)
                     {
                         int index = item.IndexOf("=") + 1;
-                        if (item.ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("DATA SOURCE"))
+                        if (item.TrimStart().ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("DATA SOURCE"))
                         { host = item.Substring(index, item.Length - index); }
-                        if (item.ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("USER ID"))
+                        if (item.TrimStart().ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("USER ID"))
                         { userid = item.Substring(index, item.Length - index); }
-                        if (item.ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("PASSWORD"))
+                        if (item.TrimStart().ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("PASSWORD"))
                         { password = item.Substring(index, item.Length - index); }
-                        if (item.ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("INITIAL CATALOG"))
+                        if (item.TrimStart().ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("INITIAL CATALOG"))
                         { dataCatalog = item.Substring(index, item.Length - index); }
                     }
                 }

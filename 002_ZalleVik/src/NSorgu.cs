@@ -86,17 +86,17 @@ namespace ZalleVik
                 {
                     gridSorgu.DataSource = dt;
                     tabControl1.SelectedTab = tabPage1;
-                    // Seconds and Milliseconds are TimeSpan components, so 2.5 s prints as
-                    // "2sn.500ms.". On success these lines are appended to the earlier output
+                    // Whole seconds and the Milliseconds component, so 62.5 s prints as
+                    // "62sn.500ms.". On success these lines are appended to the earlier output
                     // rather than replacing it.
-                    txSonuc.Text = txSonuc.Text + "\r\n" + sw.Elapsed.Seconds.ToString() + "sn." + sw.Elapsed.Milliseconds.ToString() + "ms.";
+                    txSonuc.Text = txSonuc.Text + "\r\n" + ((int)sw.Elapsed.TotalSeconds).ToString() + "sn." + sw.Elapsed.Milliseconds.ToString() + "ms.";
                     txSonuc.Text = txSonuc.Text + "\r\n" + dt.Rows.Count.ToString() + " record";
                 }
                 else
                 {
                     tabControl1.SelectedTab = tabPage2;
                     txSonuc.Text = evrakCe.Hata;
-                    txSonuc.Text = txSonuc.Text + "\r\n" + sw.Elapsed.Seconds.ToString() + "sn." + sw.Elapsed.Milliseconds.ToString() + "ms.";
+                    txSonuc.Text = txSonuc.Text + "\r\n" + ((int)sw.Elapsed.TotalSeconds).ToString() + "sn." + sw.Elapsed.Milliseconds.ToString() + "ms.";
                 }   
             }
             else
@@ -108,7 +108,7 @@ namespace ZalleVik
                 {
                     swexp.Stop();
                     txSonuc.Text = "Komut Çalıştı" + "\r\n" + evrakCe.Hata;
-                    txSonuc.Text = txSonuc.Text + "\r\n" + swexp.Elapsed.Seconds.ToString() + "sn." + swexp.Elapsed.Milliseconds.ToString() + "ms.";
+                    txSonuc.Text = txSonuc.Text + "\r\n" + ((int)swexp.Elapsed.TotalSeconds).ToString() + "sn." + swexp.Elapsed.Milliseconds.ToString() + "ms.";
                 }
                 else
                 {

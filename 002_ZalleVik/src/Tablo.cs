@@ -78,16 +78,19 @@ namespace ZalleVik
         /// A missing table is created and then given its default rows. For an existing table, a
         /// failing SELECT of all declared columns means some are missing. The actual columns are
         /// then read from an empty result and each absent field is added with ALTER TABLE. If any
-        /// field was added, the table's Transfer row gets TrnId 0.
+        /// field was added, the table's Transfer row gets TrnId 0. Returns false when the create or
+        /// an ALTER TABLE fails.
         /// </summary>
         public bool tabloOlustur(string baglanti)
         {
             vtCE v = new vtCE();
+            bool sonuc = true;
             if (!tabloVarmi(baglanti))
             {
                 if (!v.sqlCalistir(tabloCreateString()))
                 {
                     Hata = v.Hata;
+                    sonuc = false;
                 }
                 else
                     ilkKayitOlustur();
@@ -107,6 +110,7 @@ namespace ZalleVik
                             if (!v.sqlCalistir("ALTER TABLE " + this.tabloAdi + " ADD " + alan.alanAdi + " " + alan.alanTipi))
                             {
                                 this.Hata = v.Hata;
+                                sonuc = false;
                             }
                             else
                                 transferKayit = true;
@@ -118,7 +122,7 @@ namespace ZalleVik
                     }
                 }
             }
-            return false;
+            return sonuc;
         }
         /// <summary>
         /// Any failure of the probe query counts as a missing table, not only the table being
@@ -255,7 +259,7 @@ namespace ZalleVik
             void komutOlustur()
             {
                 this.komutCreate = "Create Index Idx_" + ad + "_" + tabloAd + " ON " + tabloAd + "(" + alanlar + ")";
-                this.komutDelete = "ALTER TABLE " + tabloAd + " DROP INDEX Idx" + ad + "_" + tabloAd;
+                this.komutDelete = "ALTER TABLE " + tabloAd + " DROP INDEX Idx_" + ad + "_" + tabloAd;
             }
         }
         /// <summary>

@@ -36,6 +36,10 @@ namespace ZalleVik
         /// method must run after that.
         /// </summary>
         vtCE vCE;
+        /// <summary>
+        /// Error of the current table's last failed batch, or null while its batches succeed.
+        /// </summary>
+        string tabloHata;
         public Transfer()
         {
 
@@ -90,6 +94,7 @@ namespace ZalleVik
                     // Reset for every table, so each table is copied in full and its existing
                     // local rows are deleted first.
                     this.sonId = 0;
+                    this.tabloHata = null;
                     string kolonlar = tablo.kolonlar();
                     lb.Text = "[" + tablo.tabloAdi + "](?)";
                     // Lets the form repaint the label before the long server queries block the UI
@@ -149,9 +154,9 @@ namespace ZalleVik
                                     // Trace: (1,'a')é(2,'b'), loses its leading ( here and its
                                     // trailing ), below, leaving 1,'a')é(2,'b'
                                     if (str1.Trim().StartsWith("("))
-                                        str1 = str1.Trim().Substring(1, str1.Length - 1);
+                                        str1 = str1.Trim().Substring(1, str1.Trim().Length - 1);
                                     if (str1.Trim().EndsWith("),"))
-                                        str1 = str1.Trim().Substring(0, str1.Length - 2);
+                                        str1 = str1.Trim().Substring(0, str1.Trim().Length - 2);
                                     // For the trace this gives SELECT cols FROM T WHERE 1=0 UNION
                                     // ALL SELECT 1,'a' UNION ALL SELECT 2,'b'. The empty first
                                     // branch supplies the local table's column list and adds no
@@ -220,8 +225,8 @@ namespace ZalleVik
                         }
                     }
                     // Records the table's status, with SonSeq as its TrnId, once all its pages
-                    // have been processed.
-                    this.transfer_Kayit(tablo.tabloAdi, true, "Kayıt Başatılı");
+                    // have been processed; a failed batch leaves it failed with its error.
+                    this.transfer_Kayit(tablo.tabloAdi, this.tabloHata == null, this.tabloHata ?? "Kayıt Başatılı");
                 }
             }
             // Stamps the '*' row with SonSeq; transfer_Kontrol reads that TrnId at the start of
@@ -231,7 +236,7 @@ namespace ZalleVik
         /// <summary>
         /// Sends one batch together with the page caption from Temp, then records success or
         /// vCE.Hata in the table's status row. A failed batch does not stop the batches that
-        /// follow.
+        /// follow; its error is kept in tabloHata for the table's final status row.
         /// </summary>
         public void transfer_KomutKaydet(List<string> Kmt, Tablo tbl, ref ToolStripStatusLabel lbl)
         {
@@ -239,7 +244,7 @@ namespace ZalleVik
             if (this.vCE.sqlCalistir(Kmt, tbl.Temp,ref lbl))
                 this.transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı");
             else
-                this.transfer_Kayit(tbl.tabloAdi, false, this.vCE.Hata);
+                this.transfer_Kayit(tbl.tabloAdi, false, this.tabloHata = this.vCE.Hata);
         }
         /// <summary>
         /// Creates the EtiketMobile view on the server only when sys.views has no entry by that

@@ -2,10 +2,11 @@
  * Builds the schema for a local SQL Server Compact database from table definitions held in memory,
  * then executes SQL commands and queries against it. The first constructor fills the `tablolar`
  * list by calling `veriNesneleri` and then `veriNesneleri2`; that order is the order in which
- * tables are created and indexed. `veriTabaniKontrol` deletes the file and recreates it through
- * `veriTabaniOlustur`, which creates the engine file, builds every table and then runs the index
- * commands. The command and query helpers each open their own connection from `baglantiMetni`.
- * They report failures by storing the message in the shared `Hata` field rather than by throwing.
+ * tables are created and indexed. `veriTabaniKontrol(true)` deletes the file and recreates it
+ * through `veriTabaniOlustur`, which creates the engine file, builds every table and then runs the
+ * index commands. The command and query helpers each open their own connection from
+ * `baglantiMetni`. They report failures by storing the message in the shared `Hata` field rather
+ * than by throwing.
  */
 using System;
 using System.Collections.Generic;
@@ -68,13 +69,13 @@ namespace ZalleVik
             baglantiMetni = baglantiMetin;
         }
         /// <summary>
-        /// Any existing file is deleted first, so the call returns the result of
-        /// `veriTabaniOlustur` when `Olustur` is true. When `Olustur` is false it returns false and
-        /// leaves no database file.
+        /// When `Olustur` is true, any existing file is deleted first (the rebuild), so the call
+        /// returns the result of `veriTabaniOlustur`. When `Olustur` is false an existing file
+        /// keeps its rows and gets any missing tables and columns; a missing file returns false.
         /// </summary>
         public bool veriTabaniKontrol(bool Olustur)
         {
-            if (File.Exists(veriDosyasi)) File.Delete(veriDosyasi);
+            if (Olustur && File.Exists(veriDosyasi)) File.Delete(veriDosyasi);
             if (!File.Exists(veriDosyasi)) return Olustur && veriTabaniOlustur();
             nesneOlustur();
             return true;
@@ -94,8 +95,8 @@ namespace ZalleVik
             {
                 // `CreateDatabase` throws if the file already exists, which is why
                 // `veriTabaniKontrol` removes it first.
-                SqlCeEngine ENG = new SqlCeEngine(baglantiMetni);
-                ENG.CreateDatabase();
+                using (SqlCeEngine ENG = new SqlCeEngine(baglantiMetni))
+                    ENG.CreateDatabase();
                 nesneOlustur();
                 // A new label that is not placed on any form is passed in. Index progress is
                 // written to it but is not displayed anywhere.
@@ -151,8 +152,8 @@ namespace ZalleVik
                 }
         }
         /// <summary>
-        /// For every index of every table, runs the index's `komutCreate` text and then its
-        /// `komutDelete` text as two separate commands. A failing command only sets `Hata`, so the
+        /// For every index of every table, runs the index's `komutDelete` text and then its
+        /// `komutCreate` text as two separate commands. A failing command only sets `Hata`, so the
         /// loop always reaches the last index.
         /// </summary>
         public void indexleriOlustur(ref Label LB)
@@ -174,8 +175,8 @@ namespace ZalleVik
                             string Delete = I.komutDelete;
                             // The two commands run in this fixed order for each index, each on its
                             // own new connection.
-                            sqlCalistir(Create);
                             sqlCalistir(Delete);
+                            sqlCalistir(Create);
                         }
                 }
         }
@@ -358,7 +359,7 @@ namespace ZalleVik
             Tablo t4 = new Tablo("dovizAd");
             t4.alanEkle("ID", "bigint", "");
             t4.alanEkle("AD", "nvarchar(3)", "");
-            t4.alanEkle("ACIKLAMA", "nvarhcar(50)", "");
+            t4.alanEkle("ACIKLAMA", "nvarchar(50)", "");
             t4.alanEkle("ALT_AD", "nvarchar(50)", "");
             t4.alanEkle("KASA_ID", "bigint", "");
             t4.transferTablo = "DOVIZ_AD";
