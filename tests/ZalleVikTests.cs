@@ -202,7 +202,7 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
         vt.tablolar.RemoveAll(t => t.tabloAdi != "dovizAd");
         ToolStripStatusLabel lb = new ToolStripStatusLabel();
         new Transfer().transfer_Baslat(ref lb, ref vt);
-        Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM Transfer WHERE Ad='dovizAd' AND Durum=0", -1));
+        Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM Transfer WHERE Ad='dovizAd' AND Durum=0 AND TrnID=0", -1));
     }
 
     [Fact]

@@ -259,7 +259,7 @@ namespace ZalleVik
             void komutOlustur()
             {
                 this.komutCreate = "Create Index Idx_" + ad + "_" + tabloAd + " ON " + tabloAd + "(" + alanlar + ")";
-                this.komutDelete = "ALTER TABLE " + tabloAd + " DROP INDEX Idx_" + ad + "_" + tabloAd;
+                this.komutDelete = "DROP INDEX " + tabloAd + ".Idx_" + ad + "_" + tabloAd;
             }
         }
         /// <summary>

@@ -6,7 +6,7 @@
  * For each table, a server stored procedure turns pages of 10,000 rows into value-list text, which
  * is rewritten into INSERT ... SELECT ... UNION ALL statements and sent to the local database in
  * batches of 100 through transfer_KomutKaydet. transfer_Kayit writes a Transfer row per table and
- * finally one for '*', stamping each with SonSeq.
+ * finally one for '*', stamping each with SonSeq; a table whose batch or page failed gets 0.
  */
 using System;
 using System.Collections.Generic;
@@ -37,9 +37,9 @@ namespace ZalleVik
         /// </summary>
         vtCE vCE;
         /// <summary>
-        /// Error of the current table's last failed batch, or null while its batches succeed.
+        /// Set when a batch or a page of the current table fails, so the table is not marked done.
         /// </summary>
-        string tabloHata;
+        bool hataVar;
         public Transfer()
         {
 
@@ -94,7 +94,7 @@ namespace ZalleVik
                     // Reset for every table, so each table is copied in full and its existing
                     // local rows are deleted first.
                     this.sonId = 0;
-                    this.tabloHata = null;
+                    this.hataVar = false;
                     string kolonlar = tablo.kolonlar();
                     lb.Text = "[" + tablo.tabloAdi + "](?)";
                     // Lets the form repaint the label before the long server queries block the UI
@@ -178,7 +178,11 @@ namespace ZalleVik
                                 }
                             }
                             else
+                            {
                                 lb.Text = "[T]" + tablo.tabloAdi + " Veri Yok";
+                                this.hataVar = true;
+                                this.transfer_Kayit(tablo.tabloAdi, false, "Veri Yok");
+                            }
                         }
                         if (stringList.Count > 0)
                         {
@@ -225,8 +229,10 @@ namespace ZalleVik
                         }
                     }
                     // Records the table's status, with SonSeq as its TrnId, once all its pages
-                    // have been processed; a failed batch leaves it failed with its error.
-                    this.transfer_Kayit(tablo.tabloAdi, this.tabloHata == null, this.tabloHata ?? "Kayıt Başatılı");
+                    // have been processed; a table with a failed batch or page keeps its failure
+                    // row.
+                    if (!this.hataVar)
+                        this.transfer_Kayit(tablo.tabloAdi, true, "Kayıt Başatılı");
                 }
             }
             // Stamps the '*' row with SonSeq; transfer_Kontrol reads that TrnId at the start of
@@ -236,15 +242,21 @@ namespace ZalleVik
         /// <summary>
         /// Sends one batch together with the page caption from Temp, then records success or
         /// vCE.Hata in the table's status row. A failed batch does not stop the batches that
-        /// follow; its error is kept in tabloHata for the table's final status row.
+        /// follow, and after a failed batch of the table a later success does not overwrite it.
         /// </summary>
         public void transfer_KomutKaydet(List<string> Kmt, Tablo tbl, ref ToolStripStatusLabel lbl)
         {
             lbl.ForeColor = Color.White;
             if (this.vCE.sqlCalistir(Kmt, tbl.Temp,ref lbl))
-                this.transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı");
+            {
+                if (!this.hataVar)
+                    this.transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı");
+            }
             else
-                this.transfer_Kayit(tbl.tabloAdi, false, this.tabloHata = this.vCE.Hata);
+            {
+                this.hataVar = true;
+                this.transfer_Kayit(tbl.tabloAdi, false, this.vCE.Hata);
+            }
         }
         /// <summary>
         /// Creates the EtiketMobile view on the server only when sys.views has no entry by that
@@ -259,16 +271,17 @@ namespace ZalleVik
         }
         /// <summary>
         /// Inserts or updates the status row keyed by Ad. Durum is stored as the text True or
-        /// False, single quotes in the note are doubled, and a null note becomes empty.
+        /// False, single quotes in the note are doubled, and a null note becomes empty. TrnId is
+        /// SonSeq on success and the table's sonId (0) on failure, so it is copied again in full.
         /// </summary>
         void transfer_Kayit(string tabloAd, bool Durum, string Notu)
         {
             string notu = Notu == null ? "" : Notu.Replace("'", "''");
             int id = this.vCE.sqlInt32("SELECT TOP(1) Id From Transfer WHERE Ad='" + tabloAd + "'", -1);
             if (id == -1)
-                this.vCE.sqlCalistir("INSERT INTO Transfer (Ad,TrnId,Tarih,Durum,Notu) VALUES ('" + tabloAd + "'," + this.SonSeq.ToString() + ",Getdate(),'" + Durum.ToString() + "','" + notu + "')");
+                this.vCE.sqlCalistir("INSERT INTO Transfer (Ad,TrnId,Tarih,Durum,Notu) VALUES ('" + tabloAd + "'," + (Durum ? this.SonSeq : this.sonId).ToString() + ",Getdate(),'" + Durum.ToString() + "','" + notu + "')");
             else
-                this.vCE.sqlCalistir("Update Transfer Set Durum='" + Durum.ToString() + "',Notu='" + notu + "',TrnId=" + this.SonSeq.ToString() + " Where Id=" + id);
+                this.vCE.sqlCalistir("Update Transfer Set Durum='" + Durum.ToString() + "',Notu='" + notu + "',TrnId=" + (Durum ? this.SonSeq : this.sonId).ToString() + " Where Id=" + id);
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Part of the SQL Server Compact stand-in (see SqlServerCe.cs). Turns the SQL Server Compact / T-SQL
  * dialect that the programs send into SQLite's: TOP, OFFSET/FETCH, ISNULL, CAST, GETDATE, UPPER, LIKE,
- * identity columns, ALTER TABLE ... ALTER COLUMN / DROP INDEX, INFORMATION_SCHEMA.TABLES/COLUMNS,
+ * identity columns, ALTER TABLE ... ALTER COLUMN, DROP INDEX table.index, INFORMATION_SCHEMA.TABLES/COLUMNS,
  * 'True'/'False' into bit and date text into datetime columns, INSERT ... UNION ALL over SQLite's
  * 500-term limit. Column types are kept in SQLite's declared types as "ce_<type>[_affinity](args)",
  * so numeric columns store REAL (decimal arithmetic such as (100+20)/100 gives 1.2), datetime stores
@@ -529,7 +529,10 @@ namespace System.Data.SqlServerCe
                     AlterTable(t, plan);
                     break;
                 case "DROP":
-                    plan.Sql.Add(Emit(t));
+                    // DROP INDEX table.index, as SQL Server Compact takes it; SQLite names the index alone.
+                    int d = 2;
+                    if (t.Count > 2 && t[1].W("INDEX")) plan.Sql.Add("DROP INDEX " + Quote(NameAt(t, ref d)));
+                    else plan.Sql.Add(Emit(t));
                     break;
                 default:
                     plan.Sql.Add(Emit(General(t)));
