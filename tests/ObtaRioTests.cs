@@ -92,6 +92,13 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Equal(1, Yerel("SELECT COUNT(*) FROM Transfer WHERE Ad='iz'"));
         Assert.True(Veri.VTC.sqlCalistir("SELECT stok,gonderildi FROM etiket"));
         Assert.Equal(Veri.VTC.eDBVersion, Veri.VT.dbVersiyon);
+
+        // The login closed with no user, or a failed local data check: the menu closes itself and is not run.
+        Veri.kullaniciId = 0;
+        Assert.True(new NMain().IsDisposed);
+        Veri.VTC.sqlCalistir("UPDATE firmaSabitleri SET VARSAYILANCARI=NULL");
+        typeof(NMain).Assembly.GetType("ObtaRio.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Assert.Equal("Veritabanından veri okunamıyor", Ui.Messages.Last());
     }
 
     [Fact]
@@ -113,6 +120,10 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
         f = Ac(new NLogin());
         Assert.Equal(new[] { "AHMET YILMAZ", "AYŞE KAYA" }, Kullanicilar(f));
         Al<TextBox>(f, "txParola").Text = "9999";
+        Cagir(f, "txParola_KeyPress", new KeyPressEventArgs('\r'));
+        Assert.Equal("Parola Hatalı", Al<Label>(f, "LbMesaj").Text);
+        // Only the user's own password logs in (no built-in one).
+        Al<TextBox>(f, "txParola").Text = "****#";
         Cagir(f, "txParola_KeyPress", new KeyPressEventArgs('\r'));
         Assert.Equal("Parola Hatalı", Al<Label>(f, "LbMesaj").Text);
         Ui.Answers.Enqueue(DialogResult.Yes);

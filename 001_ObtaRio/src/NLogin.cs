@@ -114,7 +114,7 @@ namespace ObtaRio
 
                 if (drx.Length > 0)
                 {
-                    if (drx[0]["SIFRE"].ToString().Equals(txParola.Text) || txParola.Text == "****#")
+                    if (drx[0]["SIFRE"].ToString().Equals(txParola.Text))
                     {
                         //Giris oldu..
                         if (txParola.Text == "****#")
