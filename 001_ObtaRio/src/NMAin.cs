@@ -385,15 +385,17 @@ namespace ObtaRio
 
         /// <summary>
         /// Shows the login dialog modally. If Veri.kullaniciId is still 0 afterwards, no user has
-        /// signed in, so Application.Exit is called.
+        /// signed in, so the form closes, which disposes it as it is not shown yet, and
+        /// Program.Main does not run it.
         /// </summary>
         private void kullaniciGiris()
         {
             NLogin nLogin = new NLogin();
             nLogin.ShowDialog();
+            nLogin.Dispose();
             if (Veri.kullaniciId == 0)
             {
-                Application.Exit();
+                this.Close();
             }
         }
 
@@ -523,6 +525,7 @@ namespace ObtaRio
         {
             NSayim nSayim = new NSayim(0);
             nSayim.ShowDialog();
+            nSayim.Dispose();
         }
 
         /// <summary>
@@ -547,6 +550,7 @@ namespace ObtaRio
         {
             NStokBul nStokBul = new NStokBul();
             nStokBul.ShowDialog();
+            nStokBul.Dispose();
         }
 
         private void btnKapat_Click(object sender, EventArgs e)
@@ -575,6 +579,7 @@ namespace ObtaRio
         {
             NListe nListe = new NListe();
             nListe.ShowDialog();
+            nListe.Dispose();
         }
 
         /// <summary>

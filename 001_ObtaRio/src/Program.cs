@@ -1,5 +1,6 @@
 /*
- * Stores a revision string in Veri.mobileRevision, then runs the NMain form until it closes.
+ * Stores a revision string in Veri.mobileRevision, then runs the NMain form until it closes,
+ * unless it closed itself while being built.
  */
 using System;
 using System.Windows.Forms;
@@ -14,7 +15,13 @@ namespace ObtaRio
         {
             // Set before Application.Run, which blocks until NMain closes.
             Veri.mobileRevision = "220607:1020"; 
-            Application.Run(new NMain());
+            NMain nMain = new NMain();
+            // NMain closes (and so disposes) itself while being built when the local database
+            // check fails or no user signs in; then there is nothing to run.
+            if (!nMain.IsDisposed)
+            {
+                Application.Run(nMain);
+            }
         } //Main
         
     } //Program
