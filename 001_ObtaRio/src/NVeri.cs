@@ -250,8 +250,9 @@ namespace ObtaRio
                 else
                 {
                     string s = txHost.Text;
+                    int i = txHost.SelectionStart + 1;
                     txHost.Text = s.Substring(0, txHost.SelectionStart) + "." + s.Substring(txHost.SelectionStart, s.Length - txHost.SelectionStart);
-                    txHost.SelectionStart++; 
+                    txHost.SelectionStart = i; 
                 }
             }
         }
@@ -387,20 +388,19 @@ namespace ObtaRio
         {
             if (MessageBox.Show("Tüm Fişler Silinecek", "DİKKAT", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                // Each detail table is cleared before its header table. The results of sqlCalistir
-                // are not checked, so the closing message appears whether or not each delete
-                // succeeded.
-                Veri.VTC.sqlCalistir("delete from fisDetay");
-                Veri.VTC.sqlCalistir("delete from fis");
+                // Each detail table is cleared before its header table. The closing message
+                // appears only when every delete succeeded; otherwise the last error is shown.
+                bool silindi = Veri.VTC.sqlCalistir("delete from fisDetay");
+                silindi &= Veri.VTC.sqlCalistir("delete from fis");
                 
-                Veri.VTC.sqlCalistir("delete from lokasyonTalepDetay");
-                Veri.VTC.sqlCalistir("delete from lokasyonTalep");
+                silindi &= Veri.VTC.sqlCalistir("delete from lokasyonTalepDetay");
+                silindi &= Veri.VTC.sqlCalistir("delete from lokasyonTalep");
 
-                Veri.VTC.sqlCalistir("delete from sayimDetay");
-                Veri.VTC.sqlCalistir("delete from sayim");
+                silindi &= Veri.VTC.sqlCalistir("delete from sayimDetay");
+                silindi &= Veri.VTC.sqlCalistir("delete from sayim");
 
-                Veri.VTC.sqlCalistir("delete from etiket");
-                MessageBox.Show("Tüm Belgeler Silindi");
+                silindi &= Veri.VTC.sqlCalistir("delete from etiket");
+                MessageBox.Show(silindi ? "Tüm Belgeler Silindi" : Veri.VTC.Hata);
 
 
             }
