@@ -140,6 +140,9 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
     {
         Giris(61);
         NLokasyonSevkOnay f = Ac(new NLokasyonSevkOnay());
+        Al<Button>(f, "btnKly").PerformClick();
+        object klavye = Al<object>(f, "inputPanel1");
+        Assert.True((bool)klavye.GetType().GetProperty("Enabled").GetValue(klavye));
         Tikla(f, "btnListele_Click");
         Al<DataGrid>(f, "gridListe").CurrentRowIndex = Satir(Al<DataTable>(f, "tbListe"), "BELGENO", "LS-000002");
         Tikla(f, "menuOnayla_Click");
@@ -180,6 +183,14 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
         Ui.Dialogs.Enqueue(Secim(204));
         Tikla(FormatterServices.GetUninitializedObject(typeof(NMain)), "btSiparisKabul_Click");
         Assert.Equal("Cari Karta Ait Bekleyen Verilen Sipariş Bulunamadı", Ui.Messages.Last());
+
+        // One of the two listed orders chosen after their lines were delivered elsewhere: no lines.
+        erp.Sql("UPDATE SIPARIS_DETAY SET TESLIM_MIKTAR=MIKTAR WHERE SIPARIS IN (8001,8002)");
+        f = Ac(new NSiparisKabul(202, siparisler));
+        Al<DataGrid>(f, "gridListe").CurrentRowIndex = Satir(Al<DataTable>(f, "tbSiparis"), "BELGENO", "SP-000002");
+        Tikla(f, "gridListe_DoubleClick");
+        Tikla(f, "btnSec_Click");
+        Assert.Equal(0, Al<DataTable>(f, "tbSiparisDetay").Rows.Count);
     }
 
     [Fact]
@@ -278,5 +289,18 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
         VeriAl();
         Assert.Equal(fransa, Veri.VTC.sqlInt32("SELECT ULKE FROM stok WHERE ID=1002", 0));
         Assert.Equal(1, Veri.VTC.sqlInt32("SELECT COUNT(*) FROM stokStokBirimFiyat WHERE ID=4004 AND FIYAT=175.5", 0));
+
+        // From a unit with a label unit (2004) to one without (2005): 2005 keeps none.
+        f = Ac(new NStokBilgiDegistir(Veri.VTC.barkodBulAlis("8690000000042")));
+        Al<ComboBox>(f, "cmbBirim").SelectedValue = 2005;
+        Tikla(f, "btnEtiketDegis_Click");
+        Assert.Equal(0, Sayi("SELECT ISNULL(FK_ETIKET_BIRIM_ADI,0) FROM STOK_STOK_BIRIM WHERE ID=2005"));
+
+        // A stock card made on the handheld has no unit rows on the server.
+        foreach (string sql in new[] { "INSERT INTO stok (ID,AD,STOK_VERGI,AKTIF) VALUES (-1,'YENİ ÜRÜN',91,1)",
+            "INSERT INTO stokStokBirim (ID,STOK,STOK_BIRIM,CARPAN,VARSAYILAN) VALUES (-1,-1,111,1,1)", "INSERT INTO stokBarkod (ID,STOK_STOK_BIRIM,BARKOD) VALUES (-1,-1,'8699990000024')" })
+            Assert.True(Veri.VTC.sqlCalistir(sql), sql);
+        f = Ac(new NStokBilgiDegistir(Veri.VTC.barkodBulAlis("8699990000024")));
+        Assert.Equal(-1, Al<ComboBox>(f, "cmbBirim").SelectedIndex);
     }
 }

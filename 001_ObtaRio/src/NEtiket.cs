@@ -585,8 +585,8 @@ namespace ObtaRio
 
         /// <summary>
         /// Does nothing when there are no rows. Otherwise it checks the connection and sends
-        /// tbEtiket by reference. Only the success message depends on the result, and the status
-        /// label is reset afterwards in either case.
+        /// tbEtiket by reference. The success message and the status label's text depend on the
+        /// result; the label's colours are reset afterwards in either case.
         /// </summary>
         private void btnGonder_Click(object sender, EventArgs e)
         {
@@ -603,13 +603,14 @@ namespace ObtaRio
                 lbAciklama.BackColor = Color.Black;
                 lbAciklama.ForeColor = Color.Yellow;
                 lbAciklama.Refresh();
-                if (Veri.VT.EtiketGonder(ref tbEtiket))
+                bool gonderildi = Veri.VT.EtiketGonder(ref tbEtiket);
+                if (gonderildi)
                 {
                     MessageBox.Show("Etiketler Gönderildi");
 
                 }
 
-                lbAciklama.Text = "GÖNDERİLDİ";
+                lbAciklama.Text = gonderildi ? "GÖNDERİLDİ" : "GÖNDERİLEMEDİ";
                 lbAciklama.BackColor = Color.DimGray;
                 lbAciklama.ForeColor = Color.White;
                 lbAciklama.Refresh();

@@ -581,7 +581,7 @@ namespace ObtaRio
                 else
                 {
                     // If the query returns no rows while only some orders are selected,
-                    // tbSiparisDetay is not reassigned and keeps its previous value.
+                    // tbSiparisDetay takes the empty result's columns, as when all are selected.
                     if (ddt != null)
                     {
                         if (ddt.Rows.Count > 0)
@@ -597,6 +597,10 @@ namespace ObtaRio
                                 // loops still find the expected columns.
                                 tbSiparisDetay = ddt.Clone();
                             }
+                        }
+                        else
+                        {
+                            tbSiparisDetay = ddt.Clone();
                         }
                     }
                 }
@@ -665,7 +669,7 @@ namespace ObtaRio
             {
                 // The detail menu opens from a button because the grid's own ContextMenu is still
                 // the order-list menu.
-                cmenuDetay.Show(gridListe, new Point(gridListe.Top, gridListe.Left));
+                cmenuDetay.Show(gridListe, new Point(gridListe.Left, gridListe.Top));
             }
         }
 

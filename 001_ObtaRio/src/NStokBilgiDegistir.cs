@@ -185,8 +185,9 @@ namespace ObtaRio
             cmbBirim.DisplayMember = "AD";
             cmbBirim.ValueMember = "ID";
             // The first unit is selected at once; this raises SelectedIndexChanged, but birimSec
-            // ignores it because FA is still false.
-            cmbBirim.SelectedIndex = 0;
+            // ignores it because FA is still false. A stock with no unit rows leaves no selection.
+            if (tbBirim.Rows.Count > 0)
+                cmbBirim.SelectedIndex = 0;
 
             Veri.VT.tabloDoldur(ref tbEBirim, "SELECT ID,AD FROM FK_ETIKET_BIRIM_ADI");
             cmEBirim.DataSource = tbEBirim;
@@ -318,8 +319,8 @@ WHERE SSB.STOK="+rStok["STOK"];
                 komutlar.Clear();
                 komutlar.Add("UPDATE STOK SET ULKE=" + cmMensei.SelectedValue + " WHERE ID=" + rStok["STOK"]);
                 komutlar.Add("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) SELECT 1,ID," + Veri.kullaniciId + ",2,GETDATE(),'STOK' FROM STOK WHERE ID=" + rStok["STOK"]);
-                Veri.VT.SqlCalistir(komutlar);
-                MessageBox.Show("Ürün Menşei " + cmMensei.Text.Trim() + " olarak değişti");
+                if (Veri.VT.SqlCalistir(komutlar))
+                    MessageBox.Show("Ürün Menşei " + cmMensei.Text.Trim() + " olarak değişti");
             }
         }
 
@@ -330,8 +331,8 @@ WHERE SSB.STOK="+rStok["STOK"];
 
         /// <summary>
         /// Copies the chosen unit's label divisor into the text box and, when the stored label unit
-        /// is a positive number, selects it in cmEBirim. Otherwise cmEBirim keeps whatever it
-        /// showed before.
+        /// is a positive number, selects it in cmEBirim. Otherwise cmEBirim is left with no
+        /// selection.
         /// </summary>
         private void birimSec()
         {
@@ -344,6 +345,13 @@ WHERE SSB.STOK="+rStok["STOK"];
                     if (Veri.isNumeric(drler[0]["FK_ETIKET_BIRIM_ADI"].ToString()) && int.Parse(drler[0]["FK_ETIKET_BIRIM_ADI"].ToString()) > 0)
                     {
                         cmEBirim.SelectedValue = drler[0]["FK_ETIKET_BIRIM_ADI"];
+                    }
+                    else
+                    {
+                        // Set twice: leaving another row, the bound combo first falls back to
+                        // row 0 and only the second call clears it.
+                        cmEBirim.SelectedIndex = -1;
+                        cmEBirim.SelectedIndex = -1;
                     }
                 }
             }
