@@ -211,6 +211,18 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Equal(new[] { "61|62|211|False" }, Satirlar("SELECT lokasyon,hangiLokasyon,personel,gonderildi FROM lokasyonTalep"));
         Assert.Equal(new[] { "1001|111|5|5", "1003|111|3|3", "1004|113|2.5|30" }, Satirlar("SELECT stok,stokBirim,miktar,hkMiktar FROM lokasyonTalepDetay"));
         Assert.Equal(new[] { "Kendi Lokasyonunuzdan Talep Yapamazsınız....!" }, Ui.Messages);
+        // A sent request keeps its problem lines (a unit the server lacks for the stock; the layout with the bottom
+        // bar shows the button); a missing one only says so.
+        Veri.VTC.sqlCalistir("UPDATE lokasyonTalepDetay SET stokBirim=113 WHERE stok=1001");
+        Veri.VTC.sqlCalistir("UPDATE lokasyonTalep SET gonderildi=1");
+        Veri.stokKontrol = true;
+        Veri.OsName = "WinCE2";
+        Sonra<NLokasyonTalep>(f => { Evet(); Al<Button>(f, "btnTemizle").PerformClick(); });
+        Goster(new NLokasyonTalep(1));
+        Veri.OsName = "WinCE";
+        Goster(new NLokasyonTalep(9));
+        Assert.Equal(new[] { "3" }, Satirlar("SELECT COUNT(*) FROM lokasyonTalepDetay"));
+        Assert.Equal("Belge Bulunamadı...\r\nTablo : Fis\r\nID=9", Ui.Messages.Last());
     }
 
     [Fact]
@@ -231,6 +243,22 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Equal(new[] { "13|61|62|160.72" }, Satirlar("SELECT fisTuru,lokasyon,karsiLokasyon,genelToplam FROM fis"));
         Assert.Equal(new[] { "1001|4|88", "1004|2|72.72" }, Satirlar("SELECT stok,miktar,netTutar FROM fisDetay"));
         Assert.Equal(new[] { "Lokasyon Seçilemedi....!", "Kendi Lokasyonunuza Çıkış Yapamazsınız....!" }, Ui.Messages);
+        // A stock without a VAT rate goes in at 0; a header edit of the first document leaves the second one's
+        // line where it is; a sent document keeps its problem lines; a missing one only says so.
+        Veri.VTC.sqlCalistir("UPDATE stok SET STOK_VERGI=NULL WHERE ID=1003");
+        Sonra<NLokasyonSevk>(f => { Al<ComboBox>(f, "cmbLokasyon").SelectedValue = 62L; Sonra<NFisDetay>(Ekle); Oku(f, "8690000000035"); });
+        Goster(new NLokasyonSevk(0, 13));
+        Sonra<NLokasyonSevk>(f => Yaz(f, "txBelgeNo", "LS-1"));
+        Goster(new NLokasyonSevk(1, 13));
+        Assert.Equal(new[] { "1|1001|10", "1|1004|1", "2|1003|0" }, Satirlar("SELECT fis,stok,kdvOran FROM fisDetay"));
+        Veri.VTC.sqlCalistir("UPDATE fisDetay SET stokBirim=113 WHERE fis=2");
+        Veri.VTC.sqlCalistir("UPDATE fis SET gonderildi=1 WHERE id=2");
+        Veri.stokKontrol = true;
+        Sonra<NLokasyonSevk>(f => { Evet(); Al<Button>(f, "btnTemizle").PerformClick(); });
+        Goster(new NLokasyonSevk(2, 13));
+        Goster(new NLokasyonSevk(9, 13));
+        Assert.Equal(new[] { "3" }, Satirlar("SELECT COUNT(*) FROM fisDetay"));
+        Assert.Equal("Belge Bulunamadı...\r\nTablo : Fis\r\nID=9", Ui.Messages.Last());
     }
 
     static DataTable Liste(NListe l) { return Al<DataTable>(l, "tbListe"); }

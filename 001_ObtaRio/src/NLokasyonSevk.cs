@@ -505,6 +505,9 @@ namespace ObtaRio
         {
             this.fisNo = iFisNo;
             this.fisTuru = FisTuru;
+            // A line left in the shared row by an earlier form belongs to another document, so
+            // none is pending for fisKaydet here until this form adds one.
+            Veri.rFisDetay = null;
             InitializeComponent();
             gridSet g = new gridSet();
             g.butonSetEt(this);
@@ -534,6 +537,7 @@ namespace ObtaRio
                 btnEnter.Enabled = false;
                 btnStok.Enabled = false;
                 btnSatirSil.Enabled = false;
+                btnTemizle.Enabled = false;
                 cmbLokasyon.Enabled = false;
                 dtFisTarihi.Enabled = false;
                 txBelgeNo.Enabled = false;
@@ -567,9 +571,10 @@ namespace ObtaRio
             if (fisNo > 0 &&(tbFis.Rows.Count == 0 || tbFis == null))
                 {
                     // An id was given but no header row came back, so the form reports it and
-                    // closes.
+                    // closes as soon as it is shown (closed here it would be disposed before its
+                    // caller shows it).
                     MessageBox.Show("Belge Bulunamadı...\r\n" + "Tablo : Fis\r\n" + "ID=" + fisNo);
-                this.Close();
+                this.Load += delegate { this.Close(); };
                     return;
                 }
 
@@ -823,7 +828,7 @@ namespace ObtaRio
             
             //KdvOran
             decimal kdvOran = 0;
-            if (YeniR["KDV_TOPTAN"] == null)
+            if (YeniR["KDV_TOPTAN"] == DBNull.Value)
             { kdvOran = 0; }
             else
             { kdvOran = decimal.Parse(YeniR["KDV_TOPTAN"].ToString()); }
@@ -1282,7 +1287,7 @@ namespace ObtaRio
                     foreach (DataRow r in rSilinecekler)
                     {
 
-                        rIDS += r["id"].ToString() + ",";
+                        if (r["id"].ToString() != "") { rIDS += r["id"].ToString() + ","; }
                         // Rows are removed as their ids are collected, so the table matches the
                         // delete that follows.
                         tbFisDetay.Rows.Remove(r);

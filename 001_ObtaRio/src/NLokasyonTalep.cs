@@ -473,6 +473,7 @@ namespace ObtaRio
                 btnEnter.Enabled = false;
                 btnStok.Enabled = false;
                 btnSatirSil.Enabled = false;
+                btnTemizle.Enabled = false;
                 cmbLokasyon.Enabled = false;
                 dtFisTarihi.Enabled = false;
                 txBelgeNo.Enabled = false;
@@ -513,8 +514,10 @@ namespace ObtaRio
 
             if (fisNo > 0 && (tbLokasyonTalep.Rows.Count == 0 || tbLokasyonTalep == null))
             {
+                // Closed here the form would be disposed before its caller shows it, so it closes
+                // as soon as it is shown.
                 MessageBox.Show("Belge Bulunamadı...\r\n" + "Tablo : " + "Fis" + "\r\n" + "ID=" + fisNo);
-                Close();
+                Load += delegate { Close(); };
                 return;
             }
             else
@@ -1138,7 +1141,7 @@ namespace ObtaRio
                     {
                         string rId = "";
                         rId = drS["id"].ToString();
-                        sList += rId + ",";
+                        if (rId != "") { sList += rId + ","; }
                         tbLokasyonTalepDetay.Rows.Remove(drS);
                     }
                     // The ids are joined into one list, e.g. "12,15," trimmed to "12,15", and
