@@ -91,6 +91,8 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
     [Fact]
     public void A5_AlisVeSatisBelgesi_BarkodListeDuzeltSilToplam()
     {
+        // No counted-label prefix set: a 13-digit barcode is read whole.
+        Veri.teraziBayrakAdet = "";
         NFis alis = new NFis(0, 1);
         Sonra<NFis>(f =>
         {
@@ -147,6 +149,18 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Sonra<NFis>(f => { Oku(f, "1111"); Tikla(f, "btnKapat_Click"); });
         Goster(new NFis(0, 2));
         Assert.Equal(new[] { "1", "2" }, Satirlar("SELECT id FROM fis"));
+        // A sent document opens read-only; a stock with no VAT row scans with VAT 0; with no accounts the form opens captioned Kapat.
+        Veri.VTC.sqlCalistir("UPDATE fis SET gonderildi=1 WHERE id=1");
+        Sonra<NFis>(f => Assert.False(Al<Button>(f, "btnDegis").Enabled));
+        Goster(new NFis(1, 1));
+        Veri.VTC.sqlCalistir("UPDATE stok SET STOK_VERGI=NULL WHERE ID=1005");
+        Sonra<NFis>(f => { Sonra<NFisDetay>(Ekle); Oku(f, "8690000000066"); });
+        Goster(new NFis(0, 2));
+        Assert.Equal(new[] { "1005|0" }, Satirlar("SELECT stok,kdvOran FROM fisDetay WHERE fis=(SELECT MAX(id) FROM fis)"));
+        Veri.VTC.sqlCalistir("DELETE FROM cari");
+        Sonra<NFis>(f => Assert.Equal("Kapat", f.Text));
+        Goster(new NFis(0, 2));
+        Assert.Equal("Cari Kart tablosu transfer yapmalısınız", Ui.Messages.Last());
     }
 
     [Fact]
@@ -173,6 +187,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
     [Fact]
     public void A7_Sayim_SatirlarMiktarSorusuVeXmlYedegi()
     {
+        Veri.teraziBayrakAdet = "";
         Sonra<NSayim>(f =>
         {
             Sonra(Kutu("abc"));

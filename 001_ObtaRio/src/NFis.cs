@@ -24,7 +24,7 @@ namespace ObtaRio {
 			if (Veri.OsName == "WinCE") { panel4.Visible = false; panel5.Visible = false; }
 			// A document whose gonderildi flag is set opens read-only: every control that could
 			// add, change or delete data is disabled.
-			if (gonderildi) { btnCari.Enabled = false; btnSatirSil.Enabled = false; btnVade.Enabled = false; btnEnter.Enabled = false; btnStok.Enabled  = false; button2.Enabled = false; cmbLokasyon.Enabled = false; dtFisTarihi.Enabled = false; dtVade.Enabled = false; txBelgeNo.Enabled = false; txAltIsk.Enabled = false; txBarkod.Enabled = false; }
+			if (gonderildi) { btnCari.Enabled = false; btnSatirSil.Enabled = false; btnDegis.Enabled = false; btnVade.Enabled = false; btnEnter.Enabled = false; btnStok.Enabled  = false; button2.Enabled = false; cmbLokasyon.Enabled = false; dtFisTarihi.Enabled = false; dtVade.Enabled = false; txBelgeNo.Enabled = false; txAltIsk.Enabled = false; txBarkod.Enabled = false; }
 			// Enabling FA only now keeps the TextChanged, ValueChanged and SelectedIndexChanged
 			// handlers fired during dataYukle from calling fisKaydet.
 			FA = true;
@@ -99,14 +99,14 @@ namespace ObtaRio {
 			}
 			cariBul();
 			txBelgeNo.Text = rFis["belgeNo"].ToString();
-			txCari.Text = rCari["AD"].ToString();
+			if (rCari != null) { txCari.Text = rCari["AD"].ToString(); }
 			// Setting this text fires txAltIsk_TextChanged, which re-derives and writes each
 			// loaded line's combined discount; formDegisti does nothing at that point because FA
 			// is still false.
 			txAltIsk.Text = rFis["fisIskonto"].ToString();
 			// The default account counts as "none chosen", so a placeholder prompt is shown
 			// instead of its name.
-			if (rCari["ID"].ToString() == Veri.dSet.Tables["firmaSabitleri"].Rows[0]["VARSAYILANCARI"].ToString()) { txCari.Text = " {Cari kart seçiniz} "; }
+			if (rCari != null && rCari["ID"].ToString() == Veri.dSet.Tables["firmaSabitleri"].Rows[0]["VARSAYILANCARI"].ToString()) { txCari.Text = " {Cari kart seçiniz} "; }
 			dtFisTarihi.Value = DateTime.Parse(rFis["fisTarihi"].ToString());
 			dtVade.Value = DateTime.Parse(rFis["vade"].ToString());
 			cmbLokasyon.SelectedValue = rFis["lokasyon"];
@@ -211,7 +211,7 @@ namespace ObtaRio {
 		/// </summary>
 		void cariDegis() {
 			Veri.btnEkleTip = Veri.ListeTip.cariListe; Veri.btnEkleDeger = "";
-			NCari CForm = new NCari(); CForm.ShowDialog();
+			NCari CForm = new NCari(); CForm.ShowDialog(); CForm.Dispose();
 			if (Veri.isNumeric(Veri.btnEkleDeger)) { cariNo = int.Parse(Veri.btnEkleDeger); cariBul(); formDegisti(); }
 		}
 		private void btnEnter_Click(object sender, EventArgs e) { barkodOkut(); }
@@ -242,7 +242,7 @@ namespace ObtaRio {
 						}
 					}
 				}
-				if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet)) { 
+				if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet)) { 
 					BKEAN = txBarkod.Text.Trim().Substring(0, 7);
 					if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5))) { BKMiktar = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)); }
 				}
@@ -260,7 +260,7 @@ namespace ObtaRio {
 				decimal fyt = 0; if (giris && !iade) { if (rwStok["SON_ALIS_FIYAT"] == null || rwStok["SON_ALIS_FIYAT"].Equals(DBNull.Value)) { fyt = 0; } else { fyt = decimal.Parse(rwStok["SON_ALIS_FIYAT"].ToString()); } }
 				// Line amount is price × quantity, e.g. 12.50 × 1.25 = 15.625.
 				decimal ftr = fyt * BKMiktar;
-				decimal kdv = 0; if (rwStok["KDV_TOPTAN"] == null) { kdv = 0; } else { kdv = decimal.Parse(rwStok["KDV_TOPTAN"].ToString()); }
+				decimal kdv = 0; if (rwStok["KDV_TOPTAN"].Equals(DBNull.Value)) { kdv = 0; } else { kdv = decimal.Parse(rwStok["KDV_TOPTAN"].ToString()); }
 				decimal isk = 0; if (rwStok["ISKONTO_ALIS"] == null) { isk = 0; } else { isk = Veri.VTC.iskontoToDecimal(rwStok["ISKONTO_ALIS"].ToString()); }
 				DataRow nRow = tbFisDetay.NewRow();
 				nRow["fis"] = fisNo;
@@ -287,12 +287,12 @@ namespace ObtaRio {
 				// from focusing a control on this form while the dialog is open.
 				Veri.rFisDetay = nRow; oFKonum = null;
 				NFisDetay FDetay = new NFisDetay(giris, iade, cariFiyatId); if (cariFiyatId > 0) { FDetay.stokFiyatAd = cariFiyatId; }
-				FDetay.ShowDialog();
+				FDetay.ShowDialog(); FDetay.Dispose();
 				// A null Veri.rFisDetay after the dialog means nothing is added; otherwise the row
 				// is added to the table, saved, totals recomputed and the header saved with them.
 				if (Veri.rFisDetay != null) {
 					tbFisDetay.Rows.Add(Veri.rFisDetay);
-					hareketSatirKaydet(Veri.rFisDetay); 
+					if (!hareketSatirKaydet(Veri.rFisDetay)) { tbFisDetay.Rows.Remove(Veri.rFisDetay); }
 					fisHesapla(); fisKaydet();
 				}
 				else { lbAciklama.Text = "Eklenmedi"; }
@@ -304,7 +304,7 @@ namespace ObtaRio {
 				// with the barcode box still filled.
 				if (Veri.yekiBul("YENI_STOK") && MessageBox.Show("Stok Bulunamadı...!\r\nYeni Stok Kartı Açılsınmı?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
 					Veri.btnEkleDeger = ""; NStokKart SKart = new NStokKart(BKEAN);
-					SKart.ShowDialog();
+					SKart.ShowDialog(); SKart.Dispose();
 					if (Veri.isNumeric(Veri.btnEkleDeger)) { barkodOkut(); } else { MessageBox.Show("StokKartı Tanımlamamadı"); }
 				} else {
 					lbAciklama.Text = "Barkod Bulunamadı"; lbAciklama.ForeColor = System.Drawing.Color.Yellow;
@@ -317,7 +317,7 @@ namespace ObtaRio {
 			// The preset "-1" makes a closed list fail the positive-id test below.
 			Veri.btnEkleTip = Veri.ListeTip.stokListe; Veri.btnEkleDeger = "-1";
 			NStok SForm = new NStok(); if (cariFiyatId > 0) { SForm.listeFiyatId = cariFiyatId; }
-			SForm.ShowDialog();
+			SForm.ShowDialog(); SForm.Dispose();
 			if (Veri.isNumeric(Veri.btnEkleDeger) && int.Parse(Veri.btnEkleDeger) > 0) {
 				DataRow rwStok = Veri.VTC.stokBul(int.Parse(Veri.btnEkleDeger));
 				if (rwStok != null) {
@@ -351,7 +351,7 @@ namespace ObtaRio {
 					nRow["AD"] = rwStok["AD"];
 					Veri.rFisDetay = nRow;
 					NFisDetay FDetay = new NFisDetay(giris, iade, cariFiyatId);
-					FDetay.ShowDialog();
+					FDetay.ShowDialog(); FDetay.Dispose();
 					bool eklendi = false;
 					// If the database save fails, the row is removed again so the table only holds
 					// saved lines before totals are recomputed.

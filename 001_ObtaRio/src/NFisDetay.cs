@@ -469,9 +469,9 @@ namespace ObtaRio
                 }
                 else
                 {
-                    string metin = txIskonto.Text;
+                    string metin = txIskonto.Text; int konum = txIskonto.SelectionStart;
                     txIskonto.Text = metin.Substring(0, txIskonto.SelectionStart) + "." + metin.Substring(txIskonto.SelectionStart, metin.Length - txIskonto.SelectionStart);
-                    txIskonto.SelectionStart++;
+                    txIskonto.SelectionStart = konum + 1;
 
 
                 }
@@ -487,9 +487,9 @@ namespace ObtaRio
                 }
                 else
                 {
-                    string metin = txIskonto.Text;
+                    string metin = txIskonto.Text; int konum = txIskonto.SelectionStart;
                     txIskonto.Text = metin.Substring(0, txIskonto.SelectionStart) + "+" + metin.Substring(txIskonto.SelectionStart, metin.Length - txIskonto.SelectionStart);
-                    txIskonto.SelectionStart++;
+                    txIskonto.SelectionStart = konum + 1;
                 }
                 return;
 

@@ -319,7 +319,7 @@ namespace ObtaRio
                 }
                 // Counted-label prefix: same 7-character code, but the five digits are taken as a
                 // whole count. For example, "00012" becomes 12.
-                if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
+                if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                 {
                     barkodNo = txBarkod.Text.Trim().Substring(0, 7);
                     if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
