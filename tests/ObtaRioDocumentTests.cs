@@ -91,8 +91,6 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
     [Fact]
     public void A5_AlisVeSatisBelgesi_BarkodListeDuzeltSilToplam()
     {
-        // No counted-label prefix set: a 13-digit barcode is read whole.
-        Veri.teraziBayrakAdet = "";
         NFis alis = new NFis(0, 1);
         Sonra<NFis>(f =>
         {
@@ -149,11 +147,13 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Sonra<NFis>(f => { Oku(f, "1111"); Tikla(f, "btnKapat_Click"); });
         Goster(new NFis(0, 2));
         Assert.Equal(new[] { "1", "2" }, Satirlar("SELECT id FROM fis"));
-        // A sent document opens read-only; a stock with no VAT row scans with VAT 0; with no accounts the form opens captioned Kapat.
+        // A sent document opens read-only; with no counted-label prefix set, a 13-digit barcode of a stock with no VAT
+        // row is read whole and scans with VAT 0; with no accounts the form opens captioned Kapat.
         Veri.VTC.sqlCalistir("UPDATE fis SET gonderildi=1 WHERE id=1");
         Sonra<NFis>(f => Assert.False(Al<Button>(f, "btnDegis").Enabled));
         Goster(new NFis(1, 1));
         Veri.VTC.sqlCalistir("UPDATE stok SET STOK_VERGI=NULL WHERE ID=1005");
+        Veri.teraziBayrakAdet = "";
         Sonra<NFis>(f => { Sonra<NFisDetay>(Ekle); Oku(f, "8690000000066"); });
         Goster(new NFis(0, 2));
         Assert.Equal(new[] { "1005|0" }, Satirlar("SELECT stok,kdvOran FROM fisDetay WHERE fis=(SELECT MAX(id) FROM fis)"));
@@ -187,7 +187,6 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
     [Fact]
     public void A7_Sayim_SatirlarMiktarSorusuVeXmlYedegi()
     {
-        Veri.teraziBayrakAdet = "";
         Sonra<NSayim>(f =>
         {
             Sonra(Kutu("abc"));
@@ -206,6 +205,11 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         DataSet yedek = new DataSet();
         yedek.ReadXml(Directory.GetFiles(Veri.VT.belgeYolu, "Say*MERKEZ DEPO.xml").Single());
         Assert.Equal(4, yedek.Tables["sayimDetay"].Rows.Count);
+        // With no counted-label prefix set, a 13-digit barcode is read whole.
+        Veri.teraziBayrakAdet = "";
+        Sonra<NSayim>(f => Oku(f, "8690000000035", "btnBarkodEkle_Click"));
+        Goster(new NSayim(0));
+        Assert.Equal(new[] { "1003|1" }, Satirlar("SELECT stok,miktar FROM sayimDetay WHERE sayim=2"));
     }
 
     [Fact]
