@@ -150,7 +150,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         // A sent document opens read-only; with no counted-label prefix set, a 13-digit barcode of a stock with no VAT
         // row is read whole and scans with VAT 0; with no accounts the form opens captioned Kapat.
         Veri.VTC.sqlCalistir("UPDATE fis SET gonderildi=1 WHERE id=1");
-        Sonra<NFis>(f => Assert.False(Al<Button>(f, "btnDegis").Enabled));
+        Sonra<NFis>(f => Assert.False(Al<Button>(f, "btnDegis").Enabled || Al<Button>(f, "btnTemizle").Enabled));
         Goster(new NFis(1, 1));
         Veri.VTC.sqlCalistir("UPDATE stok SET STOK_VERGI=NULL WHERE ID=1005");
         Veri.teraziBayrakAdet = "";
@@ -161,6 +161,8 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Sonra<NFis>(f => Assert.Equal("Kapat", f.Text));
         Goster(new NFis(0, 2));
         Assert.Equal("Cari Kart tablosu transfer yapmalısınız", Ui.Messages.Last());
+        Goster(new NFis(9, 1));
+        Assert.Equal("Belge Bulunamadı...\r\nTablo : Fis\r\nID=9", Ui.Messages.Last());
     }
 
     [Fact]
@@ -210,6 +212,8 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         Sonra<NSayim>(f => Oku(f, "8690000000035", "btnBarkodEkle_Click"));
         Goster(new NSayim(0));
         Assert.Equal(new[] { "1003|1" }, Satirlar("SELECT stok,miktar FROM sayimDetay WHERE sayim=2"));
+        Goster(new NSayim(9));
+        Assert.Equal("Sayım Fişi Bulunamadı..!\r\nSayım id = 9", Ui.Messages.Last());
     }
 
     [Fact]

@@ -98,6 +98,7 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
     public void A11_SevkOnay_SayimDevamDuzeltmeVeOnay()
     {
         Giris(62);
+        Veri.teraziBayrakAdet = ""; // no counted-label prefix: 13-digit barcodes are read whole
         NLokasyonSevkOnay f = Ac(new NLokasyonSevkOnay());
         Tikla(f, "btnListele_Click");
         DataTable liste = Al<DataTable>(f, "tbListe");
@@ -154,6 +155,7 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
     public void A12_SiparisKabul_SecilenSiparisTeslimAlinir()
     {
         Giris(61);
+        Veri.teraziBayrakAdet = ""; // no counted-label prefix: 13-digit barcodes are read whole
         DataTable siparisler = new DataTable("sipariler");
         Veri.VT.tabloDoldur(ref siparisler, "EXEC RAP_SIPARIS_LISTESI @FisTuru=1,@Cariler='202',@Donustu='0'");
         new NSiparisKabul(202, siparisler).Dispose();

@@ -24,7 +24,7 @@ namespace ObtaRio {
 			if (Veri.OsName == "WinCE") { panel4.Visible = false; panel5.Visible = false; }
 			// A document whose gonderildi flag is set opens read-only: every control that could
 			// add, change or delete data is disabled.
-			if (gonderildi) { btnCari.Enabled = false; btnSatirSil.Enabled = false; btnDegis.Enabled = false; btnVade.Enabled = false; btnEnter.Enabled = false; btnStok.Enabled  = false; button2.Enabled = false; cmbLokasyon.Enabled = false; dtFisTarihi.Enabled = false; dtVade.Enabled = false; txBelgeNo.Enabled = false; txAltIsk.Enabled = false; txBarkod.Enabled = false; }
+			if (gonderildi) { btnCari.Enabled = false; btnSatirSil.Enabled = false; btnDegis.Enabled = false; btnTemizle.Enabled = false; btnVade.Enabled = false; btnEnter.Enabled = false; btnStok.Enabled  = false; button2.Enabled = false; cmbLokasyon.Enabled = false; dtFisTarihi.Enabled = false; dtVade.Enabled = false; txBelgeNo.Enabled = false; txAltIsk.Enabled = false; txBarkod.Enabled = false; }
 			// Enabling FA only now keeps the TextChanged, ValueChanged and SelectedIndexChanged
 			// handlers fired during dataYukle from calling fisKaydet.
 			FA = true;
@@ -78,7 +78,7 @@ namespace ObtaRio {
 			Veri.VTC.tabloDoldur(ref tbFis, "SELECT F.* FROM fis F LEFT JOIN cari C ON C.ID=F.CARI WHERE F.id=" + fisNo);
 			Veri.VTC.tabloDoldur(ref tbFisDetay, "SELECT D.*,S.KOD,S.AD,B.AD STOK_BIRIM_AD,F.fisIskonto FROM fisDetay D Inner Join fis F ON F.id=D.fis Inner Join stok S ON S.ID=D.stok Inner Join stokBirim B ON B.ID=D.stokBirim Where D.fis=" + fisNo);
 			tbFisDetay.TableName = "fisDetay"; tbFis.TableName = "fis";
-			if (fisNo > 0 && (tbFis.Rows.Count == 0 || tbFis == null)) { MessageBox.Show("Belge Bulunamadı...\r\nTablo : Fis\r\nID=" + fisNo); this.Close(); return; }
+			if (fisNo > 0 && (tbFis.Rows.Count == 0 || tbFis == null)) { MessageBox.Show("Belge Bulunamadı...\r\nTablo : Fis\r\nID=" + fisNo); this.Load += delegate { this.Close(); }; return; }
 			if (fisNo == 0 && tbFis.Rows.Count == 0) {
 				// A new header defaults to the company's default account (VARSAYILANCARI), the
 				// user's location as both location and counter-location, today's date as due date,

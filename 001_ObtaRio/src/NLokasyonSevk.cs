@@ -766,7 +766,7 @@ namespace ObtaRio
                     }
                 }
                 //Tam Adetli Barkod Okundu İse
-                if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
+                if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                 {
                     // The Adet prefix keeps the 5 digits whole, so 00012 gives 12; it is checked
                     // after the Tartim prefixes and wins if both match.

@@ -986,7 +986,7 @@ WHERE D.FIS=" + Id.ToString();
                     // When no weight prefix matched, or the matched digits were not numeric, the
                     // count prefix is tried next. If that also fails, the barcode set from the
                     // first 7 characters is overwritten below with the full text.
-                    if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
+                    if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                     {
                         barkod = txBarkod.Text.Trim().Substring(0, 7);
                         if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))

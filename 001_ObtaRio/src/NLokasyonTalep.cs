@@ -699,7 +699,7 @@ namespace ObtaRio
 
                 // For the count flag the same five characters are a whole count, e.g. "00004"
                 // gives 4.
-                if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
+                if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                 {
                     txBarkodd = txBarkod.Text.Trim().Substring(0, 7);
                     if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))

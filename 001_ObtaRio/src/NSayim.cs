@@ -115,12 +115,12 @@ namespace ObtaRio
             // name and the DataSet XML uses these names.
             tbSayim.TableName = "sayim";
             tbSayimDetay.TableName = "sayimDetay";
-            // An existing id whose header is missing closes the form, and the return skips the
-            // binding and event wiring below.
+            // An existing id whose header is missing closes the form as soon as it is shown, and
+            // the return skips the binding and event wiring below.
             if (sayimNo > 0 & (tbSayim == null || tbSayim.Rows.Count == 0))
             {
                 MessageBox.Show("Sayım Fişi Bulunamadı..!\r\nSayım id = " + sayimNo);
-                this.Close();
+                this.Load += delegate { this.Close(); };
                 return;
             }
 

@@ -916,7 +916,7 @@ namespace ObtaRio
                     }
                     // The count prefix uses the same layout, but the five digits are a piece
                     // count, so "00012" gives 12.
-                    if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
+                    if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                     {
                         barkod = txBarkod.Text.Trim().Substring(0, 7);
                         if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
