@@ -397,17 +397,36 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         // Reopened after a restart (Gorunum.XML read again); a save keeps a changed width, a reset drops the layout.
         Veri.DsGorunum = null;
         Veri.VTC.GorunumYukle();
+        Func<string> dosya = () =>
+        {
+            DataSet d = new DataSet();
+            d.ReadXml(Veri.GorunumFile);
+            return string.Join(",", d.Tables["Gorunum"].Select("Form='NListe'").Select(r => r["MappingName"] + ":" + r["HeaderText"] + ":" + r["Width"]));
+        };
         Sonra<NListe>(l =>
         {
             Assert.Equal(duzenli + "50", Kolonlar(l));
             Al<DataGrid>(l, "gridListe").TableStyles[0].GridColumnStyles[4].Width = 60;
             Gorunum(l, 0);
+            Assert.Equal(duzenli + "60", dosya());
+            // A column dragged wider than the editor's 12..500 opens at its bound.
+            Al<DataGrid>(l, "gridListe").TableStyles[0].GridColumnStyles[4].Width = 600;
+            decimal genislik = 0;
+            Sonra<NGridSet>(g => { Record.Exception(() => Al<ListBox>(g, "listKolon").SelectedIndex = 4); genislik = Al<NumericUpDown>(g, "numUDGenislik").Value; });
+            Gorunum(l, 1);
+            Assert.Equal(500, genislik);
+            Gorunum(l, 2);
+            Assert.Equal("", dosya());
+            // After a reset the editor starts from the columns the grid shows, and its save applies.
+            Sonra<NGridSet>(g => { ListBox k = Al<ListBox>(g, "listKolon"); k.SelectedIndex = k.Items.Count - 1; Al<NumericUpDown>(g, "numUDGenislik").Value = 30; Tikla(g, "btKaydet_Click"); });
+            Gorunum(l, 1);
+            Assert.Equal("id:id:75,Tarih:Tarih:75,Islem:Islem:75,Tutar:Tutar:75,IslemYeri:IslemYeri:30", Kolonlar(l));
+            Assert.Equal(Kolonlar(l), dosya());
             Gorunum(l, 2);
         });
         Goster(new NListe());
-        DataSet dosya = new DataSet();
-        dosya.ReadXml(Veri.GorunumFile);
-        Assert.Equal(duzenli + "60", string.Join(",", dosya.Tables["Gorunum"].Select("Form='NListe'").Select(r => r["MappingName"] + ":" + r["HeaderText"] + ":" + r["Width"])));
+        Veri.DsGorunum = null;
+        Veri.VTC.GorunumYukle();
         Sonra<NListe>(l => Assert.Equal(varsayilan, Kolonlar(l)));
         Goster(new NListe());
     }

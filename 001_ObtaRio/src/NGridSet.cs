@@ -47,7 +47,7 @@ namespace ObtaRio
             {
                 T = (DataTable)G.DataSource;
                 // Reuses the style already registered under the table name, so columns the grid
-                // already shows start out in listKolon.
+                // already shows start out in listKolon; otherwise a new one is registered under it.
                 if (G.TableStyles.Contains(T.TableName))
                 {
                     C = G.TableStyles[T.TableName];
@@ -55,6 +55,8 @@ namespace ObtaRio
                 else
                 { 
                     C = new DataGridTableStyle(); 
+                    C.MappingName = T.TableName;
+                    G.TableStyles.Add(C);
                 }
             }
 
@@ -168,9 +170,9 @@ namespace ObtaRio
                 if (secC.Format != null)
                     cbFormat.Text = secC.Format.ToString();
                 // Filling the editors fires their change handlers, which write the same values
-                // back into secC. numUDGenislik allows only 12 to 500, and its Value setter
-                // rejects a width outside that range.
-                numUDGenislik.Value = (decimal)secC.Width;
+                // back into secC. numUDGenislik allows only 12 to 500, so a width outside that
+                // range is shown (and written back) as the nearer bound.
+                numUDGenislik.Value = Math.Min(Math.Max((decimal)secC.Width, numUDGenislik.Minimum), numUDGenislik.Maximum);
         
             }
         }

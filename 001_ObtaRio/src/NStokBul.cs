@@ -204,15 +204,18 @@ namespace ObtaRio
 
             lbStokAD.Text = YeniR["AD"].ToString();
             lbStokAD.Visible = true;
-            // Long names get a two-line label above 20 characters and an 8-point font above 50.
+            // Long names get a two-line label above 20 characters and an 8-point font above 50;
+            // shorter ones get the designer's 20 pixels and 11 points back.
             if (lbStokAD.Text.Length > 20)
             {
                 lbStokAD.Height = 42;
             }
+            else lbStokAD.Height = 20;
             if (lbStokAD.Text.Length > 50)
             {
                 lbStokAD.Font = new System.Drawing.Font(lbStokAD.Font.Name, 8, lbStokAD.Font.Style);
             }
+            else lbStokAD.Font = new System.Drawing.Font(lbStokAD.Font.Name, 11, lbStokAD.Font.Style);
             lbAlis.Visible = AlisGorur;
 
             // The #,#0.#0 format always shows two decimals with group separators; for example,
@@ -321,6 +324,7 @@ namespace ObtaRio
             Veri.btnEkleTip = Veri.ListeTip.stokListe;
             NStok ss = new NStok();
             ss.ShowDialog();
+            ss.Dispose();
 
             if (Veri.isNumeric(Veri.btnEkleDeger))
             {

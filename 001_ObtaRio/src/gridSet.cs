@@ -43,7 +43,7 @@ namespace ObtaRio
             if (Grd.DataSource != null && e.X <= 20 && e.Y <= 20 && e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 ContextMenu cMenu = gorunumMenu();
-                cMenu.Show(Grd, Grd.Location);
+                cMenu.Show(Grd, new System.Drawing.Point(e.X, e.Y));
             }            
         }
 
@@ -95,9 +95,11 @@ namespace ObtaRio
             ContextMenu cMenu = (ContextMenu)mnu.Parent;
             DataGrid Grd = (DataGrid)cMenu.SourceControl;
             Form FRM = Veri.ControltoForm(Grd);
-            // Removes the stored rows only from the in-memory table; the file is written only by
-            // formGorunumKaydet.
+            // Removes the stored rows and the grid's styles, and writes the file, so the form's
+            // default layout is built again on its next opening.
             gorunumSil(FRM, Grd);
+            Grd.TableStyles.Clear();
+            Veri.DsGorunum.WriteXml(Veri.GorunumFile, XmlWriteMode.WriteSchema);
         }
 
         /// <summary>
