@@ -157,10 +157,10 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
         Assert.Equal(2, vt.sqlInt32("SELECT COUNT(*) FROM fisTuru WHERE ID IN (1,1000)", -1));
         Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM yetki WHERE ID=0", -1));
         // The transfer stopped: no status row but the first-run mark, nothing sent to the device.
-        // A check without rebuild keeps the file and its rows; a rebuild empties it.
-        Assert.True(vt.veriTabaniKontrol(false));
         Assert.Equal(1, vt.sqlInt32("SELECT COUNT(*) FROM Transfer", -1));
         Assert.False(File.Exists(cihaz + "/Data/ERP12.SDF"));
+        // A check without rebuild keeps the file and its rows; a rebuild empties it.
+        Assert.True(vt.veriTabaniKontrol(false) && vt.sqlInt32("SELECT COUNT(*) FROM Transfer", -1) == 1);
         Assert.True(vt.veriTabaniKontrol(true) && vt.sqlInt32("SELECT COUNT(*) FROM Transfer", -1) == 0);
     }
 
