@@ -1,5 +1,5 @@
 // ZalleVik's jobs B1-B4 (notes/JOBS.md part B) through its main window, then the rules they rest on.
-// Each test starts the program as program.cs does, with a fresh temp folder in place of the program
+// Each test starts the program as Program.cs does, with a fresh temp folder in place of the program
 // folder (the test host's own folder is not ours), answering its dialogs with Ui.
 using System;
 using System.Data;
@@ -33,7 +33,7 @@ public class ZalleVikTests : IClassFixture<ErpFixture>, IDisposable
             + "</connectionStrings></configuration>");
     }
 
-    /// What program.cs does before Application.Run, then the main window shown.
+    /// What Program.cs does before Application.Run, then the main window shown.
     NMain Baslat(params string[] girdiler)
     {
         Ui.Reset();

@@ -1,6 +1,6 @@
 /*
  * Shared state of the program, all static: the Input, Output and Log folders and the file paths
- * that program.cs sets at start, the database chosen in the main window (aktifDB), the server
+ * that Program.cs sets at start, the database chosen in the main window (aktifDB), the server
  * address the handheld is told to use (WfServerName, kept per database in the one-line file
  * wfInfo) and the daily HTML log that logEkle appends to.
  */
