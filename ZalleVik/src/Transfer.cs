@@ -55,7 +55,7 @@ namespace ZalleVik
             {
                 if (!this.vCE.sqlCalistir("INSERT INTO Transfer (Ad,Tarih,Durum,Notu,TrnId) VALUES ('*',Getdate(),0,'İlk Kurulum',0)"))
                 {
-                    MessageBox.Show("Kaydedilemedi..\r\n" + this.vCE.Hata.ToString());
+                    MessageBox.Show("Kaydedilemedi..\r\n" + this.vCE.Hata);
                     this.sonId = 0;
                 }
                 else
@@ -106,26 +106,26 @@ namespace ZalleVik
                         filtre = " WHERE ID IN (SELECT DISTINCT Q.SEQUNCES FROM SEQUNCES_DEGISIKLIK Q INNER JOIN " + tablo.transferTablo + " S ON S.ID=Q.SEQUNCES WHERE Q.ID>" + this.sonId.ToString() + " AND Q.ISLEM=1)";
                     // Row count on the server. When it is zero, the delete and page loop are
                     // skipped, so the local rows stay in place.
-                    double num1 = DL.SQLInt32("SELECT COUNT(*) FROM " + tablo.transferTablo + filtre, 0, Genel.aktifDB);
-                    if (num1 > 0.0)
+                    double kayitSayisi = DL.SQLInt32("SELECT COUNT(*) FROM " + tablo.transferTablo + filtre, 0, Genel.aktifDB);
+                    if (kayitSayisi > 0.0)
                     {
                         if (this.sonId == 0)
                             this.vCE.sqlCalistir("DELETE FROM " + tablo.tabloAdi);
-                        lb.Text = "[" + tablo.tabloAdi + "](" + num1.ToString() + ")";
+                        lb.Text = "[" + tablo.tabloAdi + "](" + kayitSayisi.ToString() + ")";
                         // The page count is the row count divided by 10,000, rounded up. For
                         // 25,000 rows this is floor 2 plus 1 for the remaining 5,000, giving three
                         // pages at offsets 0, 10,000 and 20,000.
-                        double num3 = Math.Floor(num1 / 10000.0);
-                        if (num1 % 10000.0 != 0.0)
-                            ++num3;
-                        List<string> stringList = new List<string>();
-                        for (int index1 = 0; index1 < num3; ++index1)
+                        double sayfaSayisi = Math.Floor(kayitSayisi / 10000.0);
+                        if (kayitSayisi % 10000.0 != 0.0)
+                            ++sayfaSayisi;
+                        List<string> komutListe = new List<string>();
+                        for (int sayfa = 0; sayfa < sayfaSayisi; ++sayfa)
                         {
                             tablo.Temp = tablo.tabloAdi;
                             // With several pages the caption counts down, e.g. T[3], T[2], T[1];
                             // transfer_KomutKaydet passes this Temp text on with each batch.
-                            if (num3 > 1.0)
-                                tablo.Temp = tablo.Temp + "[" + (num3 - index1).ToString() + "]";
+                            if (sayfaSayisi > 1.0)
+                                tablo.Temp = tablo.Temp + "[" + (sayfaSayisi - sayfa).ToString() + "]";
                             lb.ForeColor = System.Drawing.Color.Red;
                             lb.Text = "«" + tablo.Temp + "»";
                             DataTable tbl = new DataTable();
@@ -138,7 +138,7 @@ namespace ZalleVik
                             // field must give a stable order or pages can overlap or skip rows.
                             // The whole SELECT is embedded as a quoted string argument of the
                             // procedure.
-                            DL.TabloDoldur(ref tbl, "EXEC INSERT_SCRIPT_HAZIRLA 'SELECT " + kolonlar + " FROM " + tablo.transferTablo + filtre + " ORDER BY " + tablo.alanlar[0].alanAdi + " OffSet " + (index1 * 10000) + " Rows Fetch Next 10000 Rows Only'," + tablo.transferKayitSayisi, Genel.aktifDB);
+                            DL.TabloDoldur(ref tbl, "EXEC INSERT_SCRIPT_HAZIRLA 'SELECT " + kolonlar + " FROM " + tablo.transferTablo + filtre + " ORDER BY " + tablo.alanlar[0].alanAdi + " OffSet " + (sayfa * 10000) + " Rows Fetch Next 10000 Rows Only'," + tablo.transferKayitSayisi, Genel.aktifDB);
 
                             if (tbl != null && tbl.Rows.Count > 0)
                             {
@@ -150,31 +150,31 @@ namespace ZalleVik
                                     string cmd = row[0].ToString();
                                     // The group separator ),( becomes )é( so it can later be
                                     // replaced as a single token.
-                                    string str1 = cmd.Replace("&amp;", "&").Replace("),(", ")é(");
+                                    string degerler = cmd.Replace("&amp;", "&").Replace("),(", ")é(");
                                     // Trace: (1,'a')é(2,'b'), loses its leading ( here and its
                                     // trailing ), below, leaving 1,'a')é(2,'b'
-                                    if (str1.Trim().StartsWith("("))
-                                        str1 = str1.Trim().Substring(1, str1.Trim().Length - 1);
-                                    if (str1.Trim().EndsWith("),"))
-                                        str1 = str1.Trim().Substring(0, str1.Trim().Length - 2);
+                                    if (degerler.Trim().StartsWith("("))
+                                        degerler = degerler.Trim().Substring(1, degerler.Trim().Length - 1);
+                                    if (degerler.Trim().EndsWith("),"))
+                                        degerler = degerler.Trim().Substring(0, degerler.Trim().Length - 2);
                                     // For the trace this gives SELECT cols FROM T WHERE 1=0 UNION
                                     // ALL SELECT 1,'a' UNION ALL SELECT 2,'b'. The empty first
                                     // branch supplies the local table's column list and adds no
                                     // rows.
-                                    string str2 = "SELECT " + kolonlar + " FROM " + tablo.tabloAdi + " WHERE 1=0 UNION ALL SELECT " + str1.Replace(")é(", " UNION ALL SELECT ");
-                                    stringList.Add("INSERT INTO " + tablo.tabloAdi + " (" + kolonlar + ") " + str2);
+                                    string selectKomut = "SELECT " + kolonlar + " FROM " + tablo.tabloAdi + " WHERE 1=0 UNION ALL SELECT " + degerler.Replace(")é(", " UNION ALL SELECT ");
+                                    komutListe.Add("INSERT INTO " + tablo.tabloAdi + " (" + kolonlar + ") " + selectKomut);
                                     // Sends every 100 statements as one batch; any remainder is
                                     // sent after each page.
-                                    if (stringList.Count > 99)
+                                    if (komutListe.Count > 99)
                                     {
-                                        this.transfer_KomutKaydet(stringList, tablo, ref lb);
-                                        stringList.Clear();
+                                        this.transfer_KomutKaydet(komutListe, tablo, ref lb);
+                                        komutListe.Clear();
                                     }
                                 }
-                                if (stringList.Count > 0)
+                                if (komutListe.Count > 0)
                                 {
-                                    this.transfer_KomutKaydet(stringList, tablo, ref lb);
-                                    stringList.Clear();
+                                    this.transfer_KomutKaydet(komutListe, tablo, ref lb);
+                                    komutListe.Clear();
                                 }
                             }
                             else
@@ -184,10 +184,10 @@ namespace ZalleVik
                                 this.transfer_Kayit(tablo.tabloAdi, false, "Veri Yok");
                             }
                         }
-                        if (stringList.Count > 0)
+                        if (komutListe.Count > 0)
                         {
-                            this.transfer_KomutKaydet(stringList, tablo, ref lb);
-                            stringList.Clear();
+                            this.transfer_KomutKaydet(komutListe, tablo, ref lb);
+                            komutListe.Clear();
                         }
                     }
                     // With a positive sonId, this pass selects rows logged with ISLEM=2 after
@@ -195,37 +195,37 @@ namespace ZalleVik
                     // statement is sent unchanged.
                     if (this.sonId > 0)
                     {
-                        string str1 = " WHERE ID IN (SELECT DISTINCT Q.SEQUNCES FROM SEQUNCES_DEGISIKLIK Q INNER JOIN " + tablo.transferTablo + " S ON S.ID=Q.SEQUNCES WHERE Q.ID>" + this.sonId.ToString() + " AND Q.ISLEM=2)";
-                        double num4 = DL.SQLInt32("SELECT COUNT(*) FROM " + tablo.transferTablo + str1, 0, Genel.aktifDB);
-                        if (num4 > 0.0)
+                        string guncelFiltre = " WHERE ID IN (SELECT DISTINCT Q.SEQUNCES FROM SEQUNCES_DEGISIKLIK Q INNER JOIN " + tablo.transferTablo + " S ON S.ID=Q.SEQUNCES WHERE Q.ID>" + this.sonId.ToString() + " AND Q.ISLEM=2)";
+                        double guncelSayisi = DL.SQLInt32("SELECT COUNT(*) FROM " + tablo.transferTablo + guncelFiltre, 0, Genel.aktifDB);
+                        if (guncelSayisi > 0.0)
                         {
-                            lb.Text = "[" + tablo.tabloAdi + "](" + num4.ToString() + ")";
-                            double num2 = Math.Floor(num4 / 10000.0);
-                            if (num4 % 10000.0 != 0.0)
-                                ++num2;
-                            if (num4 > 0.0 & num2 == 0.0)
-                                num2 = 1.0;
-                            List<string> stringList1 = new List<string>();
-                            for (int index1 = 0; index1 < num2; ++index1)
+                            lb.Text = "[" + tablo.tabloAdi + "](" + guncelSayisi.ToString() + ")";
+                            double guncelSayfaSayisi = Math.Floor(guncelSayisi / 10000.0);
+                            if (guncelSayisi % 10000.0 != 0.0)
+                                ++guncelSayfaSayisi;
+                            if (guncelSayisi > 0.0 & guncelSayfaSayisi == 0.0)
+                                guncelSayfaSayisi = 1.0;
+                            List<string> guncelKomutListe = new List<string>();
+                            for (int sayfa = 0; sayfa < guncelSayfaSayisi; ++sayfa)
                             {
                                 DataTable dataTable = new DataTable();
                                 DL.queryTimeOut = 300;
-                                DL.TabloDoldur(ref dataTable, "EXEC UPDATE_SCRIPT_HAZIRLA 'SELECT " + kolonlar + " FROM " + tablo.transferTablo + str1 + " ORDER BY " + tablo.alanlar[0].alanAdi + " OffSet " + (index1 * 10000) + " Rows Fetch Next 10000 Rows Only','" + tablo.transferTablo + "','" + tablo.alanlar[0].alanAdi + "'", Genel.aktifDB);
+                                DL.TabloDoldur(ref dataTable, "EXEC UPDATE_SCRIPT_HAZIRLA 'SELECT " + kolonlar + " FROM " + tablo.transferTablo + guncelFiltre + " ORDER BY " + tablo.alanlar[0].alanAdi + " OffSet " + (sayfa * 10000) + " Rows Fetch Next 10000 Rows Only','" + tablo.transferTablo + "','" + tablo.alanlar[0].alanAdi + "'", Genel.aktifDB);
                                 if (dataTable != null && dataTable.Rows.Count > 0)
                                 {
                                     foreach (DataRow row in dataTable.Rows)
                                     {
-                                        stringList1.Add(row[0].ToString());
-                                        if (stringList1.Count > 99)
+                                        guncelKomutListe.Add(row[0].ToString());
+                                        if (guncelKomutListe.Count > 99)
                                         {
-                                            this.transfer_KomutKaydet(stringList1, tablo, ref lb);
-                                            stringList1.Clear();
+                                            this.transfer_KomutKaydet(guncelKomutListe, tablo, ref lb);
+                                            guncelKomutListe.Clear();
                                         }
                                     }
                                 }
                             }
-                            if (stringList1.Count > 0)
-                                this.transfer_KomutKaydet(stringList1, tablo, ref lb);
+                            if (guncelKomutListe.Count > 0)
+                                this.transfer_KomutKaydet(guncelKomutListe, tablo, ref lb);
                         }
                     }
                     // Records the table's status, with SonSeq as its TrnId, once all its pages
