@@ -65,14 +65,14 @@ namespace ZalleVik
                     writer = File.CreateText(logFile);
                     writer.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
                 }
-                string str = "<p><b>Tarih :" + DateTime.Now.Date.ToString("yy-MM-dd ddd") + ", Saat:" + DateTime.Now.ToString("HH:mm:ss") + "</b><br>";
-                str = str + "Açıklama :" + LogMetin + "<br><p>";
-                writer.WriteLine(str);
+                string kayit = "<p><b>Tarih :" + DateTime.Now.Date.ToString("yy-MM-dd ddd") + ", Saat:" + DateTime.Now.ToString("HH:mm:ss") + "</b><br>";
+                kayit = kayit + "Açıklama :" + LogMetin + "<br><p>";
+                writer.WriteLine(kayit);
                 writer.Close();
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
             }
         }
     }
