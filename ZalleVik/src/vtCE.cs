@@ -108,7 +108,7 @@ namespace ZalleVik
             }
             catch (Exception Ex)
             {
-                Hata = Ex.Message.ToString();
+                Hata = Ex.Message;
                 MessageBox.Show(Hata);
                 return false;
             }
@@ -171,12 +171,10 @@ namespace ZalleVik
                                 LB.Text = T.tabloAdi + ">" + I.ad;
                                 LB.Refresh();
                             }
-                            string Create = I.komutCreate;
-                            string Delete = I.komutDelete;
                             // The two commands run in this fixed order for each index, each on its
                             // own new connection.
-                            sqlCalistir(Delete);
-                            sqlCalistir(Create);
+                            sqlCalistir(I.komutDelete);
+                            sqlCalistir(I.komutCreate);
                         }
                 }
         }
@@ -197,7 +195,7 @@ namespace ZalleVik
                 }
                 catch (SqlCeException Ex)
                 {
-                    Hata = Ex.Message.ToString();
+                    Hata = Ex.Message;
                     return false;
                 }
         }
@@ -241,7 +239,7 @@ namespace ZalleVik
                 {
                     // Only the engine's own exception is handled here; any other exception type
                     // escapes, and the connection is still disposed by the `using` block.
-                    Hata = Ex.Message.ToString();
+                    Hata = Ex.Message;
                     return false;
                 }
              } 
@@ -265,7 +263,7 @@ namespace ZalleVik
                 }
                 catch (Exception Ex)
                 {
-                    Hata = Ex.Message.ToString();
+                    Hata = Ex.Message;
                 }
         }
         /// <summary>
@@ -299,7 +297,7 @@ namespace ZalleVik
                 {
                     // All failures, including connection and SQL errors, collapse into the default
                     // value; `Hata` is the only way to tell them apart from a real result.
-                    Hata = Ex.Message.ToString();
+                    Hata = Ex.Message;
                     return VDeger;
                 }
         }
