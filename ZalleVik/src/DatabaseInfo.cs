@@ -129,10 +129,10 @@ namespace ZalleVik
         {
             if (connectionString != null && connectionString != "")
             {
-                string[] str = connectionString.Split(';');
-                if (str.Length > 0)
+                string[] parcalar = connectionString.Split(';');
+                if (parcalar.Length > 0)
                 {
-                    foreach (string item in str)
+                    foreach (string item in parcalar)
                     {
                         int index = item.IndexOf("=") + 1;
                         if (item.TrimStart().ToUpper(new System.Globalization.CultureInfo("en-US", false)).StartsWith("DATA SOURCE"))
