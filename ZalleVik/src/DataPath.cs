@@ -46,11 +46,11 @@ namespace ZalleVik
         /// </summary>
         void ErpConfigBul()
         {
-            bool var = System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
-            if (var == false)
+            bool dosyaVar = System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
+            if (dosyaVar == false)
             {
-                var = System.IO.File.Exists(@"C:\ERP12\Erp12.exe.config");
-                if (var == true)
+                dosyaVar = System.IO.File.Exists(@"C:\ERP12\Erp12.exe.config");
+                if (dosyaVar == true)
                 {
                     try
                     {
@@ -58,10 +58,10 @@ namespace ZalleVik
                     }
                     catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message); }
                 }
-                if (var == false)
+                if (dosyaVar == false)
                 {
-                    var = System.IO.File.Exists(@"D:\ERP12\Erp12.exe.config");
-                    if (var == true)
+                    dosyaVar = System.IO.File.Exists(@"D:\ERP12\Erp12.exe.config");
+                    if (dosyaVar == true)
                     {
                         try
                         {
@@ -74,7 +74,7 @@ namespace ZalleVik
                 }
                 // A machine without drives C and D names the ERP's folder in ERP12_KLASOR.
                 string erpKlasor = Environment.GetEnvironmentVariable("ERP12_KLASOR");
-                if (var == false && erpKlasor != null && System.IO.File.Exists(Path.Combine(erpKlasor, "Erp12.exe.config")))
+                if (dosyaVar == false && erpKlasor != null && System.IO.File.Exists(Path.Combine(erpKlasor, "Erp12.exe.config")))
                     System.IO.File.Copy(Path.Combine(erpKlasor, "Erp12.exe.config"), AppDomain.CurrentDomain.BaseDirectory + @"\Erp12.exe.config");
             }
         }
