@@ -107,17 +107,15 @@ namespace ObtaRio
             {
                 Metin = Metin + "0";
             }
-            bool flag;
             try
             {
                 float.Parse(Metin);
-                flag = true;
+                return true;
             }
             catch (Exception)
             {
-                flag = false;
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -361,7 +359,6 @@ namespace ObtaRio
         /// </summary>
         public static bool logEkle(SqlException LG, string komut)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -382,14 +379,13 @@ namespace ObtaRio
                 }
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
+                return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -398,7 +394,6 @@ namespace ObtaRio
         /// </summary>
         public static bool logEkle(SqlException LG, List<string> komut)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -413,23 +408,22 @@ namespace ObtaRio
                 }
                 string str = (("<p><b>Tarih : " + DateTime.Now.Date.ToString("yy-MM-dd ddd") + ", Saat:" + DateTime.Now.ToString("HH:mm:ss")) + "</b><br>") + "Aciklama :" + logStr + "<br>";
                 str = str + "SQL Hata : [" + LG.Number + "]<br>SQL Açıklama : " + LG.Message + "<br>";
-                foreach (string str2 in komut)
+                foreach (string kmt in komut)
                 {
-                    if (!str2.Equals(""))
+                    if (!kmt.Equals(""))
                     {
-                        str = str + "<b>Komut :</b>" + str2 + "<br></p>";
+                        str = str + "<b>Komut :</b>" + kmt + "<br></p>";
                     }
                 }
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
+                return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -437,7 +431,6 @@ namespace ObtaRio
         /// </summary>
         public static bool logEkle(string LogMetin)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -455,14 +448,13 @@ namespace ObtaRio
                 str = str + "Hata :[?] " + LogMetin + "<br><p>";
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
+                return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -471,7 +463,6 @@ namespace ObtaRio
         /// </summary>
         public static bool logEkle(Exception LG, string komut)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -485,21 +476,20 @@ namespace ObtaRio
                     writer.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
                 }
                 string str = (("<p><b>Tarih : " + DateTime.Now.Date.ToString("yy-MM-dd ddd") + ", Saat:" + DateTime.Now.ToString("HH:mm:ss")) + "</b><br>") + "Aciklama :" + logStr.ToString() + "<br>";
-                str = str + "SQL Hata : [" + LG.Message.ToString() + "]<br>SQL Açıklama : " + LG.Message.ToString() + "<br>";
+                str = str + "SQL Hata : [" + LG.Message + "]<br>SQL Açıklama : " + LG.Message + "<br>";
                 if (!komut.Equals(""))
                 {
                     str = str + "Komut :" + komut + "<br></p>";
                 }
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
+                return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
@@ -508,7 +498,6 @@ namespace ObtaRio
         /// </summary>
         public static bool logEkle(Exception LG, List<string> komut)
         {
-            bool flag;
             try
             {
                 StreamWriter writer;
@@ -522,24 +511,23 @@ namespace ObtaRio
                     writer.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
                 }
                 string str = (("<p><b>Tarih : " + DateTime.Now.Date.ToString("yy-MM-dd ddd") + ", Saat:" + DateTime.Now.ToString("HH:mm:ss")) + "</b><br>") + "Aciklama :" + logStr.ToString() + "<br>";
-                str = str + "SQL Hata : [" + LG.Message.ToString() + "]<br>SQL Açıklama : " + ((LG.InnerException != null) ? LG.InnerException.Message : LG.Message).ToString() + "<br>";
-                foreach (string str2 in komut)
+                str = str + "SQL Hata : [" + LG.Message + "]<br>SQL Açıklama : " + (LG.InnerException != null ? LG.InnerException.Message : LG.Message) + "<br>";
+                foreach (string kmt in komut)
                 {
-                    if (!str2.Equals(""))
+                    if (!kmt.Equals(""))
                     {
-                        str = str + "<b>Komut :</b>" + str2 + "<br></p>";
+                        str = str + "<b>Komut :</b>" + kmt + "<br></p>";
                     }
                 }
                 writer.WriteLine(str);
                 writer.Close();
-                flag = true;
+                return true;
             }
-            catch (Exception exception1)
+            catch (Exception ex)
             {
-                MessageBox.Show("Log Yazılamadı\r\n" + exception1.Message.ToString());
-                flag = false;
+                MessageBox.Show("Log Yazılamadı\r\n" + ex.Message);
+                return false;
             }
-            return flag;
         }
 
         /// <summary>
