@@ -132,27 +132,27 @@ namespace ObtaRio
                 Deger = 0M;
                 return true;
             }
-            decimal num = 100M;
+            decimal kalan = 100M;
             char[] separator = new char[] { '+' };
             string[] parcalar = Metin.Trim().Split(separator);
             if (parcalar.Length == 0)
             {
                 return false;
             }
-            foreach (string str in parcalar)
+            foreach (string parca in parcalar)
             {
                 // The non-short-circuit & evaluates both sides; only a piece that is both
                 // non-blank and non-numeric rejects the whole input.
-                if (!isNumeric(str) & (str.Trim() != ""))
+                if (!isNumeric(parca) & (parca.Trim() != ""))
                 {
                     return false;
                 }
-                if (str.Trim() != "")
+                if (parca.Trim() != "")
                 {
-                    num *= (100M - decimal.Parse(str.Trim())) / 100M;
+                    kalan *= (100M - decimal.Parse(parca.Trim())) / 100M;
                 }
             }
-            Deger = 100M - num;
+            Deger = 100M - kalan;
             return true;
         }
 
@@ -234,15 +234,15 @@ namespace ObtaRio
             if (File.Exists(path))
             {
                 StreamReader reader = File.OpenText(path);
-                string str = reader.ReadLine();
-                if (!string.IsNullOrEmpty(str))
+                string satir = reader.ReadLine();
+                if (!string.IsNullOrEmpty(satir))
                 {
-                    string[] strArray = str.Split(new char[] { '|' });
-                    if (strArray.Length == 3)
+                    string[] parcalar = satir.Split(new char[] { '|' });
+                    if (parcalar.Length == 3)
                     {
-                        etiketLokasyon = int.Parse(strArray[0].ToString());
-                        etiketFiyatAd = int.Parse(strArray[1].ToString());
-                        etiketDizaynVarsayilan = int.Parse(strArray[2].ToString());
+                        etiketLokasyon = int.Parse(parcalar[0]);
+                        etiketFiyatAd = int.Parse(parcalar[1]);
+                        etiketDizaynVarsayilan = int.Parse(parcalar[2]);
                         reader.Close();
                         return true;
                     }
@@ -552,12 +552,12 @@ namespace ObtaRio
                 MessageBox.Show("Yetki Adı Bulunamadı...!\r\n" + yetkiAdi);
                 return false;
             }
-            DataRow[] rowArray = dSet.Tables["yetki"].Select("AS_YETKI_GRUBU=" + kullaniciYekiId);
-            if (rowArray.Length <= 0)
+            DataRow[] satirlar = dSet.Tables["yetki"].Select("AS_YETKI_GRUBU=" + kullaniciYekiId);
+            if (satirlar.Length <= 0)
             {
                 return false;
             }
-            return (rowArray[0][yetkiAdi].ToString().ToUpper() == "TRUE");
+            return satirlar[0][yetkiAdi].ToString().ToUpper() == "TRUE";
         }
 
         /// <summary>
@@ -568,21 +568,21 @@ namespace ObtaRio
         /// </summary>
         public static string FisSeriNo(DataRow RfisTuru)
         {
-            string str = "";
+            string seri = "";
             char[] separator = new char[] { ' ' };
             string[] kelimeler = RfisTuru["AD"].ToString().Split(separator);
             if (kelimeler.Length == 0)
             {
                 return "FS" + kullaniciId.GetHashCode().ToString().Substring(kullaniciId.GetHashCode().ToString().Length - 1, 1) + "-" + DateTime.Now.ToString("yyMMddHHmmss");
             }
-            foreach (string str2 in kelimeler)
+            foreach (string kelime in kelimeler)
             {
-                if (str2.Length > 0)
+                if (kelime.Length > 0)
                 {
-                    str = str + str2.Substring(0, 1).ToUpper();
+                    seri = seri + kelime.Substring(0, 1).ToUpper();
                 }
             }
-            return (((str + kullaniciId.GetHashCode().ToString().Substring(kullaniciId.GetHashCode().ToString().Length - 1, 1)) + "-" + DateTime.Now.ToString("yyMMddHHmmss")) + "");
+            return seri + kullaniciId.GetHashCode().ToString().Substring(kullaniciId.GetHashCode().ToString().Length - 1, 1) + "-" + DateTime.Now.ToString("yyMMddHHmmss");
         }
 
         /// <summary>
@@ -598,13 +598,13 @@ namespace ObtaRio
                 return false;
             }
             DataTable source = (DataTable) grd.DataSource;
-            int num2 = 0;
+            int hataSayisi = 0;
             int index = 0;
             while (true)
             {
                 if (index >= source.Rows.Count)
                 {
-                    if (num2 <= 0)
+                    if (hataSayisi <= 0)
                     {
                         return false;
                     }
@@ -614,11 +614,11 @@ namespace ObtaRio
                 // Moving the current row makes the grid follow the row being checked; a grid without
                 // its window yet (Mono refuses the move then) stays where it is.
                 if (grd.IsHandleCreated) grd.CurrentRowIndex = index;
-                StokDurum num3 = VT.stokDurumBul(source.Rows[index]);
-                if (!num3.Result)
+                StokDurum durum = VT.stokDurumBul(source.Rows[index]);
+                if (!durum.Result)
                 {
-                    source.Rows[index]["aciklama"] = num3.Description;
-                    num2++;
+                    source.Rows[index]["aciklama"] = durum.Description;
+                    hataSayisi++;
                 }
                 else
                 {
@@ -638,35 +638,35 @@ namespace ObtaRio
         public static void GridKontrolKolonGoster(DataGrid grd)
         {
             DataTable source = (DataTable) grd.DataSource;
-            DataGridTableStyle style = new DataGridTableStyle();
-            DataGridTableStyle style2 = grd.TableStyles[source.TableName];
-            style.MappingName = style2.MappingName;
-            foreach (DataGridTextBoxColumn column in style2.GridColumnStyles)
+            DataGridTableStyle yeniStil = new DataGridTableStyle();
+            DataGridTableStyle eskiStil = grd.TableStyles[source.TableName];
+            yeniStil.MappingName = eskiStil.MappingName;
+            foreach (DataGridTextBoxColumn column in eskiStil.GridColumnStyles)
             {
                 if (column.MappingName == "aciklama")
                 {
-                    style.GridColumnStyles.Add(column);
+                    yeniStil.GridColumnStyles.Add(column);
                 }
             }
-            if (style.GridColumnStyles.Count == 0)
+            if (yeniStil.GridColumnStyles.Count == 0)
             {
-                style.GridColumnStyles.Add(new DataGridTextBoxColumn { 
+                yeniStil.GridColumnStyles.Add(new DataGridTextBoxColumn { 
                     MappingName = "aciklama",
                     HeaderText = "Kontrol",
                     Width = 100
                 });
             }
-            foreach (DataGridTextBoxColumn column in style2.GridColumnStyles)
+            foreach (DataGridTextBoxColumn column in eskiStil.GridColumnStyles)
             {
                 if (column.MappingName != "aciklama")
                 {
-                    style.GridColumnStyles.Add(column);
+                    yeniStil.GridColumnStyles.Add(column);
                 }
             }
             // Clearing before adding leaves the new style as the only one, so the grid uses it for
             // this table.
             grd.TableStyles.Clear();
-            grd.TableStyles.Add(style);
+            grd.TableStyles.Add(yeniStil);
         }
     }
 }
