@@ -173,19 +173,19 @@ namespace ObtaRio
 
                         // Rebuilds the live type in the same form the field declares it, for
                         // example "nvarchar(50)" or "numeric(18,2)". Other types stay bare.
-                        string smlKlm = drs[0]["DATA_TYPE"].ToString().ToLower();
-                        if (smlKlm == "nvarchar")
+                        string mevcutTip = drs[0]["DATA_TYPE"].ToString().ToLower();
+                        if (mevcutTip == "nvarchar")
                         {
-                            smlKlm = smlKlm + "(" + drs[0]["CHARACTER_MAXIMUM_LENGTH"].ToString() + ")";
+                            mevcutTip = mevcutTip + "(" + drs[0]["CHARACTER_MAXIMUM_LENGTH"].ToString() + ")";
                         }
-                        if (smlKlm == "numeric")
+                        if (mevcutTip == "numeric")
                         {
-                            smlKlm = smlKlm + "(" + drs[0]["NUMERIC_PRECISION"].ToString() + "," + drs[0]["NUMERIC_SCALE"].ToString() + ")";
+                            mevcutTip = mevcutTip + "(" + drs[0]["NUMERIC_PRECISION"].ToString() + "," + drs[0]["NUMERIC_SCALE"].ToString() + ")";
                         }
                         // The comparison is exact text. A declaration with upper case or spaces,
                         // such as "numeric(18, 2)", differs from the rebuilt form and is altered
                         // again.
-                        if (smlKlm != alan.alanTipi)
+                        if (mevcutTip != alan.alanTipi)
                         {
                             if (!vcm.sqlCalistir("ALTER TABLE " + tabloAdi + " ALTER COLUMN " + alan.alanAdi + " " + alan.alanTipi))
                             {
