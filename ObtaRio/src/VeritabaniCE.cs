@@ -227,14 +227,14 @@ namespace ObtaRio
             catch (SqlCeException eSQL)
             {
                 Veri.logEkle(eSQL, "Veritabanı Oluştur (" + baglantiMetni + ")");
-                this.Hata = eSQL.Message.ToString();
+                this.Hata = eSQL.Message;
 
                 return false;
             }
             catch (Exception eC)
             {
                 Veri.logEkle(eC, "Veritabanı Oluştur (" + baglantiMetni + ")");
-                this.Hata = eC.Message.ToString();
+                this.Hata = eC.Message;
 
                 return false;
             }
@@ -887,14 +887,14 @@ namespace ObtaRio
                 catch (SqlCeException eSQL)
                 {
                     Veri.logEkle(eSQL, Komut);
-                    this.Hata = eSQL.Message.ToString();
+                    this.Hata = eSQL.Message;
 
                     return false;
                 }
                 catch (Exception eC)
                 {
                     Veri.logEkle(eC, Komut);
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
 
                     return false;
                 }
@@ -939,13 +939,13 @@ namespace ObtaRio
                 catch (SqlCeException eSQL)
                 {
                     Veri.logEkle(eSQL, SonKomut);
-                    this.Hata = eSQL.Message.ToString();
+                    this.Hata = eSQL.Message;
                     return false;
                 }
                 catch (Exception eC)
                 {
                     Veri.logEkle(eC,SonKomut);
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
                     return false;
                 }
             }
@@ -973,12 +973,12 @@ namespace ObtaRio
                 catch (SqlCeException eSQL)
                 {
                     Veri.logEkle(eSQL, Komut);
-                    this.Hata = eSQL.Message.ToString();
+                    this.Hata = eSQL.Message;
                 }
                 catch (Exception eC)
                 {
                     Veri.logEkle(eC, Komut);
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
                 }
             }
         }
@@ -1005,7 +1005,7 @@ namespace ObtaRio
             }
             catch (Exception eC)
             {
-                this.Hata = eC.Message.ToString();
+                this.Hata = eC.Message;
                 return VDeger;
             }
         }
@@ -1031,7 +1031,7 @@ namespace ObtaRio
                 }
                 catch (Exception eC)
                 {
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
                     return VDeger;
                 }
         }
@@ -1057,7 +1057,7 @@ namespace ObtaRio
             }
             catch (Exception eC)
             {
-                this.Hata = eC.Message.ToString();
+                this.Hata = eC.Message;
                 return VDeger;
             }
         }
@@ -1085,7 +1085,7 @@ namespace ObtaRio
                 }
                 catch (Exception eC)
                 {
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
                     return VDeger;
                 }
         }
@@ -1111,7 +1111,7 @@ namespace ObtaRio
                 }
                 catch (Exception eC)
                 {
-                    this.Hata = eC.Message.ToString();
+                    this.Hata = eC.Message;
                     return VDeger;
                 }
         }
@@ -1137,7 +1137,7 @@ namespace ObtaRio
             }
             catch (Exception ex)
             {
-                this.Hata = ex.Message.ToString();
+                this.Hata = ex.Message;
                 return false;
             }
         }
@@ -1252,7 +1252,7 @@ namespace ObtaRio
             catch (Exception e)
             {
                 MessageBox.Show("Veritabanından veri okunamıyor");
-                this.Hata = e.Message.ToString();
+                this.Hata = e.Message;
                 return false;
             }
         }
@@ -1613,14 +1613,14 @@ namespace ObtaRio
                 using (SqlCeConnection conn = new SqlCeConnection(baglantiMetni))
                 using (SqlCeCommand cmd = new SqlCeCommand(komut, conn))
                 {
-                    ((SqlCeConnection)conn).Open();
-                    ((SqlCeCommand)cmd).ExecuteNonQuery();
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
                     return true;
                 }
             }
             catch (Exception e)
             {
-                this.Hata = e.Message.ToString();
+                this.Hata = e.Message;
                 return false;
             }
         }
@@ -1713,7 +1713,7 @@ namespace ObtaRio
             {
                 using (SqlCeConnection conn = new SqlCeConnection(baglantiMetni))
                 {
-                    ((SqlCeConnection)conn).Open();
+                    conn.Open();
                     using (SqlCeCommand cmd = new SqlCeCommand(Komut, conn))
                     {
                         foreach (tabloAlan alan in tbl.alanlar)
@@ -1723,14 +1723,14 @@ namespace ObtaRio
                                 cmd.Parameters.Add(("@" + alan.alanAdi), Rw[alan.alanAdi]);
                             }
                         }
-                        ((SqlCeCommand)cmd).ExecuteScalar();
+                        cmd.ExecuteScalar();
                         return true;
                     }
                 }
             }
             catch (Exception e)
             {
-                this.Hata = e.Message.ToString();
+                this.Hata = e.Message;
                 return false;
             }
         }
@@ -1745,7 +1745,7 @@ namespace ObtaRio
             {
                 using (SqlCeConnection conn = new SqlCeConnection(baglantiMetni))
                 {
-                    ((SqlCeConnection)conn).Open();
+                    conn.Open();
                     using (SqlCeCommand cmd = new SqlCeCommand(Komut, conn))
                     {
                         SqlCeDataReader sqOku = cmd.ExecuteReader();
@@ -1760,7 +1760,7 @@ namespace ObtaRio
             }
             catch (Exception e)
             {
-                this.Hata = e.Message.ToString();
+                this.Hata = e.Message;
                 return false;
             }
         }
@@ -1777,7 +1777,7 @@ namespace ObtaRio
             {
                 using (SqlCeConnection conn = new SqlCeConnection(baglantiMetni))
                 {
-                    ((SqlCeConnection)conn).Open();
+                    conn.Open();
                     using (SqlCeCommand cmd = new SqlCeCommand(Komut, conn))
                     {
                         foreach (tabloAlan alan in tbl.alanlar)
@@ -1801,7 +1801,7 @@ namespace ObtaRio
             }
             catch (Exception e)
             {
-                this.Hata = e.Message.ToString();
+                this.Hata = e.Message;
                 return -1;
             }
         }
