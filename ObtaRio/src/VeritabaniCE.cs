@@ -148,16 +148,16 @@ namespace ObtaRio
             if (tablolar.Count > 0)
             {
                 Vers = "dbv" + tablolar.Count.ToString() + "-";
-                int a = 0;
-                int i = 0;
-                int ik = 0;
+                int alanSayisi = 0;
+                int indexSayisi = 0;
+                int kayitSayisi = 0;
                 foreach (Tablo T in tablolar)
                 {
-                    a += T.alanlar.Count;
-                    i += T.Indexler.Count;
-                    ik += T.ilkKayitlar.Count;
+                    alanSayisi += T.alanlar.Count;
+                    indexSayisi += T.Indexler.Count;
+                    kayitSayisi += T.ilkKayitlar.Count;
                 }
-                Vers = Vers + a.ToString() + "." + i.ToString() + "." + ik.ToString();
+                Vers = Vers + alanSayisi.ToString() + "." + indexSayisi.ToString() + "." + kayitSayisi.ToString();
             }
             else
             {
@@ -827,7 +827,7 @@ namespace ObtaRio
         /// </summary>
         public void indexleriOlustur(Label LB)
         {
-            string hatamsi = this.Hata;
+            string oncekiHata = this.Hata;
             if (tablolar.Count > 0)
             {
                 foreach (Tablo t in tablolar)
@@ -862,7 +862,7 @@ namespace ObtaRio
                     }
                 }
             }
-            this.Hata = hatamsi;
+            this.Hata = oncekiHata;
         }
 
         #endregion
@@ -1792,8 +1792,7 @@ namespace ObtaRio
 
                         while (sqOku.Read())
                         {
-                            int Ext = int.Parse(sqOku[0].ToString());
-                            return Ext;
+                            return int.Parse(sqOku[0].ToString());
                         }
                         return -1;
                     }
