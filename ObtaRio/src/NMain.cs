@@ -599,8 +599,8 @@ namespace ObtaRio
         private void timer1_Tick(object sender, EventArgs e)
         {
             string stDurum = Veri.BaglantiDurum();
-            string[] sTemp = this.Text.Split('|');
-            this.Text = stDurum + "|" + sTemp[sTemp.Length - 1].ToString();
+            string[] parcalar = this.Text.Split('|');
+            this.Text = stDurum + "|" + parcalar[parcalar.Length - 1];
         }
 
         private void btnLokasyonSevk_Click(object sender, EventArgs e)
@@ -676,16 +676,16 @@ namespace ObtaRio
             if (Veri.isNumeric(Veri.btnEkleDeger))
             {
                 int iCariId = int.Parse(Veri.btnEkleDeger);
-                DataTable dTable1 = new DataTable("sipariler");
+                DataTable tbSiparis = new DataTable("sipariler");
                 // Pending orders for that single cari are listed with FisTuru=1 and Donustu='0'. A
                 // null or empty result shows a message and stops before NSiparisKabul opens.
-                Veri.VT.tabloDoldur(ref dTable1, "EXEC RAP_SIPARIS_LISTESI @FisTuru=1,@Cariler='" + iCariId + "',@Donustu='0'");
-                if (dTable1 == null || dTable1.Rows.Count == 0)
+                Veri.VT.tabloDoldur(ref tbSiparis, "EXEC RAP_SIPARIS_LISTESI @FisTuru=1,@Cariler='" + iCariId + "',@Donustu='0'");
+                if (tbSiparis == null || tbSiparis.Rows.Count == 0)
                 {
                     MessageBox.Show("Cari Karta Ait Bekleyen Verilen Sipariş Bulunamadı", "BİLGİ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                NSiparisKabul nSiparisKabul = new NSiparisKabul(iCariId, dTable1);
+                NSiparisKabul nSiparisKabul = new NSiparisKabul(iCariId, tbSiparis);
                 nSiparisKabul.ShowDialog();
             }
         }
