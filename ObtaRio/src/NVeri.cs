@@ -347,7 +347,7 @@ namespace ObtaRio
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     return false;
                 }
             }
