@@ -65,9 +65,9 @@ namespace ObtaRio
             foreach (DataColumn dc in T.Columns)
             {
                 //Colonu eklenmemişlerin listesi
-                if (C.GridColumnStyles.Contains(dc.ColumnName.ToString()) == false)
+                if (C.GridColumnStyles.Contains(dc.ColumnName) == false)
                 {
-                    listTumu.Items.Add(dc.ColumnName.ToString());
+                    listTumu.Items.Add(dc.ColumnName);
                 }
             }
 
@@ -76,7 +76,7 @@ namespace ObtaRio
             foreach (DataGridTextBoxColumn clmn in C.GridColumnStyles)
             {
                 //Colonu eklenmişlerin listesi
-                listKolon.Items.Add(clmn.MappingName.ToString());
+                listKolon.Items.Add(clmn.MappingName);
             }
 
 
@@ -168,7 +168,7 @@ namespace ObtaRio
                 LbAlanAd.Text = secC.MappingName;
                 txBaslik.Text = secC.HeaderText;
                 if (secC.Format != null)
-                    cbFormat.Text = secC.Format.ToString();
+                    cbFormat.Text = secC.Format;
                 // Filling the editors fires their change handlers, which write the same values
                 // back into secC. numUDGenislik allows only 12 to 500, so a width outside that
                 // range is shown (and written back) as the nearer bound.
@@ -227,7 +227,7 @@ namespace ObtaRio
                     }
                     else if (i == listKolon.SelectedIndex - 1)
                     {
-                        dgt.GridColumnStyles.Add((DataGridColumnStyle)C.GridColumnStyles[i + 1]);
+                        dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
                         x = true;
@@ -275,7 +275,7 @@ namespace ObtaRio
 
                     if (i == listKolon.SelectedIndex)
                     {
-                        dgt.GridColumnStyles.Add((DataGridColumnStyle)C.GridColumnStyles[i + 1]);
+                        dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
                         x = true;
