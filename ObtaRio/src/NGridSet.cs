@@ -130,11 +130,11 @@ namespace ObtaRio
         {
             if (listTumu.SelectedIndex > -1)
             {
-                string dttablealanname = listTumu.Items[listTumu.SelectedIndex].ToString();
-                alanEkle(dttablealanname);
+                string alanAdi = listTumu.Items[listTumu.SelectedIndex].ToString();
+                alanEkle(alanAdi);
                 // alanEkle appends to C and this appends to listKolon, keeping list and style
                 // positions aligned.
-                listKolon.Items.Add(dttablealanname);
+                listKolon.Items.Add(alanAdi);
 
                 listTumu.Items.RemoveAt(listTumu.SelectedIndex);
             }
@@ -205,7 +205,7 @@ namespace ObtaRio
         /// <summary>
         /// Rebuilds the style list with the selected column swapped with the one above it. For
         /// example, with A,B,C,D and C selected (index 2), A is copied. At B (i=1), C then B are
-        /// added and x skips the next entry. D is then copied, giving A,C,B,D with index 1
+        /// added and atla skips the next entry. D is then copied, giving A,C,B,D with index 1
         /// selected.
         /// </summary>
         private void btYukari_Click(object sender, EventArgs e)
@@ -214,12 +214,12 @@ namespace ObtaRio
             {
                 int i = 0;
                 int selectedIndex = listKolon.SelectedIndex - 1;
-                bool x = false;
+                bool atla = false;
                 DataGridTableStyle dgt = new DataGridTableStyle();
                 dgt.MappingName = C.MappingName;
                 foreach (DataGridTextBoxColumn tc in C.GridColumnStyles)
                 {
-                    if (x) { x = false; continue; }
+                    if (atla) { atla = false; continue; }
                     if (i < listKolon.SelectedIndex - 1)
                     {
                         dgt.GridColumnStyles.Add(tc);
@@ -230,7 +230,7 @@ namespace ObtaRio
                         dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
-                        x = true;
+                        atla = true;
                     }
                     else
                     {
@@ -266,19 +266,19 @@ namespace ObtaRio
             {
                 int i = 0;
                 int selectedIndex = listKolon.SelectedIndex + 1;
-                bool x = false;
+                bool atla = false;
                 DataGridTableStyle dgt = new DataGridTableStyle();
                 dgt.MappingName = C.MappingName;
                 foreach (DataGridTextBoxColumn tc in C.GridColumnStyles)
                 {
-                    if (x) { x = false; continue; }
+                    if (atla) { atla = false; continue; }
 
                     if (i == listKolon.SelectedIndex)
                     {
                         dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
-                        x = true;
+                        atla = true;
                     }
                     else
                     {
@@ -308,8 +308,8 @@ namespace ObtaRio
         private void btKaydet_Click(object sender, EventArgs e)
         {
             gridSet gset = new gridSet();
-            Form ggrid = Veri.ControltoForm(G);
-            gset.formGorunumKaydet(ggrid);
+            Form gridFormu = Veri.ControltoForm(G);
+            gset.formGorunumKaydet(gridFormu);
             this.Close();
         }
 
