@@ -65,9 +65,9 @@ namespace ObtaRio
             foreach (DataColumn dc in T.Columns)
             {
                 //Colonu eklenmemişlerin listesi
-                if (C.GridColumnStyles.Contains(dc.ColumnName.ToString()) == false)
+                if (C.GridColumnStyles.Contains(dc.ColumnName) == false)
                 {
-                    listTumu.Items.Add(dc.ColumnName.ToString());
+                    listTumu.Items.Add(dc.ColumnName);
                 }
             }
 
@@ -76,7 +76,7 @@ namespace ObtaRio
             foreach (DataGridTextBoxColumn clmn in C.GridColumnStyles)
             {
                 //Colonu eklenmişlerin listesi
-                listKolon.Items.Add(clmn.MappingName.ToString());
+                listKolon.Items.Add(clmn.MappingName);
             }
 
 
@@ -130,11 +130,11 @@ namespace ObtaRio
         {
             if (listTumu.SelectedIndex > -1)
             {
-                string dttablealanname = listTumu.Items[listTumu.SelectedIndex].ToString();
-                alanEkle(dttablealanname);
+                string alanAdi = listTumu.Items[listTumu.SelectedIndex].ToString();
+                alanEkle(alanAdi);
                 // alanEkle appends to C and this appends to listKolon, keeping list and style
                 // positions aligned.
-                listKolon.Items.Add(dttablealanname);
+                listKolon.Items.Add(alanAdi);
 
                 listTumu.Items.RemoveAt(listTumu.SelectedIndex);
             }
@@ -168,7 +168,7 @@ namespace ObtaRio
                 LbAlanAd.Text = secC.MappingName;
                 txBaslik.Text = secC.HeaderText;
                 if (secC.Format != null)
-                    cbFormat.Text = secC.Format.ToString();
+                    cbFormat.Text = secC.Format;
                 // Filling the editors fires their change handlers, which write the same values
                 // back into secC. numUDGenislik allows only 12 to 500, so a width outside that
                 // range is shown (and written back) as the nearer bound.
@@ -205,7 +205,7 @@ namespace ObtaRio
         /// <summary>
         /// Rebuilds the style list with the selected column swapped with the one above it. For
         /// example, with A,B,C,D and C selected (index 2), A is copied. At B (i=1), C then B are
-        /// added and x skips the next entry. D is then copied, giving A,C,B,D with index 1
+        /// added and atla skips the next entry. D is then copied, giving A,C,B,D with index 1
         /// selected.
         /// </summary>
         private void btYukari_Click(object sender, EventArgs e)
@@ -214,12 +214,12 @@ namespace ObtaRio
             {
                 int i = 0;
                 int selectedIndex = listKolon.SelectedIndex - 1;
-                bool x = false;
+                bool atla = false;
                 DataGridTableStyle dgt = new DataGridTableStyle();
                 dgt.MappingName = C.MappingName;
                 foreach (DataGridTextBoxColumn tc in C.GridColumnStyles)
                 {
-                    if (x) { x = false; continue; }
+                    if (atla) { atla = false; continue; }
                     if (i < listKolon.SelectedIndex - 1)
                     {
                         dgt.GridColumnStyles.Add(tc);
@@ -227,10 +227,10 @@ namespace ObtaRio
                     }
                     else if (i == listKolon.SelectedIndex - 1)
                     {
-                        dgt.GridColumnStyles.Add((DataGridColumnStyle)C.GridColumnStyles[i + 1]);
+                        dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
-                        x = true;
+                        atla = true;
                     }
                     else
                     {
@@ -266,19 +266,19 @@ namespace ObtaRio
             {
                 int i = 0;
                 int selectedIndex = listKolon.SelectedIndex + 1;
-                bool x = false;
+                bool atla = false;
                 DataGridTableStyle dgt = new DataGridTableStyle();
                 dgt.MappingName = C.MappingName;
                 foreach (DataGridTextBoxColumn tc in C.GridColumnStyles)
                 {
-                    if (x) { x = false; continue; }
+                    if (atla) { atla = false; continue; }
 
                     if (i == listKolon.SelectedIndex)
                     {
-                        dgt.GridColumnStyles.Add((DataGridColumnStyle)C.GridColumnStyles[i + 1]);
+                        dgt.GridColumnStyles.Add(C.GridColumnStyles[i + 1]);
                         dgt.GridColumnStyles.Add(tc);
                         ++i;
-                        x = true;
+                        atla = true;
                     }
                     else
                     {
@@ -308,8 +308,8 @@ namespace ObtaRio
         private void btKaydet_Click(object sender, EventArgs e)
         {
             gridSet gset = new gridSet();
-            Form ggrid = Veri.ControltoForm(G);
-            gset.formGorunumKaydet(ggrid);
+            Form gridFormu = Veri.ControltoForm(G);
+            gset.formGorunumKaydet(gridFormu);
             this.Close();
         }
 
