@@ -316,50 +316,50 @@ namespace ObtaRio
             }
             if (cmbCategory.SelectedIndex <= 5 & cmbSecim.Text.Trim() != "")
             {
-                string str1 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.KOD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                string str2 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                string str3 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.EK_AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                string str4 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.VERGI_DAIRESI),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                string str5 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.VERGI_NUMARASI),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                string str6 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.KIMLIK_NO),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string kodAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.KOD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string adAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string ekAdAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.EK_AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string vergiDaireAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.VERGI_DAIRESI),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string vergiNoAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.VERGI_NUMARASI),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                string kimlikNoAlan = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(C.KIMLIK_NO),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
                 string aranan = cmbSecim.Text.Trim().Replace("'", "''");
-                string str7 = aranan.ToUpper().Replace("İ", "I").Replace("Ş", "S").Replace("Ğ", "G").Replace("Ü", "U").Replace("Ö", "O").Replace("Ç", "C");
+                string arananSade = aranan.ToUpper().Replace("İ", "I").Replace("Ş", "S").Replace("Ğ", "G").Replace("Ü", "U").Replace("Ö", "O").Replace("Ç", "C");
                 if (cmbCategory.SelectedIndex == 0)
                 {
-                    return " AND (" + str1 + " LIKE '%" + str7 + "%' OR " + str2 + " LIKE '%" + str7 + "%' OR " + str3 + " LIKE '%" + str7 + "%' OR " + str4 + " LIKE '" + aranan + "' OR " + str5 + " LIKE '" + aranan + "' OR " + str6 + " LIKE '" + aranan + "')";
+                    return " AND (" + kodAlan + " LIKE '%" + arananSade + "%' OR " + adAlan + " LIKE '%" + arananSade + "%' OR " + ekAdAlan + " LIKE '%" + arananSade + "%' OR " + vergiDaireAlan + " LIKE '" + aranan + "' OR " + vergiNoAlan + " LIKE '" + aranan + "' OR " + kimlikNoAlan + " LIKE '" + aranan + "')";
                 }
                 if (cmbCategory.SelectedIndex == 1)
                 {
-                    return " AND (" + str1 + " LIKE '" + str7 + "' )";
+                    return " AND (" + kodAlan + " LIKE '" + arananSade + "' )";
                 }
                 if (cmbCategory.SelectedIndex == 2)
                 {
-                    return " AND (" + str2 + " LIKE '%" + str7 + "%' )";
+                    return " AND (" + adAlan + " LIKE '%" + arananSade + "%' )";
                 }
                 if (cmbCategory.SelectedIndex == 3)
                 {
-                    return " AND (" + str3 + " LIKE '%" + str7 + "%' )";
+                    return " AND (" + ekAdAlan + " LIKE '%" + arananSade + "%' )";
                 }
                 if (cmbCategory.SelectedIndex == 4)
                 {
-                    return " AND (" + str5 + " LIKE '%" + str7 + "%' )";
+                    return " AND (" + vergiNoAlan + " LIKE '%" + arananSade + "%' )";
                 }
                 if (cmbCategory.SelectedIndex == 5)
                 {
-                    return " AND (" + str6 + " LIKE '%" + str7 + "%' )";
+                    return " AND (" + kimlikNoAlan + " LIKE '%" + arananSade + "%' )";
                 }
                 return "";
             }
             if (cmbCategory.SelectedIndex > 5 && cmbSecim.SelectedValue != null)
             {
-                int num = int.Parse(cmbSecim.SelectedValue.ToString());
+                int secilenId = int.Parse(cmbSecim.SelectedValue.ToString());
                 if (cmbCategory.SelectedIndex == 6)
                 {
-                    return " AND C.CARI_TUR=" + num.ToString();
+                    return " AND C.CARI_TUR=" + secilenId.ToString();
                 }
                 if (cmbCategory.SelectedIndex == 7)
                 {
-                    return " AND C.CARI_GRUP=" + num.ToString();
+                    return " AND C.CARI_GRUP=" + secilenId.ToString();
                 }
                 return "";
             }
