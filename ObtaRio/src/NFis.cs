@@ -188,9 +188,9 @@ namespace ObtaRio {
 				if (Veri.isNumeric(rCari["STOK_FIYAT_AD"].ToString())) { cariFiyatId = long.Parse(rCari["STOK_FIYAT_AD"].ToString()); }
 			}
 			else {
-				int r = Veri.VTC.sqlInt32("SELECT COUNT(ID) FROM cari ", 0);
-				if (r == 0) { MessageBox.Show("Cari Kart tablosu transfer yapmalısınız"); this.Text = "Kapat"; return; }
-				if (r > 0 && tb.Rows.Count == 0) { cariDegis(); cariBul(); }
+				int cariSayisi = Veri.VTC.sqlInt32("SELECT COUNT(ID) FROM cari ", 0);
+				if (cariSayisi == 0) { MessageBox.Show("Cari Kart tablosu transfer yapmalısınız"); this.Text = "Kapat"; return; }
+				if (cariSayisi > 0 && tb.Rows.Count == 0) { cariDegis(); cariBul(); }
 			}
 		}
 		void btnKapat_Click(object sender, EventArgs e) { if (KapatmaKontrolEt()) { this.Close(); } }
@@ -200,8 +200,8 @@ namespace ObtaRio {
 		/// returns false and btnKapat_Click leaves the form open.
 		/// </summary>
 		bool KapatmaKontrolEt() {
-			int r = Veri.VTC.sqlInt32("SELECT COUNT(*) FROM fisDetay Where fis=" + fisNo.ToString(), 0);
-			if (r == 0 && MessageBox.Show("Fiş İçerisi Boş Silinsin mi?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes) { return Veri.VTC.sqlCalistir("Delete From fis Where id=" + fisNo.ToString()); }
+			int satirSayisi = Veri.VTC.sqlInt32("SELECT COUNT(*) FROM fisDetay Where fis=" + fisNo.ToString(), 0);
+			if (satirSayisi == 0 && MessageBox.Show("Fiş İçerisi Boş Silinsin mi?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes) { return Veri.VTC.sqlCalistir("Delete From fis Where id=" + fisNo.ToString()); }
 			return false;
 		}
 		private void button2_Click(object sender, EventArgs e) { cariDegis(); }
@@ -226,8 +226,8 @@ namespace ObtaRio {
 			// "qty*code" form: "3*8690000000000" gives quantity 3 and code "8690000000000"; a
 			// non-numeric left part leaves the quantity at 0.
 			if (txBarkod.Text.Contains("*")) {
-				spl = txBarkod.Text.ToString().Split('*');
-				if (spl.Length > 1) { if (Veri.isNumeric(spl[0].ToString())) { BKMiktar = decimal.Parse(spl[0]); } BKEAN = spl[1]; }
+				spl = txBarkod.Text.Split('*');
+				if (spl.Length > 1) { if (Veri.isNumeric(spl[0])) { BKMiktar = decimal.Parse(spl[0]); } BKEAN = spl[1]; }
 			}
 			// Scale labels are 13 characters: the first 7 are the stock code, and the 5 after them
 			// are the value. With a weight prefix, the digits "01250" give 1250 / 1000 = 1.25;
@@ -236,7 +236,7 @@ namespace ObtaRio {
 			if (txBarkod.Text.Trim().Length == 13) { 
 				if (Veri.teraziBayrakTartim.Count > 0) { 
 					for (int i = 0; i < Veri.teraziBayrakTartim.Count; i++) { 
-						if (Veri.teraziBayrakTartim[i].Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i].ToString())) { 
+						if (Veri.teraziBayrakTartim[i].Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i])) { 
 							BKEAN = txBarkod.Text.Trim().Substring(0, 7);
 							if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5))) { BKMiktar = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000; }
 						}
@@ -464,9 +464,9 @@ namespace ObtaRio {
 				foreach (DataRow r in tbFisDetay.Rows) {
 					decimal ISK = 0; Veri.IskontoFormatKontrol(txAltIsk.Text, ref ISK);
 					r["fisIskonto"] = txAltIsk.Text;
-					decimal i = 0; Veri.IskontoFormatKontrol(r["iskonto"].ToString() + "+" + txAltIsk.Text, ref i);
-					r["iskontoHesap"] = i;
-					SqlLst.Add("UPDATE fisDetay SET iskontoHesap=" + Veri.decimaltoStr(i) + " WHERE id=" + r["id"].ToString());
+					decimal iskontoHesap = 0; Veri.IskontoFormatKontrol(r["iskonto"].ToString() + "+" + txAltIsk.Text, ref iskontoHesap);
+					r["iskontoHesap"] = iskontoHesap;
+					SqlLst.Add("UPDATE fisDetay SET iskontoHesap=" + Veri.decimaltoStr(iskontoHesap) + " WHERE id=" + r["id"].ToString());
 				}
 				if (SqlLst.Count > 0) { Veri.VTC.sqlCalistir(SqlLst, "Satir iskonto Güncelle"); }
 			}
