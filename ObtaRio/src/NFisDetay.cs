@@ -190,16 +190,16 @@ namespace ObtaRio
 
                     // Selects the price list matching stokFiyatAd; if none matches, the combo
                     // keeps its default selection.
-                    int topla = 0;
+                    int sira = 0;
                     foreach (DataRowView item in cmbFiyat.Items)
                     {
                         long ID = long.Parse(item["STOK_FIYAT_AD"].ToString());
                         if (ID == stokFiyatAd)
                         {
-                            cmbFiyat.SelectedIndex = topla;
+                            cmbFiyat.SelectedIndex = sira;
                             break;
                         }
-                        topla++;
+                        sira++;
                     }
                 }
             }
@@ -651,8 +651,8 @@ namespace ObtaRio
 
             if (oDKonum != null && oDKonum.GetType().Name == "TextBox")
             {
-                TextBox s1 = (TextBox)oDKonum;
-                s1.Focus();
+                TextBox txK = (TextBox)oDKonum;
+                txK.Focus();
             }
             else if (oDKonum != null && oDKonum.GetType().Name == "DateTimePicker")
             {
