@@ -393,11 +393,11 @@ namespace ObtaRio
             // leaves miktar at 0, but the part after '*' is still used.
             if (txBarkod.Text.Contains("*"))
             {
-                string[] barkodArr = txBarkod.Text.ToString().Split('*');
+                string[] barkodArr = txBarkod.Text.Split('*');
                 if (barkodArr.Length > 1)
                 {
 
-                    if (Veri.isNumeric(barkodArr[0].ToString()))
+                    if (Veri.isNumeric(barkodArr[0]))
                         miktar = int.Parse(barkodArr[0]);
 
                     barkodStr = barkodArr[1];
@@ -642,14 +642,14 @@ namespace ObtaRio
                 {
                     // The procedure returns a unit name, so its ID is looked up by AD in
                     // stokBirim.
-                    var varr = Veri.dSet.Tables["stokBirim"].Select("AD='" + item["STOK_BIRIM"].ToString() + "'");
+                    var birimSatirlari = Veri.dSet.Tables["stokBirim"].Select("AD='" + item["STOK_BIRIM"].ToString() + "'");
                     DataRow drow = tbEtiket.NewRow();
                     drow["stok"] = item["ID"];
                     drow["lokasyon"] = Veri.etiketLokasyon;
                     drow["barkod"] = item["BARKOD"];
-                    if (varr.Length > 0)
+                    if (birimSatirlari.Length > 0)
                     {
-                        drow["stokBirim"] = varr[0]["ID"];
+                        drow["stokBirim"] = birimSatirlari[0]["ID"];
                     }
                     else
                     {
