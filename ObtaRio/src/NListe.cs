@@ -587,7 +587,7 @@ namespace ObtaRio
                     // Loads through a reader into the bound table instead of assigning
                     // tempTbListe. This keeps the binding and adds any columns tbListe lacks.
                     DataTableReader dr = new DataTableReader(tempTbListe);
-                    tbListe.Load((IDataReader)dr);
+                    tbListe.Load(dr);
                 }
             }
 
@@ -613,7 +613,7 @@ namespace ObtaRio
                 if (tempTbListe != null && tempTbListe.Rows.Count > 0)
                 {
                     DataTableReader dr = new DataTableReader(tempTbListe);
-                    tbListe.Load((IDataReader)dr);
+                    tbListe.Load(dr);
                 }
                 return;
             }
@@ -642,7 +642,7 @@ namespace ObtaRio
                 if (tempTbListe != null && tempTbListe.Rows.Count > 0)
                 {
                     DataTableReader dr = new DataTableReader(tempTbListe);
-                    tbListe.Load((IDataReader)dr);
+                    tbListe.Load(dr);
                 }
                 return;
             }
@@ -670,7 +670,7 @@ namespace ObtaRio
                 if (tempTbListe != null && tempTbListe.Rows.Count > 0)
                 {
                     DataTableReader dr = new DataTableReader(tempTbListe);
-                    tbListe.Load((IDataReader)dr);
+                    tbListe.Load(dr);
                 }
             }
         }
