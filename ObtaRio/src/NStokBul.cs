@@ -97,17 +97,17 @@ namespace ObtaRio
         {
             lbStokBilgi.Text = "Bulunuyor Bekleyiniz";
             lbStokBilgi.Refresh();
-            string barkod = txBarkod.Text; ;
+            string barkod = txBarkod.Text;
             if (txBarkod.Text.Contains("*"))
             {
-                string[] rrr = txBarkod.Text.ToString().Split('*');
-                if (rrr.Length > 1)
+                string[] parcalar = txBarkod.Text.Split('*');
+                if (parcalar.Length > 1)
                 {
-                    if (Veri.isNumeric(rrr[0].ToString()))
+                    if (Veri.isNumeric(parcalar[0]))
                     {
-                        decimal Carpan = decimal.Parse(rrr[0]);
+                        decimal Carpan = decimal.Parse(parcalar[0]);
                     }
-                    barkod = rrr[1];
+                    barkod = parcalar[1];
                 }
             }
             
@@ -118,38 +118,38 @@ namespace ObtaRio
             // A 13-character scale barcode that begins with one of the configured weight flags or
             // the count flag is looked up by its first seven characters. For example, with a flag
             // of 27, 2712345012503 is searched as 2712345. Only flags that are set are tested.
-            if (txBarkod.Text.ToString().Trim().Length == 13)
+            if (txBarkod.Text.Trim().Length == 13)
             {
-                if (Veri.teraziBayrakTartim[0].Trim().Length > 0 && txBarkod.Text.ToString().Trim().StartsWith(Veri.teraziBayrakTartim[0].ToString()))
+                if (Veri.teraziBayrakTartim[0].Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[0]))
                 {
-                    barkod = txBarkod.Text.ToString().Trim().Substring(0, 7);
-                    if (Veri.isNumeric(txBarkod.Text.ToString().Trim().Substring(7, 5)))
+                    barkod = txBarkod.Text.Trim().Substring(0, 7);
+                    if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                     {
-                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.ToString().Trim().Substring(7, 5)) / 1000;
+                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000;
                     }
                 }
-                if (Veri.teraziBayrakTartim[1].Trim().Length > 0 && txBarkod.Text.ToString().Trim().StartsWith(Veri.teraziBayrakTartim[1].ToString()))
+                if (Veri.teraziBayrakTartim[1].Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[1]))
                 {
-                    barkod = txBarkod.Text.ToString().Trim().Substring(0, 7);
-                    if (Veri.isNumeric(txBarkod.Text.ToString().Trim().Substring(7, 5)))
+                    barkod = txBarkod.Text.Trim().Substring(0, 7);
+                    if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                     {
-                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.ToString().Trim().Substring(7, 5)) / 1000;
+                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000;
                     }
                 }
-                if (Veri.teraziBayrakTartim[2].Trim().Length > 0 && txBarkod.Text.ToString().Trim().StartsWith(Veri.teraziBayrakTartim[2].ToString()))
+                if (Veri.teraziBayrakTartim[2].Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[2]))
                 {
-                    barkod = txBarkod.Text.ToString().Trim().Substring(0, 7);
-                    if (Veri.isNumeric(txBarkod.Text.ToString().Trim().Substring(7, 5)))
+                    barkod = txBarkod.Text.Trim().Substring(0, 7);
+                    if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                     {
-                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.ToString().Trim().Substring(7, 5)) / 1000;
+                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000;
                     }
                 }
-                if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.ToString().Trim().StartsWith(Veri.teraziBayrakAdet))
+                if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                 {
-                    barkod = txBarkod.Text.ToString().Trim().Substring(0, 7);
-                    if (Veri.isNumeric(txBarkod.Text.ToString().Trim().Substring(7, 5)))
+                    barkod = txBarkod.Text.Trim().Substring(0, 7);
+                    if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                     {
-                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.ToString().Trim().Substring(7, 5));
+                        Decimal MIKTAR = Decimal.Parse(txBarkod.Text.Trim().Substring(7, 5));
                     }
                 }
             }
@@ -271,10 +271,8 @@ namespace ObtaRio
 
                 foreach (DataRow BR in tbFiyat.Rows)
                 {
-                    FIY = 0;
                     FIY = decimal.Parse(BR["FIYAT"].ToString());
                     
-                    KDV = false;
                     KDV = bool.Parse(BR["KDV_DAHILMI"].ToString());
                     KDVSTR = "[H]";
                     if (KDV)
@@ -284,7 +282,7 @@ namespace ObtaRio
 
 
                     fiyatStr = fiyatStr + BR["STOK_BIRIM"].ToString() + " | " + BR["AD"].ToString() + " : " +
-                        FIY.ToString("#,#0.#0") + " " + KDVSTR + "" + "\r\n";
+                        FIY.ToString("#,#0.#0") + " " + KDVSTR + "\r\n";
 
                     fiyatIdler = fiyatIdler + "," + BR["STOK_FIYAT_AD"].ToString();
                 }
@@ -344,7 +342,7 @@ namespace ObtaRio
         {
             // Blank input is ignored. Focus goes back to the box either way, so scanned text keeps
             // arriving there.
-            if (txBarkod.Text.ToString().Trim()!="")
+            if (txBarkod.Text.Trim()!="")
             {
                 barkodOku();
             }
