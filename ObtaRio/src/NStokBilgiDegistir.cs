@@ -262,13 +262,12 @@ WHERE SSB.STOK="+rStok["STOK"];
             if (Veri.boxReturn.Trim() != "")
             {
                 string ulkeAd = Veri.boxReturn.Trim();
-                int ulkeId1 = 0;
                 // The name is matched case-blind by upper-casing both sides; a result of 0 means
                 // no such country exists yet.
-                ulkeId1 = Veri.VT.sqlSayiGetir("SELECT TOP 1 ID FROM ULKE WHERE UPPER(AD)='" + ulkeAd.Trim().ToUpper().Replace("'", "''") + "'", 0);
-                if (ulkeId1 == 0)
+                int girilenUlkeId = Veri.VT.sqlSayiGetir("SELECT TOP 1 ID FROM ULKE WHERE UPPER(AD)='" + ulkeAd.Trim().ToUpper().Replace("'", "''") + "'", 0);
+                if (girilenUlkeId == 0)
                 {
-                    ulkeId1 = Veri.VT.SQLSequences("ULKE");
+                    girilenUlkeId = Veri.VT.SQLSequences("ULKE");
                     string kod = ulkeAd;
                     // The code is the first three letters of the name, for example "Almanya" gives
                     // "Alm"; names of up to two letters are used whole.
@@ -278,18 +277,18 @@ WHERE SSB.STOK="+rStok["STOK"];
                     }
                     // The ULKE insert must come before its log row, because the log INSERT selects
                     // from ULKE by that ID and would add nothing if the country were missing.
-                    komutlar.Add("INSERT INTO ULKE (ID,KOD,AD) VALUES (" + ulkeId1 + ",'" + kod.Replace("'", "''") + "','" + ulkeAd.Trim().Replace("'", "''") + "')");
+                    komutlar.Add("INSERT INTO ULKE (ID,KOD,AD) VALUES (" + girilenUlkeId + ",'" + kod.Replace("'", "''") + "','" + ulkeAd.Trim().Replace("'", "''") + "')");
                     // ISLEM 1 logs the new country row; the STOK update is logged below with ISLEM
                     // 2.
-                    komutlar.Add("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) SELECT 1,ID," + Veri.kullaniciId + ",1,GETDATE(),'ULKE' FROM ULKE WHERE ID=" + ulkeId1);
-                    komutlar.Add("UPDATE STOK SET ULKE=" + ulkeId1 + " WHERE ID=" + rStok["STOK"]);
+                    komutlar.Add("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) SELECT 1,ID," + Veri.kullaniciId + ",1,GETDATE(),'ULKE' FROM ULKE WHERE ID=" + girilenUlkeId);
+                    komutlar.Add("UPDATE STOK SET ULKE=" + girilenUlkeId + " WHERE ID=" + rStok["STOK"]);
                     komutlar.Add("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) SELECT 1,ID," + Veri.kullaniciId + ",2,GETDATE(),'STOK' FROM STOK WHERE ID=" + rStok["STOK"]);
                     sequncesAlinacak = true;
                 }
                 else
                 {
-                    cmMensei.SelectedValue = ulkeId1;
-                    komutlar.Add("UPDATE STOK SET ULKE=" + ulkeId1 + " WHERE ID=" + rStok["STOK"]);
+                    cmMensei.SelectedValue = girilenUlkeId;
+                    komutlar.Add("UPDATE STOK SET ULKE=" + girilenUlkeId + " WHERE ID=" + rStok["STOK"]);
                     komutlar.Add("INSERT INTO SEQUNCES_DEGISIKLIK (KOD_PC,SEQUNCES,KULLANICI,ISLEM,TARIH,TABLO) SELECT 1,ID," + Veri.kullaniciId + ",2,GETDATE(),'STOK' FROM STOK WHERE ID=" + rStok["STOK"]);
                 }
                 // The local table and combo are only updated when the batch reports success, so a
@@ -299,10 +298,10 @@ WHERE SSB.STOK="+rStok["STOK"];
                     if (sequncesAlinacak)
                     {
                         DataRow drUlke = tbUlke.NewRow();
-                        drUlke["ID"] = ulkeId1;
+                        drUlke["ID"] = girilenUlkeId;
                         drUlke["AD"] = ulkeAd;
                         tbUlke.Rows.Add(drUlke);
-                        cmMensei.SelectedValue = ulkeId1;
+                        cmMensei.SelectedValue = girilenUlkeId;
                     }
                     MessageBox.Show("Ürün Menşei " + ulkeAd.Trim() + " olarak değişti");
                 }
@@ -470,7 +469,7 @@ WHERE SSB.STOK="+rStok["STOK"];
         private void btnEtiketDegis_Click(object sender, EventArgs e)
         {
             komutlar.Clear();
-            decimal bolen = new decimal(0);
+            decimal bolen = 0m;
             int eBirim = 0;
             if (txEtiketBolen.Text.Trim() != "" && Veri.isNumeric(txEtiketBolen.Text))
             {
@@ -527,9 +526,9 @@ WHERE SSB.STOK="+rStok["STOK"];
         /// </summary>
         private void fiyatGoster()
         {
-            decimal frm1 = decimal.Parse(rFiyat["FIYAT"].ToString());
+            decimal fiyat = decimal.Parse(rFiyat["FIYAT"].ToString());
             lbFiyat.Text = rFiyat["STOK_BIRIM"].ToString() + "|" + rFiyat["AD"].ToString() + " [" + rFiyat["KDV_DAHILMI"].ToString() + "]";
-            txSatFiyat.Text = frm1.ToString("n2");
+            txSatFiyat.Text = fiyat.ToString("n2");
         }
 
         /// <summary>
@@ -543,7 +542,7 @@ WHERE SSB.STOK="+rStok["STOK"];
                 if (MessageBox.Show("Fiyat Değişsin mi?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     komutlar.Clear();
-                    decimal fyt = new decimal(0);
+                    decimal fyt = 0m;
                     if (Veri.isNumeric(txSatFiyat.Text))
                     {
                         fyt = decimal.Parse(txSatFiyat.Text);
