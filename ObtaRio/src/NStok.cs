@@ -223,13 +223,13 @@ namespace ObtaRio
                 String aranan = cmbSecim.Text.Trim().Replace("'", "''").ToUpper().Replace("İ", "I").Replace("Ş", "S").Replace("Ğ", "G").Replace("Ü", "U").Replace("Ö", "O").Replace("Ç", "C");
                 // The column is uppercased and İ, Ş, Ğ, Ü, Ö, Ç are replaced with I, S, G, U, O, C
                 // before LIKE, and the search text is folded the same way.
-                String v1 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.KOD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
-                String v2 = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                String kodKolon = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.KOD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
+                String adKolon = "REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(UPPER(S.AD),'İ','I'),'Ş','S'),'Ğ','G'),'Ü','U'),'Ö','O'),'Ç','C')";
                 if (cmbCategory.SelectedIndex == 0)
                 {
                     // Genel matches a substring of the code or the name, or an exact barcode on
                     // any unit of the item.
-                    return " AND (" + v1 + " LIKE '" + "%" + aranan + "%" + "' OR " + v2 + " LIKE '" + "%" + aranan + "%" + "' OR S.ID IN (SELECT TOP(1) SSB.STOK FROM stokStokBirim SSB INNER JOIN stokBarkod SB ON SB.STOK_STOK_BIRIM=SSB.ID WHERE SB.BARKOD='" + aranan + "'))";
+                    return " AND (" + kodKolon + " LIKE '" + "%" + aranan + "%" + "' OR " + adKolon + " LIKE '" + "%" + aranan + "%" + "' OR S.ID IN (SELECT TOP(1) SSB.STOK FROM stokStokBirim SSB INNER JOIN stokBarkod SB ON SB.STOK_STOK_BIRIM=SSB.ID WHERE SB.BARKOD='" + aranan + "'))";
                 }
                 if (cmbCategory.SelectedIndex == 1)
                 {
@@ -237,11 +237,11 @@ namespace ObtaRio
                 }
                 if (cmbCategory.SelectedIndex == 2)
                 {
-                    return " AND (" + v1 + " LIKE '" + "%" + aranan + "%" + "' )";
+                    return " AND (" + kodKolon + " LIKE '" + "%" + aranan + "%" + "' )";
                 }
                 if (cmbCategory.SelectedIndex == 3)
                 {
-                    return " AND (" + v2 + " LIKE '" + "%" + aranan + "%" + "' )";
+                    return " AND (" + adKolon + " LIKE '" + "%" + aranan + "%" + "' )";
                 }
                 return "";
             }
