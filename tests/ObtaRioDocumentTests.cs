@@ -37,7 +37,7 @@ public class ObtaRioDocumentTests : IClassFixture<ErpFixture>, IDisposable
         DataRow r = Veri.dSet.Tables["vKullanici"].Select("ID=211")[0];
         Veri.kullaniciId = 211;
         Veri.kullaniciAd = r["AD"].ToString();
-        Veri.kullaniciYekiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
+        Veri.kullaniciYetkiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
         Veri.kullaniciLokasyon = int.Parse(r["LOKASYON"].ToString());
         Veri.kullaniciFiyatAd = int.Parse(r["STOK_FIYAT_AD"].ToString());
     }

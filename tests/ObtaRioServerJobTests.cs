@@ -57,7 +57,7 @@ public class ObtaRioServerJobTests : IClassFixture<ErpFixture>, IDisposable
         DataRow r = Veri.dSet.Tables["vKullanici"].Select("LOKASYON=" + lokasyon)[0];
         Veri.kullaniciId = int.Parse(r["ID"].ToString());
         Veri.kullaniciAd = r["AD"].ToString();
-        Veri.kullaniciYekiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
+        Veri.kullaniciYetkiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
         Veri.kullaniciLokasyon = lokasyon;
         Veri.kullaniciFiyatAd = int.Parse(r["STOK_FIYAT_AD"].ToString());
         Veri.etiketLokasyon = Veri.kullaniciLokasyon;

@@ -55,7 +55,7 @@ public class ObtaRioTests : IClassFixture<ErpFixture>, IDisposable
             DataRow r = ((DataRowView)Al<ComboBox>(f, "cmbKullanici").SelectedItem).Row;
             Veri.kullaniciId = int.Parse(r["ID"].ToString());
             Veri.kullaniciAd = r["AD"].ToString();
-            Veri.kullaniciYekiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
+            Veri.kullaniciYetkiId = int.Parse(r["AS_YETKI_GRUBU"].ToString());
             Veri.kullaniciLokasyon = int.Parse(r["LOKASYON"].ToString());
             Veri.kullaniciFiyatAd = int.Parse(r["STOK_FIYAT_AD"].ToString());
             f.Close();

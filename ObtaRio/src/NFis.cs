@@ -302,7 +302,7 @@ namespace ObtaRio {
 				// When new stock cards are allowed (YENI_STOK) and the user agrees, a card is
 				// opened for the scanned code; if it returns a numeric id, the scan runs again
 				// with the barcode box still filled.
-				if (Veri.yekiBul("YENI_STOK") && MessageBox.Show("Stok Bulunamadı...!\r\nYeni Stok Kartı Açılsınmı?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
+				if (Veri.yetkiBul("YENI_STOK") && MessageBox.Show("Stok Bulunamadı...!\r\nYeni Stok Kartı Açılsınmı?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
 					Veri.btnEkleDeger = ""; NStokKart SKart = new NStokKart(BKEAN);
 					SKart.ShowDialog(); SKart.Dispose();
 					if (Veri.isNumeric(Veri.btnEkleDeger)) { barkodOkut(); } else { MessageBox.Show("StokKartı Tanımlamamadı"); }

@@ -128,7 +128,7 @@ namespace ObtaRio
 
                         Veri.kullaniciId = int.Parse(drx[0]["ID"].ToString());
                         Veri.kullaniciAd = drx[0]["AD"].ToString();
-                        Veri.kullaniciYekiId = int.Parse(drx[0]["AS_YETKI_GRUBU"].ToString());
+                        Veri.kullaniciYetkiId = int.Parse(drx[0]["AS_YETKI_GRUBU"].ToString());
                         Veri.kullaniciLokasyon = int.Parse(drx[0]["LOKASYON"].ToString());
                         Veri.kullaniciFiyatAd = int.Parse(drx[0]["STOK_FIYAT_AD"].ToString());
 

@@ -19,7 +19,7 @@ namespace ObtaRio
     public class NStok : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Read once in the constructor from Veri.yekiBul. When false, Listele returns 0 in place
+        /// Read once in the constructor from Veri.yetkiBul. When false, Listele returns 0 in place
         /// of the last purchase price.
         /// </summary>
         private bool AlisGorur;
@@ -56,7 +56,7 @@ namespace ObtaRio
 			// fires cmbCategory_SelectedIndexChanged, and AlisGorur is only needed later by
 			// Listele.
 			baslangic();
-            AlisGorur = Veri.yekiBul("ALIS_FIYATI_GORUR");
+            AlisGorur = Veri.yetkiBul("ALIS_FIYATI_GORUR");
 		}
 		private void baslangic()
 		{

@@ -41,7 +41,7 @@ namespace ObtaRio
             {
                 panel3.Visible = false;
             }
-            AlisGorur = Veri.yekiBul("ALIS_FIYATI_GORUR");
+            AlisGorur = Veri.yetkiBul("ALIS_FIYATI_GORUR");
             lbAlis.Visible = AlisGorur;
         }
         /// <summary>

@@ -62,9 +62,9 @@ namespace ObtaRio
         public static int kullaniciLokasyon = 0;
         public static int kullaniciFiyatAd = 0;
         /// <summary>
-        /// Permission group id; yekiBul matches it against AS_YETKI_GRUBU.
+        /// Permission group id; yetkiBul matches it against AS_YETKI_GRUBU.
         /// </summary>
-        public static int kullaniciYekiId = 0;
+        public static int kullaniciYetkiId = 0;
         public static int kayitSayisi = 100;
         public static int varsayilanCari = 0;
         public static int varsayilanFiyatAd = 0;
@@ -545,14 +545,14 @@ namespace ObtaRio
         /// false. Otherwise it takes the first row for the user's group and grants only when the
         /// cell reads "TRUE", ignoring case, so DBNull, "False" or a missing row all deny.
         /// </summary>
-        public static bool yekiBul(string yetkiAdi)
+        public static bool yetkiBul(string yetkiAdi)
         {
             if (!dSet.Tables["yetki"].Columns.Contains(yetkiAdi))
             {
                 MessageBox.Show("Yetki Adı Bulunamadı...!\r\n" + yetkiAdi);
                 return false;
             }
-            DataRow[] satirlar = dSet.Tables["yetki"].Select("AS_YETKI_GRUBU=" + kullaniciYekiId);
+            DataRow[] satirlar = dSet.Tables["yetki"].Select("AS_YETKI_GRUBU=" + kullaniciYetkiId);
             if (satirlar.Length <= 0)
             {
                 return false;
