@@ -32,7 +32,7 @@ namespace ObtaRio
         /// never clears it.
         /// </summary>
         internal string Hata = string.Empty;
-        internal string Temp = string.Empty;
+        internal string sayfaBaslik = string.Empty;
         internal int transferKayitSayisi = 20;
         public Tablo()
         {

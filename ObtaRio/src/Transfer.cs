@@ -154,13 +154,13 @@ namespace ObtaRio
                             List<string> exe = new List<string>();
                             for (int i = 0; i < sayfaSayisi; i++)
                             {
-                                t.Temp = t.tabloAdi;
+                                t.sayfaBaslik = t.tabloAdi;
                                 // The page label counts down, so 3 pages show [3], [2], [1];
-                                // t.Temp is also what transfer_KomutKaydet passes on with each
+                                // t.sayfaBaslik is also what transfer_KomutKaydet passes on with each
                                 // batch.
-                                if (sayfaSayisi > 1) { t.Temp = t.Temp + "[" + (sayfaSayisi - i) + "]"; }
+                                if (sayfaSayisi > 1) { t.sayfaBaslik = t.sayfaBaslik + "[" + (sayfaSayisi - i) + "]"; }
                                 Veri.lbPanel.ForeColor = System.Drawing.Color.Red;
-                                Veri.lbPanel.Text = "«" + t.Temp + "»";
+                                Veri.lbPanel.Text = "«" + t.sayfaBaslik + "»";
                                 Veri.lbPanel.Refresh();
                                 DataTable dt = new DataTable();
                                 Veri.VT.queryTimeOut = 300;
@@ -280,7 +280,7 @@ namespace ObtaRio
         }
 
         /// <summary>
-        /// Runs one batch against the local database with tbl.Temp passed along, then records
+        /// Runs one batch against the local database with tbl.sayfaBaslik passed along, then records
         /// success or the error text in the table's Transfer row; after a failed batch of the
         /// table a later success does not overwrite it. White resets the red colour set while a
         /// page is fetched.
@@ -288,7 +288,7 @@ namespace ObtaRio
         public void transfer_KomutKaydet(List<string> Kmt,Tablo tbl)
         {
             Veri.lbPanel.ForeColor = System.Drawing.Color.White;
-            if (Veri.VTC.sqlCalistir(Kmt, tbl.Temp))
+            if (Veri.VTC.sqlCalistir(Kmt, tbl.sayfaBaslik))
             {
                 if (!hataVar) { transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı"); }
             }

@@ -33,7 +33,7 @@ namespace ZalleVik
         /// Holds the latest error text; successful calls do not clear it.
         /// </summary>
         internal string Hata = string.Empty;
-        internal string Temp = string.Empty;
+        internal string sayfaBaslik = string.Empty;
         /// <summary>
         /// Rows per generated value list; Transfer sets it to 500 before each page.
         /// </summary>

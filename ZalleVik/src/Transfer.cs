@@ -121,13 +121,13 @@ namespace ZalleVik
                         List<string> komutListe = new List<string>();
                         for (int sayfa = 0; sayfa < sayfaSayisi; ++sayfa)
                         {
-                            tablo.Temp = tablo.tabloAdi;
+                            tablo.sayfaBaslik = tablo.tabloAdi;
                             // With several pages the caption counts down, e.g. T[3], T[2], T[1];
-                            // transfer_KomutKaydet passes this Temp text on with each batch.
+                            // transfer_KomutKaydet passes this sayfaBaslik text on with each batch.
                             if (sayfaSayisi > 1.0)
-                                tablo.Temp = tablo.Temp + "[" + (sayfaSayisi - sayfa).ToString() + "]";
+                                tablo.sayfaBaslik = tablo.sayfaBaslik + "[" + (sayfaSayisi - sayfa).ToString() + "]";
                             lb.ForeColor = System.Drawing.Color.Red;
-                            lb.Text = "«" + tablo.Temp + "»";
+                            lb.Text = "«" + tablo.sayfaBaslik + "»";
                             DataTable tbl = new DataTable();
                             DL.queryTimeOut = 300;
                             // Passed to INSERT_SCRIPT_HAZIRLA as its second argument, replacing
@@ -240,14 +240,14 @@ namespace ZalleVik
             this.transfer_Kayit("*", true, "Kayıt Başarılı");
         }
         /// <summary>
-        /// Sends one batch together with the page caption from Temp, then records success or
+        /// Sends one batch together with the page caption from sayfaBaslik, then records success or
         /// vCE.Hata in the table's status row. A failed batch does not stop the batches that
         /// follow, and after a failed batch of the table a later success does not overwrite it.
         /// </summary>
         public void transfer_KomutKaydet(List<string> Kmt, Tablo tbl, ref ToolStripStatusLabel lbl)
         {
             lbl.ForeColor = Color.White;
-            if (this.vCE.sqlCalistir(Kmt, tbl.Temp,ref lbl))
+            if (this.vCE.sqlCalistir(Kmt, tbl.sayfaBaslik,ref lbl))
             {
                 if (!this.hataVar)
                     this.transfer_Kayit(tbl.tabloAdi, true, "Kayıt Başarılı");
