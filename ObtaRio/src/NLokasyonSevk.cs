@@ -730,12 +730,12 @@ namespace ObtaRio
             {
                 // Quantity*code form: for "3*ABC" the quantity is 3 and the code is ABC; a
                 // non-numeric left part leaves the quantity at 0.
-                string[] s = txBarkod.Text.ToString().Split('*');
-                if (s.Length > 1)
+                string[] parcalar = txBarkod.Text.Split('*');
+                if (parcalar.Length > 1)
                 {
-                    if (Veri.isNumeric(s[0].ToString()))
-                    { dMiktar = decimal.Parse(s[0]); }
-                    sBarkod = s[1];
+                    if (Veri.isNumeric(parcalar[0]))
+                    { dMiktar = decimal.Parse(parcalar[0]); }
+                    sBarkod = parcalar[1];
                 }
             }
 
@@ -754,7 +754,7 @@ namespace ObtaRio
                     {
                         if (Veri.teraziBayrakTartim[i].Trim().Length > 0)
                         {
-                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i].ToString()))
+                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i]))
                             {
                                 sBarkod = txBarkod.Text.Trim().Substring(0, 7);
                                 if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
@@ -1007,7 +1007,7 @@ namespace ObtaRio
                 txBelgeNo.Text = "LS" + Veri.kullaniciId.GetHashCode().ToString().Substring(Veri.kullaniciId.GetHashCode().ToString().Length - 1, 1) + "-" + DateTime.Now.ToString("yyMMddHHmmss");
             }
 
-            rFis["belgeNo"] = txBelgeNo.Text.Trim().ToString();
+            rFis["belgeNo"] = txBelgeNo.Text.Trim();
             rFis["dovizAd"] = 1;
             rFis["kur"] = 1;
             // The header totals come from the fields that fisHesapla last filled.
@@ -1038,12 +1038,12 @@ namespace ObtaRio
                 if (Veri.rFisDetay != null)
                 {
                     Veri.rFisDetay["fis"] = fisNo;
-                    int i = Veri.VTC.kaydetSatir(Veri.rFisDetay);
-                    if (i > -1)
+                    int detayId = Veri.VTC.kaydetSatir(Veri.rFisDetay);
+                    if (detayId > -1)
                     {
                         // The new id is stored in the row, so the grid no longer shows Yeni for
                         // it.
-                        Veri.rFisDetay["id"] = i;
+                        Veri.rFisDetay["id"] = detayId;
                     }
                     else
                     {
