@@ -479,17 +479,17 @@ namespace ObtaRio
             gcBarkod.MappingName = "BARKOD";
             gcBarkod.Width = 100;
 
-            DataGridTextBoxColumn gcOkun = new DataGridTextBoxColumn();
-            gcOkun.HeaderText = "Çık.Mik";
-            gcOkun.MappingName = "MIKTAR_FIS";
-            gcOkun.Format = "n2";
-            gcOkun.Width = 80;
+            DataGridTextBoxColumn gcCikisMiktar = new DataGridTextBoxColumn();
+            gcCikisMiktar.HeaderText = "Çık.Mik";
+            gcCikisMiktar.MappingName = "MIKTAR_FIS";
+            gcCikisMiktar.Format = "n2";
+            gcCikisMiktar.Width = 80;
 
-            DataGridTextBoxColumn gcMik = new DataGridTextBoxColumn();
-            gcMik.HeaderText = "Gir.Mik";
-            gcMik.MappingName = "OKUNAN";
-            gcMik.Format = "n2";
-            gcMik.Width = 80;
+            DataGridTextBoxColumn gcGirisMiktar = new DataGridTextBoxColumn();
+            gcGirisMiktar.HeaderText = "Gir.Mik";
+            gcGirisMiktar.MappingName = "OKUNAN";
+            gcGirisMiktar.Format = "n2";
+            gcGirisMiktar.Width = 80;
 
             DataGridTextBoxColumn gcStok = new DataGridTextBoxColumn();
             gcStok.HeaderText = "Stok";
@@ -502,8 +502,8 @@ namespace ObtaRio
             gcbirim.Width = 80;
 
             cTablo.GridColumnStyles.Add(gcBarkod);
-            cTablo.GridColumnStyles.Add(gcOkun);
-            cTablo.GridColumnStyles.Add(gcMik);
+            cTablo.GridColumnStyles.Add(gcCikisMiktar);
+            cTablo.GridColumnStyles.Add(gcGirisMiktar);
             cTablo.GridColumnStyles.Add(gcStok);
             cTablo.GridColumnStyles.Add(gcbirim);
             this.gridListe.TableStyles.Add(cTablo);
@@ -954,10 +954,10 @@ WHERE D.FIS=" + Id.ToString();
 
                 if (txBarkod.Text.Contains("*"))
                 {
-                    string[] flds = txBarkod.Text.ToString().Split('*');
+                    string[] flds = txBarkod.Text.Split('*');
                     if (flds.Length > 1)
                     {
-                        if (Veri.isNumeric(flds[0].ToString()))
+                        if (Veri.isNumeric(flds[0]))
                         {
                             onMiktar = decimal.Parse(flds[0]);
                         }
@@ -972,7 +972,7 @@ WHERE D.FIS=" + Id.ToString();
                     {
                         for (int i = 0; i < Veri.teraziBayrakTartim.Count; i++)
                         {
-                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i].ToString()))
+                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i]))
                             {
                                 barkod = txBarkod.Text.Trim().Substring(0, 7);
                                 if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
