@@ -643,7 +643,7 @@ namespace ObtaRio
 
         /// <summary>
         /// Resolves the barcode box text to a stock and a quantity, then adds a detail row and
-        /// saves. rCarpan holds a quantity taken from the barcode, and 0 means the user is asked.
+        /// saves. barkodMiktari holds a quantity from the barcode, and 0 means the user is asked.
         /// </summary>
         private void barkodOkut()
         {
@@ -656,23 +656,23 @@ namespace ObtaRio
                 return;
             }
 
-            Decimal rCarpan = 0;
-            string txBarkodd = txBarkod.Text;
+            Decimal barkodMiktari = 0;
+            string barkodNo = txBarkod.Text;
             //Miktarlı Barkod
             if (txBarkod.Text.Contains("*"))
             {
-                string[] barkod = txBarkod.Text.ToString().Split('*');
-                if (barkod.Length > 1)
+                string[] parcalar = txBarkod.Text.Split('*');
+                if (parcalar.Length > 1)
                 {
-                    if (Veri.isNumeric(barkod[0].ToString()))
+                    if (Veri.isNumeric(parcalar[0]))
                     {
-                        rCarpan = decimal.Parse(barkod[0]);
+                        barkodMiktari = decimal.Parse(parcalar[0]);
                     }
                     else
                     {
-                        rCarpan = 0;
+                        barkodMiktari = 0;
                     }
-                    txBarkodd = barkod[1];
+                    barkodNo = parcalar[1];
                 }
             }
 
@@ -685,13 +685,13 @@ namespace ObtaRio
                 {
                     for (int i = 0; i < Veri.teraziBayrakTartim.Count; i++)
                     {
-                        if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i].ToString()))
+                        if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i]))
                         {
-                            txBarkodd = txBarkod.Text.Trim().Substring(0, 7);
+                            barkodNo = txBarkod.Text.Trim().Substring(0, 7);
                             if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                             {
                                 // Weight flags divide by 1000: an amount of "01250" gives 1.25.
-                                rCarpan = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000;
+                                barkodMiktari = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5)) / 1000;
                             }
                         }
                     }
@@ -701,10 +701,10 @@ namespace ObtaRio
                 // gives 4.
                 if (Veri.teraziBayrakAdet.Trim().Length > 0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakAdet))
                 {
-                    txBarkodd = txBarkod.Text.Trim().Substring(0, 7);
+                    barkodNo = txBarkod.Text.Trim().Substring(0, 7);
                     if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
                     {
-                        rCarpan = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5));
+                        barkodMiktari = decimal.Parse(txBarkod.Text.Trim().Substring(7, 5));
                     }
                 }
             }
@@ -715,7 +715,7 @@ namespace ObtaRio
                 fisKaydet();
             }
 
-            DataRow dr = Veri.VTC.barkodBulAlis(txBarkodd);
+            DataRow dr = Veri.VTC.barkodBulAlis(barkodNo);
             if (dr != null)
             {
                 DataRow drS = tbLokasyonTalepDetay.NewRow();
@@ -731,7 +731,7 @@ namespace ObtaRio
                 drS["AD"] = dr["AD"];
                 // boxReturn is preset to "1" before the dialog; a non-numeric answer falls back to
                 // quantity 1. hkMiktar is the quantity times the unit's CARPAN, e.g. 5 × 12 = 60.
-                if (rCarpan == 0)
+                if (barkodMiktari == 0)
                 {
                     Veri.boxReturn = "1";
                     NBox frmBox = new NBox("Stok Miktar", drS["AD"].ToString(), 0);
@@ -750,8 +750,8 @@ namespace ObtaRio
                 }
                 else
                 {
-                    drS["miktar"] = rCarpan;
-                    drS["hkMiktar"] = rCarpan * decimal.Parse(dr["CARPAN"].ToString());
+                    drS["miktar"] = barkodMiktari;
+                    drS["hkMiktar"] = barkodMiktari * decimal.Parse(dr["CARPAN"].ToString());
                 }
                 // fisKaydet writes the new row and reloads the table, which gives the row its
                 // database ID.
@@ -767,7 +767,7 @@ namespace ObtaRio
                 if (MessageBox.Show("Stok Bulunamadı...!\r\n" + "Yeni Stok Kartı Açılsınmı?", "UYARI", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     Veri.btnEkleDeger = "";
-                    NStokKart stokKart = new NStokKart(txBarkodd);
+                    NStokKart stokKart = new NStokKart(barkodNo);
                     stokKart.ShowDialog();
                     if (Veri.isNumeric(Veri.btnEkleDeger))
                     {
@@ -978,8 +978,8 @@ namespace ObtaRio
                     Veri.rFisDetay = drS;
                     Veri.boxReturn = "1";
                     //Miktar Birim Sayfasına Atma
-                    NBox frmList1 = new NBox("Miktar Girişi", dr["AD"].ToString() + " ", int.Parse(dr["stok"].ToString()));
-                    frmList1.ShowDialog();
+                    NBox frmMiktar = new NBox("Miktar Girişi", dr["AD"].ToString() + " ", int.Parse(dr["stok"].ToString()));
+                    frmMiktar.ShowDialog();
                     // An answer in the form "quantity|unit ID|unit name", e.g. "3|7|Adet", sets
                     // quantity 3 and unit 7. hkMiktar becomes 3 times the carpan of unit 7, found
                     // among the stokBul rows (one per unit of the stock). An empty answer or "Seç"
@@ -1139,8 +1139,7 @@ namespace ObtaRio
 
                     foreach (DataRow drS in dList)
                     {
-                        string rId = "";
-                        rId = drS["id"].ToString();
+                        string rId = drS["id"].ToString();
                         if (rId != "") { sList += rId + ","; }
                         tbLokasyonTalepDetay.Rows.Remove(drS);
                     }
