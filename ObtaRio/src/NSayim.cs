@@ -63,10 +63,10 @@ namespace ObtaRio
         /// Order matters: FA must be false before dataYukle sets the controls, and date and
         /// location are locked only after dataYukle has shown the header values.
         /// </summary>
-        public NSayim(int SayimsayimNo)
+        public NSayim(int iSayimNo)
         {
             FA = false;
-            sayimNo = SayimsayimNo;
+            sayimNo = iSayimNo;
             InitializeComponent();
             gridSet gs = new gridSet();            
             gs.butonSetEt(this);
@@ -78,7 +78,7 @@ namespace ObtaRio
                 panel5.Visible = false;
             }
             dataYukle();
-            if (SayimsayimNo > 0)
+            if (iSayimNo > 0)
             {
                 dtBelgeTarihi.Enabled=false;
 
@@ -281,19 +281,19 @@ namespace ObtaRio
             }
             decimal adet = 0;
             string barkodNo = txBarkod.Text;
-            string[] tSt;
+            string[] parcalar;
             // "qty*code" form. For example, "12*ABC" gives quantity 12 and code "ABC". A
             // non-numeric part before '*' leaves quantity 0 but still uses the part after it.
             if (txBarkod.Text.Contains("*"))
             {
-                tSt = txBarkod.Text.ToString().Split('*');
-                if (tSt.Length > 1)
+                parcalar = txBarkod.Text.Split('*');
+                if (parcalar.Length > 1)
                 {
-                    if (Veri.isNumeric(tSt[0].ToString()))
+                    if (Veri.isNumeric(parcalar[0]))
                     {
-                        adet = decimal.Parse(tSt[0]);
+                        adet = decimal.Parse(parcalar[0]);
                     }
-                    barkodNo = tSt[1];
+                    barkodNo = parcalar[1];
                 }
             }
             // Thirteen-character scale labels: when the trimmed text starts with a non-blank
@@ -307,7 +307,7 @@ namespace ObtaRio
                 {
                     for (int z = 0; z <= Veri.teraziBayrakTartim.Count - 1; z++)
                     {
-                        if(Veri.teraziBayrakTartim[z].Trim().Length>0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[z].ToString()))
+                        if(Veri.teraziBayrakTartim[z].Trim().Length>0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[z]))
                         {
                             barkodNo = txBarkod.Text.Trim().Substring(0, 7);
                             if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
