@@ -338,17 +338,17 @@ namespace ObtaRio
                     baslikKaydet();
                 }
 
-                DataRow r1 = tbSayimDetay.NewRow();
-                r1["sayim"] = sayimNo;
-                r1["stok"] = r["STOK"];
-                r1["kod"] = r["KOD"];
-                r1["AD"] = r["AD"];
-                r1["barkod"] = r["BARKOD"];
-                r1["koliBarkod"] = r["KOLI_BARKOD"];
-                r1["miktar"] = adet;
-                r1["stokBirim"] = r["STOK_BIRIM"];
-                r1["birimAd"] = r["STOK_BIRIM_AD"];
-                r1["carpan"] = r["CARPAN"];
+                DataRow detayR = tbSayimDetay.NewRow();
+                detayR["sayim"] = sayimNo;
+                detayR["stok"] = r["STOK"];
+                detayR["kod"] = r["KOD"];
+                detayR["AD"] = r["AD"];
+                detayR["barkod"] = r["BARKOD"];
+                detayR["koliBarkod"] = r["KOLI_BARKOD"];
+                detayR["miktar"] = adet;
+                detayR["stokBirim"] = r["STOK_BIRIM"];
+                detayR["birimAd"] = r["STOK_BIRIM_AD"];
+                detayR["carpan"] = r["CARPAN"];
                 string metin;
                 // The prompt appears only when "Miktar Sor" is checked and the barcode carried no
                 // quantity. Otherwise a missing quantity defaults to 1.
@@ -356,7 +356,7 @@ namespace ObtaRio
                 {
                     metin = "Stok Kodu : " + r["KOD"].ToString() + "\r\nStok Adı : " + r["AD"].ToString() + "\r\nBirim : " + r["STOK_BIRIM_AD"].ToString() + " (" + r["CARPAN"].ToString() + ")";
                     adet = MiktarGetir(metin, "Miktar Girişi");
-                    r1["miktar"] = adet;
+                    detayR["miktar"] = adet;
                 }
                 else
                 {
@@ -364,15 +364,15 @@ namespace ObtaRio
                     {
                         adet = 1;
                     }
-                    r1["miktar"] = adet;
+                    detayR["miktar"] = adet;
                 }
                 // Base-unit quantity is quantity × CARPAN. For example, 3 × 12 gives 36.
-                r1["hkMiktarFis"] = adet * decimal.Parse(r["CARPAN"].ToString());
+                detayR["hkMiktarFis"] = adet * decimal.Parse(r["CARPAN"].ToString());
                 // The row is added before kaydetSatir, so the first backup has no id. Writing the
                 // returned id raises RowChanged and writes the backup again.
-                tbSayimDetay.Rows.Add(r1);
-                int id = Veri.VTC.kaydetSatir(r1);
-                r1["id"] = id;
+                tbSayimDetay.Rows.Add(detayR);
+                int id = Veri.VTC.kaydetSatir(detayR);
+                detayR["id"] = id;
                 r = null;
                 txBarkod.Text = "";
                 txBarkod.Focus();
@@ -481,37 +481,37 @@ namespace ObtaRio
                 {
                     // adet starts at 0, so the quantity prompt here depends only on the checkbox.
                     decimal adet = 0;
-                    DataRow r1 = tbSayimDetay.NewRow();
-                    r1["sayim"] = sayimNo;
-                    r1["stok"] = r["STOK"];
-                    r1["kod"] = r["KOD"];
-                    r1["AD"] = r["AD"];
-                    r1["barkod"] = r["BARKOD"];
-                    r1["koliBarkod"] = r["KOLI_BARKOD"];
-                    r1["miktar"] = 1;
-                    r1["stokBirim"] = r["STOK_BIRIM"];
-                    r1["birimAd"] = r["STOK_BIRIM_AD"];
-                    r1["carpan"] = r["CARPAN"];
+                    DataRow detayR = tbSayimDetay.NewRow();
+                    detayR["sayim"] = sayimNo;
+                    detayR["stok"] = r["STOK"];
+                    detayR["kod"] = r["KOD"];
+                    detayR["AD"] = r["AD"];
+                    detayR["barkod"] = r["BARKOD"];
+                    detayR["koliBarkod"] = r["KOLI_BARKOD"];
+                    detayR["miktar"] = 1;
+                    detayR["stokBirim"] = r["STOK_BIRIM"];
+                    detayR["birimAd"] = r["STOK_BIRIM_AD"];
+                    detayR["carpan"] = r["CARPAN"];
                     string metin;
                     if (ckMiktarSor.Checked & adet == 0)
                     {
                         metin = "Stok Kodu : " + r["KOD"].ToString() + "\r\nStok Adı : " + r["AD"].ToString() + "\r\nBirim : " + r["STOK_BIRIM_AD"].ToString() + " (" + r["CARPAN"].ToString() + ")";
                         adet = MiktarGetir(metin, "Miktar Girişi");
-                        r1["miktar"] = adet;
+                        detayR["miktar"] = adet;
                     }
                     else
                     {
-                        r1["miktar"] = 1;
+                        detayR["miktar"] = 1;
                     }
                     // A zero quantity counts as 1 when working out hkMiktarFis.
                     if (adet == 0)
                     {
                         adet = 1;
                     }
-                    r1["hkMiktarFis"] = adet * decimal.Parse(r1["CARPAN"].ToString());
-                    tbSayimDetay.Rows.Add(r1);
-                    int id = Veri.VTC.kaydetSatir(r1);
-                    r1["id"] = id;
+                    detayR["hkMiktarFis"] = adet * decimal.Parse(detayR["CARPAN"].ToString());
+                    tbSayimDetay.Rows.Add(detayR);
+                    int id = Veri.VTC.kaydetSatir(detayR);
+                    detayR["id"] = id;
                     r = null;
                     txBarkod.Text = "";
                     txBarkod.Focus();
