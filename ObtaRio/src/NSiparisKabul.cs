@@ -441,7 +441,7 @@ namespace ObtaRio
         /// </summary>
         private void varsayilanGorunum()
         {
-            DataGridTableStyle tbStilX = new DataGridTableStyle();
+            DataGridTableStyle tbStilSiparis = new DataGridTableStyle();
             DataGridTextBoxColumn SiparisTarih = new DataGridTextBoxColumn();
             SiparisTarih.MappingName = "SIPARIS_TARIH";
             // Dates display as day.month.year hours:minutes.
@@ -461,12 +461,12 @@ namespace ObtaRio
             Secim.HeaderText = "Seç";
             Secim.Width = 60;
 
-            tbStilX.MappingName = "tbSiparis";
-            tbStilX.GridColumnStyles.Add(Secim);
-            tbStilX.GridColumnStyles.Add(SiparisTarih);
-            tbStilX.GridColumnStyles.Add(Belgeno);
-            tbStilX.GridColumnStyles.Add(Tutar);
-            gridListe.TableStyles.Add(tbStilX);
+            tbStilSiparis.MappingName = "tbSiparis";
+            tbStilSiparis.GridColumnStyles.Add(Secim);
+            tbStilSiparis.GridColumnStyles.Add(SiparisTarih);
+            tbStilSiparis.GridColumnStyles.Add(Belgeno);
+            tbStilSiparis.GridColumnStyles.Add(Tutar);
+            gridListe.TableStyles.Add(tbStilSiparis);
             tbSiparis.TableName = "tbSiparis";
 
 
@@ -569,24 +569,24 @@ namespace ObtaRio
             siparisListeBilgisi(ref SipAdet, ref tumu, ref SiparisIdler);
             if (SipAdet > 0)
             {
-                DataTable ddt = new DataTable();
-                Veri.VT.tabloDoldur(ref ddt, "EXEC RAP_SIPARIS_KALEM_LISTESI @Cariler=" + cariNo.ToString() + ",@FisTuru=1,@Donustu=0");
+                DataTable tbKalemler = new DataTable();
+                Veri.VT.tabloDoldur(ref tbKalemler, "EXEC RAP_SIPARIS_KALEM_LISTESI @Cariler=" + cariNo.ToString() + ",@FisTuru=1,@Donustu=0");
                 // When every order is selected the whole result is taken; otherwise it is filtered
                 // by order ID, e.g. IDs "12,15," become "SIPARIS IN (12,15)".
                 if (tumu == true)
                 {
                     
-                    tbSiparisDetay = ddt.Copy();
+                    tbSiparisDetay = tbKalemler.Copy();
                 }
                 else
                 {
                     // If the query returns no rows while only some orders are selected,
                     // tbSiparisDetay takes the empty result's columns, as when all are selected.
-                    if (ddt != null)
+                    if (tbKalemler != null)
                     {
-                        if (ddt.Rows.Count > 0)
+                        if (tbKalemler.Rows.Count > 0)
                         {
-                            DataRow[] seciliRows = ddt.Select("SIPARIS IN (" + SiparisIdler.TrimEnd(',') + ")");
+                            DataRow[] seciliRows = tbKalemler.Select("SIPARIS IN (" + SiparisIdler.TrimEnd(',') + ")");
                             if (seciliRows.Length > 0)
                             {
                                 tbSiparisDetay = seciliRows.CopyToDataTable();
@@ -595,12 +595,12 @@ namespace ObtaRio
                             {
                                 // Clone keeps the columns but no rows, so the grid and the TESLIM
                                 // loops still find the expected columns.
-                                tbSiparisDetay = ddt.Clone();
+                                tbSiparisDetay = tbKalemler.Clone();
                             }
                         }
                         else
                         {
-                            tbSiparisDetay = ddt.Clone();
+                            tbSiparisDetay = tbKalemler.Clone();
                         }
                     }
                 }
@@ -845,8 +845,8 @@ namespace ObtaRio
             bool tumu = true;
             string SiparisIdler ="";
             siparisListeBilgisi(ref SipAdet, ref tumu, ref SiparisIdler);
-            DataTable ddt = new DataTable();
-            Veri.VT.tabloDoldur(ref ddt, "EXEC RAP_SIPARIS_KALEM_LISTESI @Cariler=" + cariNo.ToString() + ",@FisTuru=1,@Donustu=0");            
+            DataTable tbKalemler = new DataTable();
+            Veri.VT.tabloDoldur(ref tbKalemler, "EXEC RAP_SIPARIS_KALEM_LISTESI @Cariler=" + cariNo.ToString() + ",@FisTuru=1,@Donustu=0");            
 
             // Needs the detail stage to have loaded lines, because only lines already shown are
             // refreshed.
@@ -860,7 +860,7 @@ namespace ObtaRio
             {
                 // Each line is matched by ID in a fresh query; lines the server no longer returns
                 // keep their old KALAN, and TESLIM is never touched.
-                rws = ddt.Select("ID=" + rw["ID"].ToString());
+                rws = tbKalemler.Select("ID=" + rw["ID"].ToString());
                 if (rws.Length > 0)
                 {
                     rw["KALAN"] = rws[0]["KALAN"];
@@ -880,10 +880,10 @@ namespace ObtaRio
             {
                 if (txBarkod.Text.Contains("*"))
                 {
-                    string[] ayir = txBarkod.Text.ToString().Split('*');
+                    string[] ayir = txBarkod.Text.Split('*');
                     if (ayir.Length > 1)
                     {
-                        if (Veri.isNumeric(ayir[0].ToString()))
+                        if (Veri.isNumeric(ayir[0]))
                         {
                             onMiktar = decimal.Parse(ayir[0]);
                         }
@@ -900,7 +900,7 @@ namespace ObtaRio
                     {
                         for (int i=0;i<Veri.teraziBayrakTartim.Count;i++)
                         {
-                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i].ToString()))
+                            if (txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[i]))
                             {
                                 barkod = txBarkod.Text.Trim().Substring(0,7);
                                 if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7,5)))
@@ -938,8 +938,8 @@ namespace ObtaRio
         private void barkodOkut()
         {
             string barkod = "";
-            decimal miktarKoyu = 0;
-            barkodBul(ref barkod, ref miktarKoyu);
+            decimal okutulan = 0;
+            barkodBul(ref barkod, ref okutulan);
             if (!barkod.Trim().Equals(""))
             {
                 // Single quotes are doubled so that the barcode can sit inside the DataTable
@@ -949,17 +949,17 @@ namespace ObtaRio
                 {
                     // With no embedded quantity, "Miktar Sor" on means asking for the amount (0
                     // signals a prompt), and off means counting each scan as 1.
-                    if (miktarKoyu == 0 && menuMiktarSor.Checked)
+                    if (okutulan == 0 && menuMiktarSor.Checked)
                     {
                         miktarGiris(rwDets, 0);
                     }
-                    else if (miktarKoyu == 0 && !menuMiktarSor.Checked)
+                    else if (okutulan == 0 && !menuMiktarSor.Checked)
                     {
                         miktarGiris(rwDets, 1);
                     }
                     else
                     {
-                        miktarGiris(rwDets, miktarKoyu);
+                        miktarGiris(rwDets, okutulan);
                     }
                     this.txBarkod.Text = "";
                     this.txBarkod.Focus();
