@@ -63,10 +63,10 @@ namespace ObtaRio
         /// Order matters: FA must be false before dataYukle sets the controls, and date and
         /// location are locked only after dataYukle has shown the header values.
         /// </summary>
-        public NSayim(int SayimsayimNo)
+        public NSayim(int iSayimNo)
         {
             FA = false;
-            sayimNo = SayimsayimNo;
+            sayimNo = iSayimNo;
             InitializeComponent();
             gridSet gs = new gridSet();            
             gs.butonSetEt(this);
@@ -78,7 +78,7 @@ namespace ObtaRio
                 panel5.Visible = false;
             }
             dataYukle();
-            if (SayimsayimNo > 0)
+            if (iSayimNo > 0)
             {
                 dtBelgeTarihi.Enabled=false;
 
@@ -281,19 +281,19 @@ namespace ObtaRio
             }
             decimal adet = 0;
             string barkodNo = txBarkod.Text;
-            string[] tSt;
+            string[] parcalar;
             // "qty*code" form. For example, "12*ABC" gives quantity 12 and code "ABC". A
             // non-numeric part before '*' leaves quantity 0 but still uses the part after it.
             if (txBarkod.Text.Contains("*"))
             {
-                tSt = txBarkod.Text.ToString().Split('*');
-                if (tSt.Length > 1)
+                parcalar = txBarkod.Text.Split('*');
+                if (parcalar.Length > 1)
                 {
-                    if (Veri.isNumeric(tSt[0].ToString()))
+                    if (Veri.isNumeric(parcalar[0]))
                     {
-                        adet = decimal.Parse(tSt[0]);
+                        adet = decimal.Parse(parcalar[0]);
                     }
-                    barkodNo = tSt[1];
+                    barkodNo = parcalar[1];
                 }
             }
             // Thirteen-character scale labels: when the trimmed text starts with a non-blank
@@ -307,7 +307,7 @@ namespace ObtaRio
                 {
                     for (int z = 0; z <= Veri.teraziBayrakTartim.Count - 1; z++)
                     {
-                        if(Veri.teraziBayrakTartim[z].Trim().Length>0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[z].ToString()))
+                        if(Veri.teraziBayrakTartim[z].Trim().Length>0 && txBarkod.Text.Trim().StartsWith(Veri.teraziBayrakTartim[z]))
                         {
                             barkodNo = txBarkod.Text.Trim().Substring(0, 7);
                             if (Veri.isNumeric(txBarkod.Text.Trim().Substring(7, 5)))
@@ -338,17 +338,17 @@ namespace ObtaRio
                     baslikKaydet();
                 }
 
-                DataRow r1 = tbSayimDetay.NewRow();
-                r1["sayim"] = sayimNo;
-                r1["stok"] = r["STOK"];
-                r1["kod"] = r["KOD"];
-                r1["AD"] = r["AD"];
-                r1["barkod"] = r["BARKOD"];
-                r1["koliBarkod"] = r["KOLI_BARKOD"];
-                r1["miktar"] = adet;
-                r1["stokBirim"] = r["STOK_BIRIM"];
-                r1["birimAd"] = r["STOK_BIRIM_AD"];
-                r1["carpan"] = r["CARPAN"];
+                DataRow detayR = tbSayimDetay.NewRow();
+                detayR["sayim"] = sayimNo;
+                detayR["stok"] = r["STOK"];
+                detayR["kod"] = r["KOD"];
+                detayR["AD"] = r["AD"];
+                detayR["barkod"] = r["BARKOD"];
+                detayR["koliBarkod"] = r["KOLI_BARKOD"];
+                detayR["miktar"] = adet;
+                detayR["stokBirim"] = r["STOK_BIRIM"];
+                detayR["birimAd"] = r["STOK_BIRIM_AD"];
+                detayR["carpan"] = r["CARPAN"];
                 string metin;
                 // The prompt appears only when "Miktar Sor" is checked and the barcode carried no
                 // quantity. Otherwise a missing quantity defaults to 1.
@@ -356,7 +356,7 @@ namespace ObtaRio
                 {
                     metin = "Stok Kodu : " + r["KOD"].ToString() + "\r\nStok Adı : " + r["AD"].ToString() + "\r\nBirim : " + r["STOK_BIRIM_AD"].ToString() + " (" + r["CARPAN"].ToString() + ")";
                     adet = MiktarGetir(metin, "Miktar Girişi");
-                    r1["miktar"] = adet;
+                    detayR["miktar"] = adet;
                 }
                 else
                 {
@@ -364,15 +364,15 @@ namespace ObtaRio
                     {
                         adet = 1;
                     }
-                    r1["miktar"] = adet;
+                    detayR["miktar"] = adet;
                 }
                 // Base-unit quantity is quantity × CARPAN. For example, 3 × 12 gives 36.
-                r1["hkMiktarFis"] = adet * decimal.Parse(r["CARPAN"].ToString());
+                detayR["hkMiktarFis"] = adet * decimal.Parse(r["CARPAN"].ToString());
                 // The row is added before kaydetSatir, so the first backup has no id. Writing the
                 // returned id raises RowChanged and writes the backup again.
-                tbSayimDetay.Rows.Add(r1);
-                int id = Veri.VTC.kaydetSatir(r1);
-                r1["id"] = id;
+                tbSayimDetay.Rows.Add(detayR);
+                int id = Veri.VTC.kaydetSatir(detayR);
+                detayR["id"] = id;
                 r = null;
                 txBarkod.Text = "";
                 txBarkod.Focus();
@@ -481,37 +481,37 @@ namespace ObtaRio
                 {
                     // adet starts at 0, so the quantity prompt here depends only on the checkbox.
                     decimal adet = 0;
-                    DataRow r1 = tbSayimDetay.NewRow();
-                    r1["sayim"] = sayimNo;
-                    r1["stok"] = r["STOK"];
-                    r1["kod"] = r["KOD"];
-                    r1["AD"] = r["AD"];
-                    r1["barkod"] = r["BARKOD"];
-                    r1["koliBarkod"] = r["KOLI_BARKOD"];
-                    r1["miktar"] = 1;
-                    r1["stokBirim"] = r["STOK_BIRIM"];
-                    r1["birimAd"] = r["STOK_BIRIM_AD"];
-                    r1["carpan"] = r["CARPAN"];
+                    DataRow detayR = tbSayimDetay.NewRow();
+                    detayR["sayim"] = sayimNo;
+                    detayR["stok"] = r["STOK"];
+                    detayR["kod"] = r["KOD"];
+                    detayR["AD"] = r["AD"];
+                    detayR["barkod"] = r["BARKOD"];
+                    detayR["koliBarkod"] = r["KOLI_BARKOD"];
+                    detayR["miktar"] = 1;
+                    detayR["stokBirim"] = r["STOK_BIRIM"];
+                    detayR["birimAd"] = r["STOK_BIRIM_AD"];
+                    detayR["carpan"] = r["CARPAN"];
                     string metin;
                     if (ckMiktarSor.Checked & adet == 0)
                     {
                         metin = "Stok Kodu : " + r["KOD"].ToString() + "\r\nStok Adı : " + r["AD"].ToString() + "\r\nBirim : " + r["STOK_BIRIM_AD"].ToString() + " (" + r["CARPAN"].ToString() + ")";
                         adet = MiktarGetir(metin, "Miktar Girişi");
-                        r1["miktar"] = adet;
+                        detayR["miktar"] = adet;
                     }
                     else
                     {
-                        r1["miktar"] = 1;
+                        detayR["miktar"] = 1;
                     }
                     // A zero quantity counts as 1 when working out hkMiktarFis.
                     if (adet == 0)
                     {
                         adet = 1;
                     }
-                    r1["hkMiktarFis"] = adet * decimal.Parse(r1["CARPAN"].ToString());
-                    tbSayimDetay.Rows.Add(r1);
-                    int id = Veri.VTC.kaydetSatir(r1);
-                    r1["id"] = id;
+                    detayR["hkMiktarFis"] = adet * decimal.Parse(detayR["CARPAN"].ToString());
+                    tbSayimDetay.Rows.Add(detayR);
+                    int id = Veri.VTC.kaydetSatir(detayR);
+                    detayR["id"] = id;
                     r = null;
                     txBarkod.Text = "";
                     txBarkod.Focus();
