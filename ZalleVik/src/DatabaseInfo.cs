@@ -92,13 +92,13 @@ namespace ZalleVik
         public DatabaseInfo(databasetype tip)
         { this.databaseType = tip; }
 
-        public DatabaseInfo(databasetype DBType, string HostName, string UserId, string PassWord, string dataCalalog)
+        public DatabaseInfo(databasetype DBType, string HostName, string UserId, string PassWord, string DataCatalog)
         {
             databaseType = DBType;
             host = HostName;
             userid = UserId;
             password = PassWord;
-            dataCatalog = dataCalalog;
+            dataCatalog = DataCatalog;
             connectionString = ConnectionStringCreate();
         }
 
