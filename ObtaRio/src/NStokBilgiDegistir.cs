@@ -105,52 +105,52 @@ namespace ObtaRio
         /// </summary>
         private void varsayilanGorunum()
         {
-            DataGridTableStyle ilceStyle = new DataGridTableStyle();
-            ilceStyle.MappingName = "tbFiyatlar";
+            DataGridTableStyle fiyatStyle = new DataGridTableStyle();
+            fiyatStyle.MappingName = "tbFiyatlar";
 
-            DataGridTextBoxColumn ilcekolon1 = new DataGridTextBoxColumn();
-            ilcekolon1.MappingName = "AD";
-            ilcekolon1.HeaderText = "FiyatAd";
-            ilcekolon1.Width = 110;
-            ilcekolon1.Format = "";
+            DataGridTextBoxColumn fiyatKolon1 = new DataGridTextBoxColumn();
+            fiyatKolon1.MappingName = "AD";
+            fiyatKolon1.HeaderText = "FiyatAd";
+            fiyatKolon1.Width = 110;
+            fiyatKolon1.Format = "";
 
-            DataGridTextBoxColumn ilcekolon2 = new DataGridTextBoxColumn();
-            ilcekolon2.MappingName = "FIYAT";
-            ilcekolon2.HeaderText = "Fiyat";
-            ilcekolon2.Width = 80;
+            DataGridTextBoxColumn fiyatKolon2 = new DataGridTextBoxColumn();
+            fiyatKolon2.MappingName = "FIYAT";
+            fiyatKolon2.HeaderText = "Fiyat";
+            fiyatKolon2.Width = 80;
             // "n2" shows the price with two decimals, for example 1234.5 as 1,234.50 in an
             // invariant-style culture.
-            ilcekolon2.Format = "n2";
+            fiyatKolon2.Format = "n2";
 
-            DataGridTextBoxColumn ilcekolon3 = new DataGridTextBoxColumn();
-            ilcekolon3.MappingName = "DOVIZ";
-            ilcekolon3.HeaderText = "Döv";
-            ilcekolon3.Width = 50;
-            ilcekolon3.Format = "";
+            DataGridTextBoxColumn fiyatKolon3 = new DataGridTextBoxColumn();
+            fiyatKolon3.MappingName = "DOVIZ";
+            fiyatKolon3.HeaderText = "Döv";
+            fiyatKolon3.Width = 50;
+            fiyatKolon3.Format = "";
 
-            DataGridTextBoxColumn ilcekolon4 = new DataGridTextBoxColumn();
-            ilcekolon4.MappingName = "KDV_DAHILMI";
-            ilcekolon4.HeaderText = "Dah.";
-            ilcekolon4.Width = 40;
-            ilcekolon4.Format = "";
+            DataGridTextBoxColumn fiyatKolon4 = new DataGridTextBoxColumn();
+            fiyatKolon4.MappingName = "KDV_DAHILMI";
+            fiyatKolon4.HeaderText = "Dah.";
+            fiyatKolon4.Width = 40;
+            fiyatKolon4.Format = "";
 
-            DataGridTextBoxColumn ilcekolon5 = new DataGridTextBoxColumn();
-            ilcekolon5.MappingName = "STOK_BIRIM";
-            ilcekolon5.HeaderText = "Birim";
-            ilcekolon5.Width = 80;
-            ilcekolon5.Format = "";
+            DataGridTextBoxColumn fiyatKolon5 = new DataGridTextBoxColumn();
+            fiyatKolon5.MappingName = "STOK_BIRIM";
+            fiyatKolon5.HeaderText = "Birim";
+            fiyatKolon5.Width = 80;
+            fiyatKolon5.Format = "";
 
-            ilceStyle.GridColumnStyles.Add(ilcekolon1);
-            ilceStyle.GridColumnStyles.Add(ilcekolon2);
-            ilceStyle.GridColumnStyles.Add(ilcekolon3);
-            ilceStyle.GridColumnStyles.Add(ilcekolon4);
-            ilceStyle.GridColumnStyles.Add(ilcekolon5);
+            fiyatStyle.GridColumnStyles.Add(fiyatKolon1);
+            fiyatStyle.GridColumnStyles.Add(fiyatKolon2);
+            fiyatStyle.GridColumnStyles.Add(fiyatKolon3);
+            fiyatStyle.GridColumnStyles.Add(fiyatKolon4);
+            fiyatStyle.GridColumnStyles.Add(fiyatKolon5);
 
 
             gridSet gs = new gridSet();
             gs.formGorunumKaydet(this);
 
-            gridFiyat.TableStyles.Add(ilceStyle);
+            gridFiyat.TableStyles.Add(fiyatStyle);
         }
 
         /// <summary>
